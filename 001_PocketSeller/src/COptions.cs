@@ -12,7 +12,7 @@ namespace Pocket_Seller
         public static int AppVer = 0;
         public static string AppTitle = CAssembly.AssemblyTitle;
         public static string AppName = CAssembly.AssemblyName;
-        public static string AppPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+        public static string AppPath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath);
         public static string AppFile = AppPath + "\\db.sdf";
         public static string ExpPath = "\\My Documents\\";
 

@@ -1,3 +1,4 @@
+using System;
 using System.Resources;
 
 using System.Windows.Forms;

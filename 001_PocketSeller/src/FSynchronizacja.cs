@@ -16,11 +16,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Renvaren.Controls.OutlookControls;
-using Renvaren.Controls.SmartGrid;
 using Renvaren.Controls.AdvancedList;
 using Renvaren.Controls.CommonControls;
-using PrinterCE;
-using PrinterCE.Devices;
 using System.Reflection;
 using Renvaren.IO.Zip;
 

@@ -1,0 +1,175 @@
+/*
+ * CUpdate.CheckVersion against the update server stand-in (stubs/updateserver, started by
+ * run-tests.sh on 127.0.0.1:80, the proxy's default address, serving the folder $UPDATE_DIR),
+ * and MailSmtp.Send against the aiosmtpd sink on 127.0.0.1:25 that logs to $SMTP_LOG.
+ * Message boxes are answered by a WinForms timer while the code under test waits in them.
+ */
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Pocket_Seller.Tests
+{
+    public class UpdateAndMailTests : IDisposable
+    {
+        private readonly string updateDir = Environment.GetEnvironmentVariable("UPDATE_DIR");
+
+        public UpdateAndMailTests()
+        {
+            DeleteCab();
+        }
+
+        public void Dispose()
+        {
+            DeleteCab();
+            if (updateDir != null)
+                foreach (string f in Directory.GetFiles(updateDir, "*.cab"))
+                    File.Delete(f);
+        }
+
+        // CTools is internal: ask it for the package path the way FMain and CUpdate do
+        private static string CabPath()
+        {
+            return (string)typeof(CUpdate).Assembly.GetType("Pocket_Seller.CTools").GetMethod("GetCabPath").Invoke(null, null);
+        }
+
+        // the path with '\' is a file of its own without MONO_IOMAP, and '/' with it
+        private static string FindCab()
+        {
+            foreach (string p in new string[] { CabPath(), CabPath().Replace('\\', '/') })
+                if (File.Exists(p))
+                    return p;
+            return null;
+        }
+
+        private static void DeleteCab()
+        {
+            string p;
+            while ((p = FindCab()) != null)
+                File.Delete(p);
+        }
+
+        private string Package(string version, int size)
+        {
+            Assert.False(string.IsNullOrEmpty(updateDir), "UPDATE_DIR is not set: run tests/run-tests.sh");
+            byte[] data = new byte[size];
+            new Random(size).NextBytes(data);
+            File.WriteAllBytes(Path.Combine(updateDir, COptions.AppName + "_" + version + ".cab"), data);
+            return Path.Combine(updateDir, COptions.AppName + "_" + version + ".cab");
+        }
+
+        // runs CheckVersion on a form with a progress bar, answering every message box with `answer`
+        private static int CheckVersion(DialogResult answer, out int progress)
+        {
+            int boxes = 0;
+            using (Form form = new Form())
+            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
+            {
+                ProgressBar bar = new ProgressBar();
+                form.Controls.Add(bar);
+                form.Show();
+                Application.DoEvents();
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                        if (open.GetType().Name == "MessageBoxForm")
+                        {
+                            boxes++;
+                            open.DialogResult = answer;
+                            open.Close();
+                            break;
+                        }
+                };
+                timer.Start();
+                new CUpdate(form, bar).CheckVersion();
+                timer.Stop();
+                progress = bar.Value;
+                form.Close();
+            }
+            return boxes;
+        }
+
+        [Fact]
+        public void NewerVersionIsDownloadedToTheCabPath()
+        {
+            Version v = new Version(COptions.GetVersion());
+            string package = Package((v.Major + 1) + ".0.0", 300000);
+            Package(COptions.GetVersion(), 10);
+
+            int progress;
+            int boxes = CheckVersion(DialogResult.Yes, out progress);
+
+            Assert.Equal(2, boxes);      // "download?" and "package ready"
+            Assert.Equal(100, progress);
+            string cab = FindCab();
+            Assert.NotNull(cab);
+            Assert.Equal(File.ReadAllBytes(package), File.ReadAllBytes(cab));
+        }
+
+        [Fact]
+        public void SameVersionOnlySaysSo()
+        {
+            Package(COptions.GetVersion(), 10);
+
+            int progress;
+            int boxes = CheckVersion(DialogResult.Yes, out progress);
+
+            Assert.Equal(1, boxes);
+            Assert.Equal(0, progress);
+            Assert.Null(FindCab());
+        }
+
+        [Fact]
+        public void DeclinedUpdateDownloadsNothing()
+        {
+            Version v = new Version(COptions.GetVersion());
+            Package(v.Major + "." + v.Minor + "." + (v.Build + 1), 1000);
+
+            int progress;
+            int boxes = CheckVersion(DialogResult.No, out progress);
+
+            Assert.Equal(1, boxes);
+            Assert.Null(FindCab());
+        }
+
+        [Fact]
+        public void MailCarriesTheAttachment()
+        {
+            string log = Environment.GetEnvironmentVariable("SMTP_LOG");
+            Assert.False(string.IsNullOrEmpty(log), "SMTP_LOG is not set: run tests/run-tests.sh");
+            string id = Guid.NewGuid().ToString("N");
+            string zip = Path.Combine(Path.GetTempPath(), id + ".ZIP");
+            File.WriteAllBytes(zip, new byte[] { 80, 75, 5, 6, 0, 0, 0, 0 });
+            try
+            {
+                MailSmtp.SmtpServer = "127.0.0.1";
+                MailMessage message = new MailMessage();
+                message.From = "ph@example.com";
+                message.To = "biuro@example.com";
+                message.Subject = "Dane od " + id;
+                message.Body = "";
+                message.Attachments.Add(new MailAttachment(zip));
+
+                Assert.True(MailSmtp.Send(message));
+            }
+            finally
+            {
+                File.Delete(zip);
+            }
+
+            string text = "";
+            for (int i = 0; i < 50 && !text.Contains("filename=" + id + ".ZIP"); i++)
+            {
+                Thread.Sleep(100);
+                using (FileStream fs = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                    text = new StreamReader(fs).ReadToEnd();
+            }
+            Assert.Contains("To: biuro@example.com", text);
+            Assert.Matches("Subject: [^\r\n]*" + id, text);
+            Assert.Contains("filename=" + id + ".ZIP", text);
+        }
+    }
+}
