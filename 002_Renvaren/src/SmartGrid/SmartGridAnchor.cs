@@ -1,0 +1,9 @@
+/*
+ * Anchors the namespace Renvaren.SmartGrid, which the program only imports.
+ */
+namespace Renvaren.SmartGrid
+{
+	internal sealed class SmartGridAnchor
+	{
+	}
+}
