@@ -2,10 +2,12 @@
  * CUpdate.CheckVersion against the update server stand-in (stubs/updateserver, started by
  * run-tests.sh on 127.0.0.1:80, the proxy's default address, serving the folder $UPDATE_DIR),
  * and MailSmtp.Send against the aiosmtpd sink on 127.0.0.1:25 that logs to $SMTP_LOG.
- * Message boxes are answered by a WinForms timer while the code under test waits in them.
+ * Message boxes are read and answered by a WinForms timer while the code under test waits in them.
  */
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -60,10 +62,10 @@ namespace Pocket_Seller.Tests
             return Path.Combine(updateDir, COptions.AppName + "_" + version + ".cab");
         }
 
-        // runs CheckVersion on a form with a progress bar, answering every message box with `answer`
-        private static int CheckVersion(DialogResult answer, out int progress)
+        // runs CheckVersion on a form with a progress bar; returns the texts of the message boxes, each answered by `answer`
+        private static List<string> CheckVersion(Func<string, DialogResult> answer, out int progress)
         {
-            int boxes = 0;
+            List<string> boxes = new List<string>();
             using (Form form = new Form())
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
@@ -77,8 +79,8 @@ namespace Pocket_Seller.Tests
                     foreach (Form open in Application.OpenForms)
                         if (open.GetType().Name == "MessageBoxForm")
                         {
-                            boxes++;
-                            open.DialogResult = answer;
+                            boxes.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
+                            open.DialogResult = answer(boxes[boxes.Count - 1]);
                             open.Close();
                             break;
                         }
@@ -100,9 +102,11 @@ namespace Pocket_Seller.Tests
             Package(COptions.GetVersion(), 10);
 
             int progress;
-            int boxes = CheckVersion(DialogResult.Yes, out progress);
+            List<string> boxes = CheckVersion(text => DialogResult.Yes, out progress);
 
-            Assert.Equal(2, boxes);      // "download?" and "package ready"
+            Assert.Equal(2, boxes.Count);
+            Assert.StartsWith("Dostępna jest nowa wersja programu: " + (v.Major + 1) + ".0.0.", boxes[0]);
+            Assert.StartsWith("Nowa wersja programu została pobrana", boxes[1]);
             Assert.Equal(100, progress);
             string cab = FindCab();
             Assert.NotNull(cab);
@@ -115,9 +119,9 @@ namespace Pocket_Seller.Tests
             Package(COptions.GetVersion(), 10);
 
             int progress;
-            int boxes = CheckVersion(DialogResult.Yes, out progress);
+            List<string> boxes = CheckVersion(text => DialogResult.Yes, out progress);
 
-            Assert.Equal(1, boxes);
+            Assert.Equal(new[] { "Używasz najnowszej wersji programu (" + COptions.GetVersion() + ")." }, boxes);
             Assert.Equal(0, progress);
             Assert.Null(FindCab());
         }
@@ -129,9 +133,25 @@ namespace Pocket_Seller.Tests
             Package(v.Major + "." + v.Minor + "." + (v.Build + 1), 1000);
 
             int progress;
-            int boxes = CheckVersion(DialogResult.No, out progress);
+            List<string> boxes = CheckVersion(text => DialogResult.No, out progress);
 
-            Assert.Equal(1, boxes);
+            Assert.Single(boxes);
+            Assert.StartsWith("Dostępna jest nowa wersja programu:", boxes[0]);
+            Assert.Null(FindCab());
+        }
+
+        // the package vanishes from the server between the question and the download: the error is shown, nothing is kept
+        [Fact]
+        public void FailedDownloadShowsTheError()
+        {
+            Version v = new Version(COptions.GetVersion());
+            string package = Package((v.Major + 1) + ".0.0", 1000);
+
+            int progress;
+            List<string> boxes = CheckVersion(text => { File.Delete(package); return DialogResult.Yes; }, out progress);
+
+            Assert.Equal(2, boxes.Count);
+            Assert.Contains("404", boxes[1]);
             Assert.Null(FindCab());
         }
 

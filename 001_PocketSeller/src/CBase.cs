@@ -43,7 +43,8 @@ namespace Pocket_Seller
                 cnn.Close();
         }
 
-        // Compacts the database in place; the connection is closed for it and opened again.
+        // Compacts the database in place; the connection is closed for it and opened again, when
+        // there is a database to open (before the first one is made, compacting just fails).
         public static bool DBCompact(string path)
         {
             Close();
@@ -59,7 +60,8 @@ namespace Pocket_Seller
             }
             finally
             {
-                Open();
+                if (DBExists())
+                    Open();
             }
         }
 

@@ -89,6 +89,7 @@ namespace Pocket_Seller
 						flgExport = true;
 						sbExport = new StringBuilder("{\\rtf1\\ansi\\ansicpg1250\\deff0\\deflang1045{\\fonttbl{\\f0\\fmodern\\fprq1\\fcharset238{\\*\\fname Courier New;}Courier New CE;}}");
 						sbExport.Append("\n\\viewkind1\\paperw11906\\paperh16838\\margl340\\margr340\\margt567\\margb567\n");
+						prt = new AsciiCE(License);
 						prt.PrDialogBoxText("Trwa eksportowanie", "Eksportowanie...", "Anuluj");
 						prt.SelectPort(AsciiCE.ASCIIPORT.PrPort_File);
 						break;
@@ -651,7 +652,7 @@ namespace Pocket_Seller
 					break;
 				}
 			}
-			Decoder dec = System.Text.Encoding.GetEncoding(0).GetDecoder();
+			Decoder dec = System.Text.Encoding.GetEncoding(1250).GetDecoder();
 			dec.GetChars(coded, 0, coded.Length, x, 0);
 			StringBuilder sb = new StringBuilder();
 			sb.Append(x);

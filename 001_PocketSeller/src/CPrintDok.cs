@@ -401,7 +401,7 @@ namespace Pocket_Seller {
                             prce.DrawText("Podpis osoby uprawnionej do otrzymania dokumentu", 15.5, DY);
                         }
                     }
-
+                    if (tile < TileDoDrukowania - 1) prce.NewPage();
                 }
             } catch (PrinterCEException) {
             } finally {

@@ -408,6 +408,7 @@ namespace Pocket_Seller
                                     CTools.GetSqlString(detailMain.Items["kas_Tytulem"].Text)));
                 CBase.ExecuteSql(tekst.ToString());
                 SaveSaldoKlienta(rozNrId, kntId);
+                this.oldZaplata = kasZaplata;
             }
             catch (SqlCeException e)
             {

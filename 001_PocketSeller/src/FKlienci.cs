@@ -900,6 +900,8 @@ namespace Pocket_Seller
 			this.Name = "FKlienci";
 			this.Text = "Ładowanie...";
 			this.Deactivate += new System.EventHandler(this.FKlienci_Deactivate);
+			// Mono without a window manager raises no Deactivate: hiding the list saves the toggles too.
+			this.VisibleChanged += new System.EventHandler(this.FKlienci_Deactivate);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.FKlienci_Closing);
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FKlienci_KeyDown);
 			this.panelSearch.ResumeLayout(false);

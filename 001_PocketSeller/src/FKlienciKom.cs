@@ -36,6 +36,16 @@ namespace Pocket_Seller
         private System.Windows.Forms.ImageList imageButtons;
         private Renvaren.Controls.AdvancedList.RowTemplate rowTemplate1;
         private Renvaren.Controls.AdvancedList.RowTemplate rowTemplate2;
+        private Renvaren.Controls.AdvancedList.TextCell textCell1;
+        private Renvaren.Controls.AdvancedList.ImageCell imageCell1;
+        private Renvaren.Controls.AdvancedList.TextCell textCell2;
+        private Renvaren.Controls.AdvancedList.TextCell textCell3;
+        private Renvaren.Controls.AdvancedList.TextCell textCell4;
+        private Renvaren.Controls.AdvancedList.ImageCell imageCell2;
+        private Renvaren.Controls.AdvancedList.TextCell textCell5;
+        private Renvaren.Controls.AdvancedList.TextCell textCell6;
+        private Renvaren.Controls.AdvancedList.ImageCell imageCell3;
+        private Renvaren.Controls.AdvancedList.ImageCell imageCell4;
 
         protected override void Dispose(bool disposing)
         {
@@ -51,6 +61,16 @@ namespace Pocket_Seller
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FKlienciKom));
             this.rowTemplate1 = new Renvaren.Controls.AdvancedList.RowTemplate();
             this.rowTemplate2 = new Renvaren.Controls.AdvancedList.RowTemplate();
+            this.textCell1 = new Renvaren.Controls.AdvancedList.TextCell();
+            this.imageCell1 = new Renvaren.Controls.AdvancedList.ImageCell();
+            this.textCell2 = new Renvaren.Controls.AdvancedList.TextCell();
+            this.textCell3 = new Renvaren.Controls.AdvancedList.TextCell();
+            this.textCell4 = new Renvaren.Controls.AdvancedList.TextCell();
+            this.imageCell2 = new Renvaren.Controls.AdvancedList.ImageCell();
+            this.textCell5 = new Renvaren.Controls.AdvancedList.TextCell();
+            this.textCell6 = new Renvaren.Controls.AdvancedList.TextCell();
+            this.imageCell3 = new Renvaren.Controls.AdvancedList.ImageCell();
+            this.imageCell4 = new Renvaren.Controls.AdvancedList.ImageCell();
             this.imageStatus = new System.Windows.Forms.ImageList();
             this.imageToolbar = new System.Windows.Forms.ImageList();
             this.toolBarMain = new System.Windows.Forms.ToolBar();
@@ -66,16 +86,78 @@ namespace Pocket_Seller
             this.imageButtons = new System.Windows.Forms.ImageList();
             this.SuspendLayout();
             // 
-            // rowTemplate1
+            // rowTemplate1: knk_Id (hidden), knk_Sync icon and knk_Data, knk_Komentarz below
             // 
+            this.rowTemplate1.CellTemplates.Add(this.textCell1);
+            this.rowTemplate1.CellTemplates.Add(this.imageCell1);
+            this.rowTemplate1.CellTemplates.Add(this.textCell2);
+            this.rowTemplate1.CellTemplates.Add(this.textCell3);
             this.rowTemplate1.Height = 32;
             this.rowTemplate1.Name = "rowTemplate1";
+            this.textCell1.CellSource.ColumnName = "knk_Id";
+            this.textCell1.Location = new System.Drawing.Point(0, 0);
+            this.textCell1.Name = "knk_Id";
+            this.textCell1.Size = new System.Drawing.Size(0, 0);
+            this.imageCell1.AutoTransparent = true;
+            this.imageCell1.CellSource.ColumnName = "knk_Sync";
+            this.imageCell1.ImageList = this.imageStatus;
+            this.imageCell1.Location = new System.Drawing.Point(0, 0);
+            this.imageCell1.Name = "knk_Sync";
+            this.imageCell1.Size = new System.Drawing.Size(16, 16);
+            this.textCell2.CellSource.ColumnName = "knk_Data";
+            this.textCell2.FormatString = "{0:dd-MM-yyyy HH:mm}";
+            this.textCell2.Location = new System.Drawing.Point(18, 0);
+            this.textCell2.Name = "knk_Data";
+            this.textCell2.Size = new System.Drawing.Size(-1, 16);
+            this.textCell3.CellSource.ColumnName = "knk_Komentarz";
+            this.textCell3.Location = new System.Drawing.Point(0, 16);
+            this.textCell3.Name = "knk_Komentarz";
+            this.textCell3.Size = new System.Drawing.Size(-1, 16);
             // 
-            // rowTemplate2
+            // rowTemplate2: the same, with the cell_Info (4) and cell_Delete (5) buttons below
             // 
             this.rowTemplate2.BackColor = System.Drawing.Color.FromArgb(192, 192, 255);
+            this.rowTemplate2.CellTemplates.Add(this.textCell4);
+            this.rowTemplate2.CellTemplates.Add(this.imageCell2);
+            this.rowTemplate2.CellTemplates.Add(this.textCell5);
+            this.rowTemplate2.CellTemplates.Add(this.textCell6);
+            this.rowTemplate2.CellTemplates.Add(this.imageCell3);
+            this.rowTemplate2.CellTemplates.Add(this.imageCell4);
             this.rowTemplate2.Height = 32;
             this.rowTemplate2.Name = "rowTemplate2";
+            this.textCell4.CellSource.ColumnName = "knk_Id";
+            this.textCell4.Location = new System.Drawing.Point(0, 0);
+            this.textCell4.Name = "knk_Id";
+            this.textCell4.Size = new System.Drawing.Size(0, 0);
+            this.imageCell2.AutoTransparent = true;
+            this.imageCell2.CellSource.ColumnName = "knk_Sync";
+            this.imageCell2.ImageList = this.imageStatus;
+            this.imageCell2.Location = new System.Drawing.Point(0, 0);
+            this.imageCell2.Name = "knk_Sync";
+            this.imageCell2.Size = new System.Drawing.Size(16, 16);
+            this.textCell5.CellSource.ColumnName = "knk_Data";
+            this.textCell5.FormatString = "{0:dd-MM-yyyy HH:mm}";
+            this.textCell5.Location = new System.Drawing.Point(18, 0);
+            this.textCell5.Name = "knk_Data";
+            this.textCell5.Size = new System.Drawing.Size(-1, 16);
+            this.textCell6.CellSource.ColumnName = "knk_Komentarz";
+            this.textCell6.Location = new System.Drawing.Point(38, 16);
+            this.textCell6.Name = "knk_Komentarz";
+            this.textCell6.Size = new System.Drawing.Size(-1, 16);
+            this.imageCell3.AutoResize = true;
+            this.imageCell3.CellSource.ConstantData = "0";
+            this.imageCell3.ImageIndex = 0;
+            this.imageCell3.ImageList = this.imageButtons;
+            this.imageCell3.Location = new System.Drawing.Point(2, 16);
+            this.imageCell3.Name = "cell_Info";
+            this.imageCell3.Size = new System.Drawing.Size(16, 16);
+            this.imageCell4.AutoResize = true;
+            this.imageCell4.CellSource.ConstantData = "1";
+            this.imageCell4.ImageIndex = 1;
+            this.imageCell4.ImageList = this.imageButtons;
+            this.imageCell4.Location = new System.Drawing.Point(20, 16);
+            this.imageCell4.Name = "cell_Delete";
+            this.imageCell4.Size = new System.Drawing.Size(16, 16);
             // 
             // imageStatus
             // 

@@ -45,6 +45,8 @@ namespace Pocket_Seller
             this.Paint += new System.Windows.Forms.PaintEventHandler(this.FMain_Paint);
             this.LostFocus += new System.EventHandler(this.FMain_LostFocus);
             this.Activated += new System.EventHandler(this.FMain_Activated);
+            // Mono without a window manager raises no Activated: the first showing arms the balloon too.
+            this.Shown += new System.EventHandler(this.FMain_Activated);
             this.GotFocus += new System.EventHandler(this.FMain_GotFocus);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.FMain_Closing);
             this.ResumeLayout(false);

@@ -300,6 +300,8 @@ namespace Pocket_Seller
         void FMain_Load(object sender, EventArgs e)
         {
             Text = CAssembly.AssemblyTitle;
+            //Splash: closed first, so that no message box below stays hidden behind it
+            SplashJoin();
 
             if (CBase.DBExists())
             {
@@ -325,8 +327,6 @@ namespace Pocket_Seller
                 timerInvalidate.Enabled = true;
                 CMessages.MessageOk("Brak bazy danych! Wpisz nazwę przedstawiciela i utwórz bazę!");
             }
-            //Splash
-            SplashJoin();
         }
 
         void FMain_Paint(object sender, PaintEventArgs e)

@@ -302,6 +302,9 @@ namespace Pocket_Seller {
             decimal vatVal = 22;
             try {
                 vatVal = Convert.ToDecimal((int)this.advMain.SelectedRow["twr_Vat"]);
+                if (vatVal == -1) {
+                    vatVal = 0;
+                }
             } catch {
             }
 
@@ -362,7 +365,8 @@ namespace Pocket_Seller {
                 try {
                     ItemComboBox cenaC = (ItemComboBox)this.detailLeft.Items["twr_Ceny"];
                     for (int idx = 0; idx < ((object[])cenaC.Items).Length; idx++) {
-                        decimal Cena = CTools.GetDecimal(((object[])cenaC.Items)[idx].ToString());
+                        string[] tabCena = ((object[])cenaC.Items)[idx].ToString().Split(new[] { ':' });
+                        decimal Cena = tabCena.Length == 1 ? CTools.GetDecimal(tabCena[0]) : CTools.GetDecimal(tabCena[1]);
                         if (min > Cena || min == 0) {
                             min = Cena;
                         }
@@ -1359,6 +1363,8 @@ namespace Pocket_Seller {
             this.Name = "FTowary";
             this.Text = "Ładowanie...";
             this.Deactivate += new System.EventHandler(this.FTowary_Deactivate);
+            // Mono without a window manager raises no Deactivate: hiding the list saves the toggles too.
+            this.VisibleChanged += new System.EventHandler(this.FTowary_Deactivate);
             this.Closing += new System.ComponentModel.CancelEventHandler(this.FTowary_Closing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.FTowary_KeyDown);
             this.panelMain.ResumeLayout(false);

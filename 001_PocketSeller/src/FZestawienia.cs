@@ -89,7 +89,7 @@ namespace Pocket_Seller
 			DateTime date2=dateSelect2.Value;
 			string fZ="ROUND(SUM(doe_Ilosc),2)AS [Ilość],"+
 				"ROUND(SUM(ROUND(doe_Netto*(1-doe_Rabat/100.0),2)*doe_Ilosc),2) AS [Netto],"+
-				"ROUND(SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+("+CTools.GetVat()+")/100),2)*doe_Ilosc),2) AS [Brutto]";
+				"ROUND(SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+("+CTools.GetVat()+")/100.0),2)*doe_Ilosc),2) AS [Brutto]";
 
 			string sql="";
 			switch(comboMain.SelectedIndex)
@@ -293,7 +293,7 @@ namespace Pocket_Seller
 						}
 					}
 					CBase.rdr.Close();
-					sql="SELECT (CASE dok_Typ WHEN 0 Then 'Zamówienie' WHEN 1 Then 'Faktura' WHEN 2 Then 'Paragon' WHEN 3 Then 'Sp' END) AS Dokument, "+
+					sql="SELECT (CASE dok_Typ WHEN 0 Then 'Zamówienie' WHEN 1 Then 'Faktura' WHEN 2 Then 'Paragon' WHEN 3 Then 'WZ' END) AS Dokument, "+
 						"(CASE dok_Typ WHEN 0 Then "+ilosc[0]+" WHEN 1 Then "+ilosc[1]+" WHEN 2 Then "+ilosc[2]+" WHEN 3 Then "+ilosc[3]+" END) AS Ilość, "+
 						"ROUND(SUM(ROUND(doe_Netto*(1-doe_Rabat/100.0),2)*doe_Ilosc),2) AS [Netto],"+
 						"ROUND(SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100.0),2)*(1+("+CTools.GetVat()+")/100.0),2)*doe_Ilosc),2) AS [Brutto] "+
@@ -389,7 +389,7 @@ namespace Pocket_Seller
 						}
 					}
 					CBase.rdr.Close();
-					sql="SELECT (CASE dok_Typ WHEN 0 Then 'Zamówienie' WHEN 1 Then 'Faktura' WHEN 2 Then 'Paragon' WHEN 3 Then 'Sp' END) AS Dokument, "+
+					sql="SELECT (CASE dok_Typ WHEN 0 Then 'Zamówienie' WHEN 1 Then 'Faktura' WHEN 2 Then 'Paragon' WHEN 3 Then 'WZ' END) AS Dokument, "+
 						"(CASE dok_TypPlat WHEN 0 THEN 'Gotówka' WHEN 1 THEN 'Przelew' WHEN 2 THEN 'Kredyt' WHEN 3 THEN 'Odroczony' END) AS [Płatność], "+
 						"(CASE dok_TypPlat WHEN 0 Then "+ilosc2[0]+" WHEN 1 Then "+ilosc2[1]+" WHEN 2 Then "+ilosc2[2]+" WHEN 3 Then "+ilosc2[3]+" END) AS Ilość, "+
 						"ROUND(SUM(ROUND(doe_Netto*(1-doe_Rabat/100.0),2)*doe_Ilosc),2) AS [Netto],"+
@@ -522,7 +522,7 @@ namespace Pocket_Seller
 						"WHERE kas_Typ=1 AND kas_DataWyst "+CTools.GetSqlBetween(date1,date2);
 					sql+=" UNION ALL ";
 					sql+="SELECT 'Saldo' AS [Płatność],"+
-						"SUM(ROUND(kas_Kwota,2)) AS [Kwota zł] "+
+						"SUM(ROUND(CASE kas_Typ WHEN 1 THEN -kas_Kwota ELSE kas_Kwota END,2)) AS [Kwota zł] "+
 						"FROM kas_Kasa "+
 						"WHERE kas_DataWyst "+CTools.GetSqlBetween(date1,date2);
 					smartMain.DbConnector.Command=CBase.GetCommand(sql);
