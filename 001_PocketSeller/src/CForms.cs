@@ -30,7 +30,12 @@ namespace Pocket_Seller
         static T One<T>(ref T form) where T : Form, new()
         {
             if (form == null)
-                form = new T();
+            {
+                T made = new T();
+                // Shown again, a hidden form stays below newer windows (Mono without a window manager): raise it.
+                made.VisibleChanged += delegate { if (made.Visible) made.BringToFront(); };
+                form = made;
+            }
             return form;
         }
 

@@ -276,8 +276,8 @@ namespace Pocket_Seller
 			plnNew = false;
 			pleId = idx;
 		
-			SetDayWeek();
 			Populate(idx);
+			SetDayWeek();
 			Show();
 
 			Cursor.Current = Cursors.Default;
@@ -305,6 +305,13 @@ namespace Pocket_Seller
 				DateTime time = DateTime.ParseExact("01-01-2000 00:00:00", "MM-dd-yyyy HH:mm:ss", CultureInfo.InvariantCulture);
 				int hour = (int)rsc["ple_Godzina"];
 				int min = (int)rsc["ple_Minuta"];
+				// The label shows the row's own day and week.
+				plnDay = (int)rsc["ple_Dzien"];
+				using (SqlCeCommand cmd = CBase.GetCommand("SELECT pln_Tydzien FROM pln_Plany WHERE pln_Id=?"))
+				{
+					cmd.Parameters.Add(new SqlCeParameter("pln_Id", System.Data.SqlDbType.Int)).Value = rsc["ple_PlnId"];
+					plnWeek = Convert.ToInt32(cmd.ExecuteScalar());
+				}
 				time = time.AddHours(hour);
 				time = time.AddMinutes(min);
 

@@ -257,7 +257,7 @@ namespace Pocket_Seller
         detailDokument.Items["dok_Uwagi"].Text        = dr["dok_Uwagi"].ToString();
         try
         {
-          CRenvaren.SetSelectedIndex(detailDokument.Items["dok_Mag"],       (int)dr["dok_Mag"]);
+          detailDokument.Items["dok_Mag"].Text = dr["dok_Mag"].ToString();
         }
         catch
         {
