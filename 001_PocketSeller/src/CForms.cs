@@ -119,20 +119,14 @@ namespace Pocket_Seller
             One(ref frmWizytyAdd).LoadFormKnt(kntId, typDokumentu);
         }
 
-        /// <summary>
-        /// Without a window manager a hidden form shown again stays under the others, so the list
-        /// is raised.
-        /// </summary>
         public static void ShowKlienci(KLIENT mode)
         {
             One(ref frmKlienci).LoadForm(mode);
-            frmKlienci.BringToFront();
         }
 
         public static void ShowKlienci(KLIENT mode, int typDokumentu)
         {
             One(ref frmKlienci).LoadForm(mode, typDokumentu);
-            frmKlienci.BringToFront();
         }
 
         public static void ShowKlienciAdd()
@@ -189,7 +183,6 @@ namespace Pocket_Seller
         public static void ShowTowary(int dokId, string dokKnt, decimal dokRabat, bool dokSend, string magKod)
         {
             One(ref frmTowary).LoadForm(dokId, dokKnt, dokRabat, dokSend, magKod);
-            frmTowary.BringToFront();
         }
 
         public static void ShowTowaryAdd(string twrId)
