@@ -7,40 +7,23 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using Renvaren.Controls.AdvancedList;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class AdvancedListTests : IDisposable
     {
-        private readonly string dir;
+        private readonly string dir = TempDir("alist-tests-");
         private readonly string appFile = COptions.AppFile;
-
-        public AdvancedListTests()
-        {
-            dir = Path.Combine(Path.GetTempPath(), "alist-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-        }
 
         public void Dispose()
         {
             CBase.Close();
             COptions.AppFile = appFile;
             Directory.Delete(dir, true);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        private static void Mouse(Control control, string handler, int x, int y, MouseButtons button)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(control, new object[] { new MouseEventArgs(button, 1, x, y, 0) });
         }
 
         private static void Click(Control control, int x, int y, MouseButtons button)
@@ -55,8 +38,7 @@ namespace Pocket_Seller.Tests
         /// </summary>
         private void CreateDatabase()
         {
-            COptions.AppFile = Path.Combine(dir, "db.sdf");
-            COperate.DBCreate(true);
+            NewDatabase(dir);
             CBase.ExecuteSql("INSERT INTO knt_Kontrahenci (knt_Id,knt_Kod,knt_Nazwa) VALUES ('K1','KOD1','Klient Pierwszy')");
             string insert = "INSERT INTO roz_Rozliczenia (roz_Id,roz_KntId,roz_NrId,roz_NrDok,roz_DataWyst,roz_DataTerm,roz_Kwota,roz_Zaplata,roz_Typ) VALUES ";
             CBase.ExecuteSql(insert + "(1,'K1','ID1','FV/1/2020','2020-01-01 00:00:00','2020-01-15 00:00:00',100.00,30.00,0)");
@@ -214,7 +196,7 @@ namespace Pocket_Seller.Tests
 
                 // The button cell_Roz (cell 9 at 2,48) exists only in the expanded row. The form's
                 // handler would ask a question there, so only ours listens.
-                typeof(AdvancedList).GetField("CellClick", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(list, null);
+                typeof(AdvancedList).GetField("CellClick", Hidden).SetValue(list, null);
                 list.CellClick += delegate(object sender, CellEventArgs e) { clicks.Add(e); };
                 Click(list, 1 + 2 + 8, top + 48 + 8, MouseButtons.Left);
                 Assert.Equal(2, clicks.Count);

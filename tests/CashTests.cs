@@ -14,57 +14,35 @@ using System.Windows.Forms;
 using Renvaren.Controls.AdvancedList;
 using Renvaren.Controls.DetailView;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class CashTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-cash-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<FieldInfo, object> settings = new Dictionary<FieldInfo, object>();
+        private readonly string dir = TempDir("ps-cash-");
+        private readonly Dictionary<FieldInfo, object> settings = Settings();
         private readonly string numer = "1/" + DateTime.Today.Year;
 
         public CashTests()
         {
-            Directory.CreateDirectory(dir);
-            foreach (FieldInfo f in typeof(COptions).GetFields(BindingFlags.Public | BindingFlags.Static))
-                settings[f] = f.GetValue(null);
-            COptions.AppFile = Path.Combine(dir, "db.sdf");
             COptions.MaskaFV = "NN/RRRR";
             COptions.NrKP = COptions.NrKW = 1;
             COptions.KomunikatyDays = 1;
             COptions.FrmNazwa = "Hurtownia Łódź";
             COptions.ExpPath = dir + "/";
-            COperate.DBCreate(true);
+            NewDatabase(dir);
             CBase.ExecuteSql("INSERT INTO knt_Kontrahenci (knt_Id,knt_Kod,knt_Nazwa,knt_Poczta,knt_Miasto,knt_Adres,knt_Saldo,knt_Winien) VALUES ('17','KL17','Sklep Ala','00-950','Warszawa','Prosta 5',100,1)");
             CBase.ExecuteSql("INSERT INTO roz_Rozliczenia VALUES (1,'17','R1','FV 5/2020','2020-01-01 00:00:00','2020-01-15 00:00:00',100,0,0)");
         }
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.StartsWith("F")).ToList())
-                f.Close();
+            CloseForms();
             CBase.Close();
-            foreach (KeyValuePair<FieldInfo, object> s in settings)
-                s.Key.SetValue(null, s.Value);
+            Restore(settings);
             Environment.SetEnvironmentVariable("POCKETSELLER_PRINTER_DIR", null);
             Directory.Delete(dir, true);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
-        }
-
-        private static void Call(object owner, string method)
-        {
-            owner.GetType().GetMethod(method, Hidden).Invoke(owner, method.EndsWith("_Click") ? new object[] { null, EventArgs.Empty } : null);
-        }
-
-        private static void Toolbar(Form form, int button)
-        {
-            ToolBar bar = Field<ToolBar>(form, "toolBarMain");
-            typeof(ToolBar).GetMethod("OnButtonClick", Hidden).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[button]) });
         }
 
         private static ItemCollection Items(FKasaAdd form)
@@ -75,30 +53,6 @@ namespace Pocket_Seller.Tests
         private static T Last<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
-        }
-
-        // Runs the action, answering each message box it shows; returns their texts.
-        private static List<string> Answer(DialogResult answer, Action action)
-        {
-            List<string> boxes = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.DialogResult = answer;
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-            return boxes;
         }
 
         private static decimal Dec(string sql)

@@ -8,23 +8,21 @@ using System;
 using System.Data;
 using System.Data.SqlServerCe;
 using System.IO;
-using System.Linq;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class DatabaseTests : IDisposable
     {
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-db-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TempDir("ps-db-");
         private readonly string appPath = COptions.AppPath;
         private readonly string appFile = COptions.AppFile;
 
         public DatabaseTests()
         {
-            Directory.CreateDirectory(dir);
             COptions.AppPath = dir;
-            COptions.AppFile = dir + "\\db.sdf";
-            COperate.DBCreate(true);
+            NewDatabase(dir);
         }
 
         public void Dispose()
@@ -33,13 +31,6 @@ namespace Pocket_Seller.Tests
             COptions.AppPath = appPath;
             COptions.AppFile = appFile;
             Directory.Delete(dir, true);
-        }
-
-        // CTools is internal
-        private static T Tools<T>(string name, params object[] args)
-        {
-            Type tools = typeof(CBase).Assembly.GetType("Pocket_Seller.CTools");
-            return (T)tools.GetMethod(name, args.Select(a => a.GetType()).ToArray()).Invoke(null, args);
         }
 
         // a document as FWizytyAdd inserts it, issued at the given time
@@ -106,9 +97,9 @@ namespace Pocket_Seller.Tests
             AddDocument(0, 3, "2024-05-08 23:59:59");
             AddDocument(0, 4, "2024-05-09 00:00:00");
             string sql = "SELECT COUNT(*) FROM dok_Dokumenty WHERE dok_DataWyst ";
-            Assert.Equal(2, CBase.ExecuteInteger(sql + Tools<string>("GetSqlBetween", new DateTime(2024, 5, 8, 15, 30, 0), new DateTime(2024, 5, 8))));
-            Assert.Equal(4, CBase.ExecuteInteger(sql + Tools<string>("GetSqlBetween", new DateTime(2024, 5, 7), new DateTime(2024, 5, 9))));
-            Assert.Equal(0, CBase.ExecuteInteger(sql + Tools<string>("GetSqlBetween", new DateTime(2024, 5, 9), new DateTime(2024, 5, 8))));
+            Assert.Equal(2, CBase.ExecuteInteger(sql + CTools.GetSqlBetween(new DateTime(2024, 5, 8, 15, 30, 0), new DateTime(2024, 5, 8))));
+            Assert.Equal(4, CBase.ExecuteInteger(sql + CTools.GetSqlBetween(new DateTime(2024, 5, 7), new DateTime(2024, 5, 9))));
+            Assert.Equal(0, CBase.ExecuteInteger(sql + CTools.GetSqlBetween(new DateTime(2024, 5, 9), new DateTime(2024, 5, 8))));
         }
 
         [Fact]
@@ -172,7 +163,7 @@ namespace Pocket_Seller.Tests
             string sql = string.Format(string.Concat(
                 "SELECT DISTINCT ple_Id,ple_Godzina,ple_Minuta,knt_Kod,knt_Nazwa,knt_Miasto + ', ' + knt_Adres AS knt_Adres,ple_Uwagi,CASE ISNULL(dok_KntId) WHEN 0 THEN 3 ELSE 2 END AS img_Status ",
                 "FROM ple_PlnElementy LEFT JOIN knt_Kontrahenci ON ple_KntId=knt_Id ",
-                "LEFT JOIN dok_Dokumenty ON (ple_KntId=dok_KntId AND dok_DataWyst ", Tools<string>("GetSqlBetween"), ") ",
+                "LEFT JOIN dok_Dokumenty ON (ple_KntId=dok_KntId AND dok_DataWyst ", CTools.GetSqlBetween(), ") ",
                 "WHERE ple_Dzien={0} AND ple_PlnId={1} ORDER BY ple_Godzina,ple_Minuta"), 3, plnId);
 
             using (SqlCeDataReader r = CBase.GetReader(sql))
@@ -198,7 +189,7 @@ namespace Pocket_Seller.Tests
             int dokId = AddDocument(0, 1, "2024-05-08 10:00:00");
             CBase.ExecuteSql("INSERT INTO doe_DokElementy(doe_DokId,doe_DokKto,doe_TwrId,doe_MagId,doe_Jdm,doe_Vat,doe_Ilosc,doe_Netto,doe_Rabat,doe_Kgo,doe_Status) " +
                 "VALUES(" + dokId + ",0,'T1','M1','szt.',8,3,10.00,15,0,0)");
-            string sql = "SELECT " + Tools<string>("GetSumNetto") + "," + Tools<string>("GetSumVat") + "," + Tools<string>("GetSumBrutto") +
+            string sql = "SELECT " + CTools.GetSumNetto() + "," + CTools.GetSumVat() + "," + CTools.GetSumBrutto() +
                 " FROM doe_DokElementy WHERE doe_DokId=" + dokId + " GROUP BY doe_Vat";
             using (SqlCeDataReader r = CBase.GetReader(sql))
             {
@@ -231,10 +222,10 @@ namespace Pocket_Seller.Tests
         [Fact]
         public void AmountInWords()
         {
-            Assert.Equal(" dwadzieścia jeden złotych pięć groszy", Tools<string>("GetSlownie", 21.05m));
-            Assert.Equal(" jeden tysiąc dwieście trzydzieści cztery złote zero groszy", Tools<string>("GetSlownie", 1234.00m));
-            Assert.Equal(" dwanaście tysięcy złotych zero groszy", Tools<string>("GetSlownie", 12000.00m));
-            Assert.Equal(" zero złotych zero groszy", Tools<string>("GetSlownie", 0.00m));
+            Assert.Equal(" dwadzieścia jeden złotych pięć groszy", CTools.GetSlownie(21.05m));
+            Assert.Equal(" jeden tysiąc dwieście trzydzieści cztery złote zero groszy", CTools.GetSlownie(1234.00m));
+            Assert.Equal(" dwanaście tysięcy złotych zero groszy", CTools.GetSlownie(12000.00m));
+            Assert.Equal(" zero złotych zero groszy", CTools.GetSlownie(0.00m));
         }
     }
 }

@@ -5,33 +5,15 @@
  */
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Windows.Forms;
 using Renvaren.Controls.DetailView;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class DetailViewTests
     {
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
-        }
-
-        // CRenvaren is internal to the program: call its static helpers by name.
-        private static object CRenvaren(string method, params object[] args)
-        {
-            Type type = typeof(COptions).Assembly.GetType("Pocket_Seller.CRenvaren");
-            return type.GetMethod(method, BindingFlags.Public | BindingFlags.Static).Invoke(null, args);
-        }
-
-        // The WinForms control in which the user edits an item.
-        private static Control Editor(Item item)
-        {
-            return (Control)typeof(Item).GetField("m_editor", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(item);
-        }
-
         [Fact]
         public void ComboIndexGoesThroughCRenvarenAndFallsBackToTheFirstEntry()
         {
@@ -49,24 +31,24 @@ namespace Pocket_Seller.Tests
                 Item item = view.Items["knt_TypPlat"];
 
                 Assert.Same(combo, item);
-                Assert.Equal(1, (int)CRenvaren("GetSelectedIndex", item));
+                Assert.Equal(1, CRenvaren.GetSelectedIndex(item));
                 Assert.Equal("Przelew", item.Text);
 
-                CRenvaren("SetSelectedIndex", item, 2);
-                Assert.Equal(2, (int)CRenvaren("GetSelectedIndex", item));
+                CRenvaren.SetSelectedIndex(item, 2);
+                Assert.Equal(2, CRenvaren.GetSelectedIndex(item));
                 Assert.Equal("Karta", item.Text);
                 Assert.Equal(2, ((ComboBox)Editor(item)).SelectedIndex);
 
                 // a stored index the list does not have: SetSelectedIndex falls back to 0
-                CRenvaren("SetSelectedIndex", item, 7);
-                Assert.Equal(0, (int)CRenvaren("GetSelectedIndex", item));
+                CRenvaren.SetSelectedIndex(item, 7);
+                Assert.Equal(0, CRenvaren.GetSelectedIndex(item));
                 Assert.Equal("Gotówka", item.Text);
 
                 // ClearContents keeps the list; the caller sets the index again (FWizytyAdd.DocumentClear)
                 view.ClearContents();
-                Assert.Equal(-1, (int)CRenvaren("GetSelectedIndex", item));
+                Assert.Equal(-1, CRenvaren.GetSelectedIndex(item));
                 Assert.Equal(3, combo.Items.Length);
-                CRenvaren("SetSelectedIndex", item, 1);
+                CRenvaren.SetSelectedIndex(item, 1);
                 Assert.Equal("Przelew", item.Text);
             }
         }
@@ -87,19 +69,19 @@ namespace Pocket_Seller.Tests
                 view.ItemChanged += delegate(object sender, ItemEventArgs e) { changed.Add(e.item.Name); };
                 Item item = view.Items["chkTwrKontrola"];
 
-                Assert.Equal(1, (int)CRenvaren("GetIntFromBool", item));
-                item.Value = CRenvaren("GetBoolFromInt", 0);
-                Assert.Equal(0, (int)CRenvaren("GetIntFromBool", item));
+                Assert.Equal(1, CRenvaren.GetIntFromBool(item));
+                item.Value = CRenvaren.GetBoolFromInt(0);
+                Assert.Equal(0, CRenvaren.GetIntFromBool(item));
                 Assert.False(((CheckBox)Editor(item)).Checked);
                 Assert.Empty(changed);
 
                 // the user ticks the box: the value follows and ItemChanged names the item
                 ((CheckBox)Editor(item)).Checked = true;
-                Assert.Equal(1, (int)CRenvaren("GetIntFromBool", item));
+                Assert.Equal(1, CRenvaren.GetIntFromBool(item));
                 Assert.Equal(new string[] { "chkTwrKontrola" }, changed.ToArray());
 
                 view.ClearContents();
-                Assert.Equal(0, (int)CRenvaren("GetIntFromBool", item));
+                Assert.Equal(0, CRenvaren.GetIntFromBool(item));
             }
         }
 
@@ -127,7 +109,7 @@ namespace Pocket_Seller.Tests
                 Assert.Equal("RRRR", numbers.Items["numNRMaska1"].Text);
                 Assert.Equal("RRRR", numbers.Items["numFVMaska"].Text);
                 Assert.Equal(string.Format("{0:0000}", today.Year), numbers.Items["numNRSample"].Text);
-                Assert.Equal(0, (int)CRenvaren("GetSelectedIndex", numbers.Items["numNRSel1"]));
+                Assert.Equal(0, CRenvaren.GetSelectedIndex(numbers.Items["numNRSel1"]));
                 Assert.Equal(0, sel1.SelectedIndex);
 
                 // "NUMER" in the second, then the separator "\" and "MIESIĄC/MM" in the third

@@ -14,30 +14,25 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Renvaren.Controls.AdvancedList;
-using Renvaren.Controls.DetailView;
 using Renvaren.Controls.OutlookControls;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class DocumentsTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-doc-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<FieldInfo, object> settings = new Dictionary<FieldInfo, object>();
+        private readonly string dir = TempDir("ps-doc-");
+        private readonly Dictionary<FieldInfo, object> settings = Settings();
         private readonly string today = DateTime.Today.ToString("yyyy-MM-dd ");
 
         public DocumentsTests()
         {
-            foreach (FieldInfo f in typeof(COptions).GetFields(BindingFlags.Public | BindingFlags.Static))
-                settings[f] = f.GetValue(null);
-            Directory.CreateDirectory(dir);
-            COptions.AppFile = Path.Combine(dir, "db.sdf");
             COptions.MaskaFV = "FV/NN/RRRR";
             COptions.NrFV = COptions.NrZK = 1;
             COptions.TwrStanyZmiana = COptions.RabatWartosc = COptions.TwrCzyscIlosc = 1;
             COptions.TwrKontrolaCeny = COptions.RabatUpdate = COptions.DocType = COptions.PrintOn = 0;
-            COperate.DBCreate(true);
+            NewDatabase(dir);
             foreach (string sql in new[] {
                 "INSERT INTO mag_Magazyny VALUES ('1','MAG GŁÓWNY'),('2','AUTO')",
                 "INSERT INTO fpl_FormyPlatnosci VALUES ('1','Gotówka',0),('2','Przelew',14)",
@@ -53,42 +48,10 @@ namespace Pocket_Seller.Tests
 
         public void Dispose()
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                if (open is FWizyty || open is FWizytyAdd || open is FTowary || open is FKlienci)
-                    open.Hide();
-                else if (open is FPlanyAdd || open is FPodpis || open is FKasaAdd)
-                    open.Dispose();
+            HideOrDispose(new[] { typeof(FWizyty), typeof(FWizytyAdd), typeof(FTowary), typeof(FKlienci) }, typeof(FPlanyAdd), typeof(FPodpis), typeof(FKasaAdd));
             CBase.Close();
-            foreach (KeyValuePair<FieldInfo, object> s in settings)
-                s.Key.SetValue(null, s.Value);
+            Restore(settings);
             Directory.Delete(dir, true);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
-        }
-
-        // The form CForms keeps in the named field.
-        private static T Shown<T>(string field) where T : Form
-        {
-            return (T)typeof(CForms).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, Hidden, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(owner, args);
-        }
-
-        private static void Toolbar(Form form, int button)
-        {
-            ToolBar bar = Field<ToolBar>(form, "toolBarMain");
-            typeof(ToolBar).GetMethod("OnButtonClick", Hidden).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[button]) });
-        }
-
-        private static ItemCollection Items(Form form, string view)
-        {
-            return Field<DetailView>(form, view).Items;
         }
 
         private static AdvancedList List(Form form, string name)
@@ -99,39 +62,6 @@ namespace Pocket_Seller.Tests
         private static List<string> Column(AdvancedList list, string name)
         {
             return Enumerable.Range(0, list.DataRows.Count).Select(i => list.DataRows[i][name].ToString()).ToList();
-        }
-
-        // Taps the named button of the selected row of the list.
-        private static void ClickCell(Form form, string list, string name)
-        {
-            AdvancedList adv = List(form, list);
-            Cell cell = Field<List<Cell>>(adv.Templates[1].CellTemplates, "m_list").First(c => c.Name == name);
-            object args = Activator.CreateInstance(typeof(CellEventArgs), Hidden, null, new object[] { cell, adv.SelectedRow }, null);
-            Call(form, list + "_CellClick", adv, args);
-        }
-
-        // Runs the action, answering each message box it shows; returns their texts.
-        private static List<string> Answer(DialogResult answer, Action action)
-        {
-            List<string> boxes = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.DialogResult = answer;
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-            return boxes;
         }
 
         private static string Text(string sql)
@@ -371,9 +301,9 @@ namespace Pocket_Seller.Tests
             FPodpis podpis = Application.OpenForms.OfType<FPodpis>().Last();
             InkBox ink = Field<InkBox>(podpis, "inkBoxMain");
             Assert.True(Field<ToolBarButton>(podpis, "toolOk").Visible);
-            typeof(InkBox).GetMethod("OnMouseDown", Hidden).Invoke(ink, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 20, 30, 0) });
+            Mouse(ink, "OnMouseDown", 20, 30);
             for (int x = 30; x <= 120; x += 10)
-                typeof(InkBox).GetMethod("OnMouseMove", Hidden).Invoke(ink, new object[] { new MouseEventArgs(MouseButtons.Left, 0, x, 30, 0) });
+                Mouse(ink, "OnMouseMove", x, 30);
             Toolbar(podpis, 0);
             Assert.True(podpis.IsDisposed || !podpis.Visible);
             byte[] jpg = CBase.ExecuteStream("SELECT dop_Podpis FROM dop_DokPodpisy WHERE dop_DokId=" + id);

@@ -12,19 +12,18 @@ using System.Windows.Forms;
 using Microsoft.WindowsCE.Forms;
 using Renvaren.Controls.AdvancedList;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class MainWindowTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-main-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TempDir("ps-main-");
         private readonly string appFile = COptions.AppFile;
         private readonly int[] toggles;
 
         public MainWindowTests()
         {
-            Directory.CreateDirectory(dir);
             COptions.Load();
             toggles = new[] { COptions.KntInside, COptions.TwrInside, COptions.TwrInZero, COptions.TwrSelect, COptions.TwrNumeric, COptions.TwrBrutto };
             COptions.AppFile = dir + "\\db.sdf";
@@ -43,35 +42,6 @@ namespace Pocket_Seller.Tests
         {
             COptions.KntInside = t[0]; COptions.TwrInside = t[1]; COptions.TwrInZero = t[2];
             COptions.TwrSelect = t[3]; COptions.TwrNumeric = t[4]; COptions.TwrBrutto = t[5];
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
-        }
-
-        // Runs the action, answering each message box it shows; returns their texts.
-        private static List<string> Answer(DialogResult answer, Action action)
-        {
-            List<string> boxes = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.DialogResult = answer;
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-            return boxes;
         }
 
         // Starts the program's main window as CMain does (Application.Run shows it). As at a new start,
@@ -95,7 +65,7 @@ namespace Pocket_Seller.Tests
 
         private static List<string> Press(FMain main, string text, DialogResult answer = DialogResult.OK)
         {
-            return Answer(answer, () => typeof(Control).GetMethod("OnClick", Hidden).Invoke(Button(main, text), new object[] { EventArgs.Empty }));
+            return Answer(answer, () => Click(Button(main, text)));
         }
 
         private static void AddDocument(string issued)
@@ -209,8 +179,7 @@ namespace Pocket_Seller.Tests
                         timer.Stop();
                         rows = new[] { "advMain1", "advMain2", "advMain3" }.Select(n => Field<AdvancedList>(help, n).DataRows.Count).ToArray();
                         tabs = Field<TabControl>(help, "tabMain").TabPages.Cast<TabPage>().Select(p => p.Text).ToArray();
-                        ToolBar bar = Field<ToolBar>(help, "toolBarMain");
-                        typeof(ToolBar).GetMethod("OnButtonClick", Hidden).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[0]) });
+                        Toolbar(help, 0);
                     };
                     timer.Start();
                     CForms.ShowHelp();

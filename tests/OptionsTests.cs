@@ -11,31 +11,27 @@ using System.Reflection;
 using System.Windows.Forms;
 using Renvaren.Controls.DetailView;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class OptionsTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-opt-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TempDir("ps-opt-");
         private readonly string appFile = COptions.AppFile;
-        private readonly Dictionary<FieldInfo, object> settings = new Dictionary<FieldInfo, object>();
+        private readonly Dictionary<FieldInfo, object> settings;
 
         public OptionsTests()
         {
-            Directory.CreateDirectory(dir);
             COptions.Load();
-            foreach (FieldInfo f in typeof(COptions).GetFields(BindingFlags.Public | BindingFlags.Static))
-                if (f.Name != "AppFile")
-                    settings[f] = f.GetValue(null);
+            settings = Settings("AppFile");
             COptions.AppFile = dir + "\\db.sdf";
         }
 
         public void Dispose()
         {
             CBase.Close();
-            foreach (KeyValuePair<FieldInfo, object> s in settings)
-                s.Key.SetValue(null, s.Value);
+            Restore(settings);
             COptions.Save();
             COptions.AppFile = appFile;
             Directory.Delete(dir, true);
@@ -43,19 +39,8 @@ namespace Pocket_Seller.Tests
 
         private void Restart()
         {
-            foreach (KeyValuePair<FieldInfo, object> s in settings)
-                s.Key.SetValue(null, s.Value);
+            Restore(settings);
             COptions.Load();
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
-        }
-
-        private static Control Editor(Item item)
-        {
-            return (Control)typeof(Item).GetField("m_editor", Hidden).GetValue(item);
         }
 
         private static FOptions Open()
@@ -66,55 +51,10 @@ namespace Pocket_Seller.Tests
             return form;
         }
 
-        private static ItemCollection Items(FOptions form, string view)
-        {
-            return Field<DetailView>(form, view).Items;
-        }
-
-        private static void Click(Control control)
-        {
-            typeof(Control).GetMethod("OnClick", Hidden).Invoke(control, new object[] { EventArgs.Empty });
-        }
-
-        private static void Toolbar(FOptions form, int button)
-        {
-            ToolBar bar = Field<ToolBar>(form, "toolBarMain");
-            typeof(ToolBar).GetMethod("OnButtonClick", Hidden).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[button]) });
-        }
-
-        // Runs the action, answering each message box it shows; returns their texts.
-        private static List<string> Answer(DialogResult answer, Action action)
-        {
-            List<string> boxes = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.DialogResult = answer;
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-            return boxes;
-        }
-
         private static List<string> Repair(FOptions form, int action, DialogResult answer)
         {
             Field<ComboBox>(form, "comboRepair").SelectedIndex = action;
             return Answer(answer, () => Click(Field<Control>(form, "buttonRepair")));
-        }
-
-        private static int Count(string table)
-        {
-            return CBase.ExecuteInteger("SELECT COUNT(*) FROM " + table);
         }
 
         [Fact]

@@ -14,22 +14,18 @@ using System.Windows.Forms;
 using Renvaren.Controls.AdvancedList;
 using Renvaren.Controls.DetailView;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class ProductsCustomersTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-pc-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<FieldInfo, object> settings = new Dictionary<FieldInfo, object>();
+        private readonly string dir = TempDir("ps-pc-");
+        private readonly Dictionary<FieldInfo, object> settings = Settings();
 
         public ProductsCustomersTests()
         {
-            foreach (FieldInfo f in typeof(COptions).GetFields(BindingFlags.Public | BindingFlags.Static))
-                settings[f] = f.GetValue(null);
-            Directory.CreateDirectory(dir);
-            COptions.AppFile = dir + "\\db.sdf";
-            COperate.DBCreate(true);
+            NewDatabase(dir);
             string[] rows =
             {
                 "INSERT INTO mag_Magazyny VALUES ('1','MAG')",
@@ -50,72 +46,16 @@ namespace Pocket_Seller.Tests
 
         public void Dispose()
         {
-            Type[] closed = { typeof(FTowaryAdd), typeof(FKlienciAdd), typeof(FKlienciKom), typeof(FKlienciKomAdd), typeof(FRozliczenia), typeof(FKasaAdd) };
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                if (closed.Contains(open.GetType()))
-                    open.Dispose();
-                else if (open is FTowary || open is FKlienci)
-                    open.Hide();
+            HideOrDispose(new[] { typeof(FTowary), typeof(FKlienci) }, typeof(FTowaryAdd), typeof(FKlienciAdd), typeof(FKlienciKom), typeof(FKlienciKomAdd), typeof(FRozliczenia), typeof(FKasaAdd));
             CBase.Close();
-            foreach (KeyValuePair<FieldInfo, object> s in settings)
-                s.Key.SetValue(null, s.Value);
+            Restore(settings);
             COptions.SaveOnExit();
             Directory.Delete(dir, true);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
-        }
-
-        private static T Shown<T>(string field) where T : Form
-        {
-            return (T)typeof(CForms).GetField(field, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
         private static T Opened<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last(f => !f.IsDisposed);
-        }
-
-        private static object Call(object owner, string method, params object[] args)
-        {
-            return owner.GetType().GetMethod(method, Hidden, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(owner, args);
-        }
-
-        private static void Toolbar(Form form, int button)
-        {
-            ToolBar bar = Field<ToolBar>(form, "toolBarMain");
-            typeof(ToolBar).GetMethod("OnButtonClick", Hidden).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[button]) });
-        }
-
-        private static ItemCollection Items(Form form, string view)
-        {
-            return Field<DetailView>(form, view).Items;
-        }
-
-        // Runs the action, answering each message box it shows; returns their texts.
-        private static List<string> Answer(DialogResult answer, Action action)
-        {
-            List<string> boxes = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.DialogResult = answer;
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-            return boxes;
         }
 
         // Types the search the way the user does (column, text, "from the start" toggle, Szukaj)
@@ -148,15 +88,7 @@ namespace Pocket_Seller.Tests
 
         private static void ClickCell(Form form, string name)
         {
-            AdvancedList list = Field<AdvancedList>(form, "advMain");
-            Cell cell = list.Templates[1].CellTemplates[Cells(form).IndexOf(name)];
-            object args = Activator.CreateInstance(typeof(CellEventArgs), Hidden, null, new object[] { cell, list.SelectedRow }, null);
-            Call(form, "advMain_CellClick", list, args);
-        }
-
-        private static int Count(string where)
-        {
-            return CBase.ExecuteInteger("SELECT COUNT(*) FROM " + where);
+            TestSupport.ClickCell(form, "advMain", name);
         }
 
         [Fact]

@@ -8,33 +8,21 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Renvaren.Controls.Keyboard;
 using Renvaren.Controls.OutlookControls;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class RenvarenPartsTests : IDisposable
     {
-        private readonly string dir;
-
-        public RenvarenPartsTests()
-        {
-            dir = Path.Combine(Path.GetTempPath(), "renvaren-tests-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-        }
+        private readonly string dir = TempDir("renvaren-tests-");
 
         public void Dispose()
         {
             Directory.Delete(dir, true);
-        }
-
-        private static void Mouse(Control control, string handler, int x, int y)
-        {
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
         }
 
         [Fact]

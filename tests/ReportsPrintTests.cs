@@ -14,21 +14,17 @@ using System.Text;
 using System.Windows.Forms;
 using Renvaren.Controls.SmartGrid;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class ReportsPrintTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-rep-" + Guid.NewGuid().ToString("N"));
-        private readonly Dictionary<FieldInfo, object> settings = new Dictionary<FieldInfo, object>();
+        private readonly string dir = TempDir("ps-rep-");
+        private readonly Dictionary<FieldInfo, object> settings = Settings();
 
         public ReportsPrintTests()
         {
-            Directory.CreateDirectory(dir);
-            foreach (FieldInfo f in typeof(COptions).GetFields(BindingFlags.Public | BindingFlags.Static))
-                settings[f] = f.GetValue(null);
-            COptions.AppFile = Path.Combine(dir, "db.sdf");
             COptions.ExpPath = dir + "/";
             COptions.FrmNazwa = "Hurtownia Omega";
             COptions.UsrName = "Jan Kowalski";
@@ -38,7 +34,7 @@ namespace Pocket_Seller.Tests
             COptions.PrintCopy = 1;
             COptions.PrintLayout = 0;
             COptions.RabatWartosc = 1;
-            COperate.DBCreate(true);
+            NewDatabase(dir);
             string[] sql = {
                 "INSERT INTO mag_Magazyny VALUES ('1','GŁÓWNY')",
                 "INSERT INTO fpl_FormyPlatnosci VALUES ('0','Gotówka',0),('1','Przelew',14)",
@@ -58,41 +54,11 @@ namespace Pocket_Seller.Tests
 
         public void Dispose()
         {
-            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && f.GetType().Name.StartsWith("F")).ToList())
-                f.Close();
+            CloseForms();
             CBase.Close();
-            foreach (KeyValuePair<FieldInfo, object> s in settings)
-                s.Key.SetValue(null, s.Value);
+            Restore(settings);
             Environment.SetEnvironmentVariable("POCKETSELLER_PRINTER_DIR", null);
             Directory.Delete(dir, true);
-        }
-
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, Hidden).GetValue(owner);
-        }
-
-        // Runs the action, closing each message box it shows; returns their texts.
-        private static List<string> Boxes(Action action)
-        {
-            List<string> boxes = new List<string>();
-            using (Timer timer = new Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                action();
-            }
-            return boxes;
         }
 
         // Opens document 1..3 in the editor and presses its Print button; returns the messages shown.
@@ -101,15 +67,14 @@ namespace Pocket_Seller.Tests
             COptions.PrintType = printType;
             CForms.ShowWizytyAdd(dokId);
             Form form = Application.OpenForms.OfType<FWizytyAdd>().Last();
-            ToolBar bar = Field<ToolBar>(form, "toolBarMain");
-            return Boxes(() => typeof(ToolBar).GetMethod("OnButtonClick", Hidden).Invoke(bar, new object[] { new ToolBarButtonClickEventArgs(bar.Buttons[5]) }));
+            return Answer(DialogResult.None, () => Toolbar(form, 5));
         }
 
         // Chooses the report in the combo and presses Wykonaj; returns the grid's rows as text.
         private static List<string> Report(FZestawienia form, int index, List<string> boxes = null)
         {
             Field<ComboBox>(form, "comboMain").SelectedIndex = index;
-            List<string> shown = Boxes(() => form.GetType().GetMethod("buttonSynchro_Click", Hidden).Invoke(form, new object[] { null, EventArgs.Empty }));
+            List<string> shown = Answer(DialogResult.None, () => Call(form, "buttonSynchro_Click"));
             if (boxes != null)
                 boxes.AddRange(shown);
             SmartGrid grid = Field<SmartGrid>(form, "smartMain");
@@ -173,8 +138,8 @@ namespace Pocket_Seller.Tests
             Assert.Single(fv.Split(new[] { "FAKTURA VAT nr FV/1/2020" }, StringSplitOptions.None).Skip(1));
 
             // the RTF export of the document editor's Save button
-            CPrint export = (CPrint)Activator.CreateInstance(typeof(CPrint).Assembly.GetType("Pocket_Seller.CPrintDok"), 1);
-            export.GetType().GetMethod("Print").Invoke(export, new object[] { 1 });
+            CPrintDok export = new CPrintDok(1);
+            export.Print(1);
             string rtf = export.sbExport.ToString();
             Assert.StartsWith("{\\rtf1\\ansi\\ansicpg1250", rtf);
             Assert.Contains("FAKTURA VAT nr FV/1/2020\\par", rtf);

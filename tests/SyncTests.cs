@@ -15,25 +15,21 @@ using System.Threading;
 using System.Windows.Forms;
 using Renvaren.Controls.AdvancedList;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
     public class SyncTests : IDisposable
     {
-        private const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-        private readonly string dir = Path.Combine(Path.GetTempPath(), "ps-sync-" + Guid.NewGuid().ToString("N"));
+        private readonly string dir = TempDir("ps-sync-");
         private readonly string kod = "T" + Guid.NewGuid().ToString("N").Substring(0, 6).ToUpper();
         private readonly string ftpRoot = Environment.GetEnvironmentVariable("FTP_ROOT");
-        private readonly Dictionary<FieldInfo, object> settings = new Dictionary<FieldInfo, object>();
+        private readonly Dictionary<FieldInfo, object> settings = Settings();
 
         public SyncTests()
         {
             Assert.False(string.IsNullOrEmpty(ftpRoot), "FTP_ROOT is not set: run tests/run-tests.sh");
-            foreach (FieldInfo f in typeof(COptions).GetFields(BindingFlags.Public | BindingFlags.Static))
-                settings[f] = f.GetValue(null);
-            Directory.CreateDirectory(dir);
             Directory.CreateDirectory(Path.Combine(ftpRoot, kod));
-            COptions.AppFile = dir + "\\db.sdf";
             COptions.UsrKod = kod;
             COptions.UsrName = "Jan " + kod;
             COptions.FtpServer = COptions.MailSMTP = "127.0.0.1";
@@ -43,7 +39,7 @@ namespace Pocket_Seller.Tests
             COptions.MailAdres = "ph@example.com";
             COptions.MailTo = "biuro@example.com";
             COptions.SynReceive = COptions.SynSend = 0;
-            COperate.DBCreate(true);
+            NewDatabase(dir);
         }
 
         public void Dispose()
@@ -51,8 +47,7 @@ namespace Pocket_Seller.Tests
             CBase.Close();
             foreach (string f in Directory.GetFiles(COptions.AppPath, kod + "*"))
                 File.Delete(f);
-            foreach (KeyValuePair<FieldInfo, object> s in settings)
-                s.Key.SetValue(null, s.Value);
+            Restore(settings);
             Directory.Delete(dir, true);
             Directory.Delete(Path.Combine(ftpRoot, kod), true);
         }
@@ -62,28 +57,10 @@ namespace Pocket_Seller.Tests
         // Presses the button on a freshly shown form; returns the message box texts, and the log rows as "style text".
         private static List<string> Press(string button, out List<string> log)
         {
-            List<string> boxes = new List<string>();
             FSynchronizacja form = new FSynchronizacja();
             form.LoadForm();
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-            {
-                timer.Interval = 100;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", Hidden).GetValue(open));
-                            open.DialogResult = DialogResult.Yes;
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                Control b = (Control)typeof(FSynchronizacja).GetField(button, Hidden).GetValue(form);
-                typeof(Control).GetMethod("OnClick", Hidden).Invoke(b, new object[] { EventArgs.Empty });
-            }
-            RowCollection rows = ((AdvancedList)typeof(FSynchronizacja).GetField("advMain", Hidden).GetValue(form)).DataRows;
+            List<string> boxes = Answer(DialogResult.Yes, () => Click(Field<Control>(form, button)));
+            RowCollection rows = Field<AdvancedList>(form, "advMain").DataRows;
             log = Enumerable.Range(0, rows.Count).Select(i => rows[i][0] + " " + rows[i][1]).ToList();
             form.Close();
             return boxes;
@@ -118,8 +95,6 @@ namespace Pocket_Seller.Tests
             File.Delete(App(".XML"));
             return App(".ZIP");
         }
-
-        private static int Count(string table) { return CBase.ExecuteInteger("SELECT COUNT(*) FROM " + table); }
 
         private void AssertLoaded(int products)
         {

@@ -7,10 +7,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
@@ -31,16 +31,10 @@ namespace Pocket_Seller.Tests
                     File.Delete(f);
         }
 
-        // CTools is internal: ask it for the package path the way FMain and CUpdate do
-        private static string CabPath()
-        {
-            return (string)typeof(CUpdate).Assembly.GetType("Pocket_Seller.CTools").GetMethod("GetCabPath").Invoke(null, null);
-        }
-
         // the path with '\' is a file of its own without MONO_IOMAP, and '/' with it
         private static string FindCab()
         {
-            foreach (string p in new string[] { CabPath(), CabPath().Replace('\\', '/') })
+            foreach (string p in new string[] { CTools.GetCabPath(), CTools.GetCabPath().Replace('\\', '/') })
                 if (File.Exists(p))
                     return p;
             return null;
@@ -65,29 +59,14 @@ namespace Pocket_Seller.Tests
         // runs CheckVersion on a form with a progress bar; returns the texts of the message boxes, each answered by `answer`
         private static List<string> CheckVersion(Func<string, DialogResult> answer, out int progress)
         {
-            List<string> boxes = new List<string>();
+            List<string> boxes;
             using (Form form = new Form())
-            using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
             {
                 ProgressBar bar = new ProgressBar();
                 form.Controls.Add(bar);
                 form.Show();
                 Application.DoEvents();
-                timer.Interval = 200;
-                timer.Tick += delegate
-                {
-                    foreach (Form open in Application.OpenForms)
-                        if (open.GetType().Name == "MessageBoxForm")
-                        {
-                            boxes.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
-                            open.DialogResult = answer(boxes[boxes.Count - 1]);
-                            open.Close();
-                            break;
-                        }
-                };
-                timer.Start();
-                new CUpdate(form, bar).CheckVersion();
-                timer.Stop();
+                boxes = Answer(answer, () => new CUpdate(form, bar).CheckVersion());
                 progress = bar.Value;
                 form.Close();
             }

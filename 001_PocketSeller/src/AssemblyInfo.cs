@@ -8,3 +8,4 @@ using System.Reflection;
 [assembly: AssemblyTitle("Pocket Seller")]
 [assembly: AssemblyConfiguration(@"Software\Pocket Seller")]
 [assembly: AssemblyVersion("1.0.0.0")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("PocketSeller.Tests")]
