@@ -60,10 +60,10 @@ namespace Pocket_Seller.Tests
             return CBase.ExecuteDecimal(sql);
         }
 
-        // Kasa list open; the customer's settlements → row 1 → "Wystaw dokument kasowy" → Yes.
+        // Kasa list open (the main window's button); the customer's settlements → row 1 → "Wystaw dokument kasowy" → Yes.
         private FKasaAdd IssueKp()
         {
-            CForms.ShowKasa();
+            Assert.Empty(Press("Kasa"));
             CForms.ShowRozliczenia("17");
             FRozliczenia roz = Last<FRozliczenia>();
             Field<AdvancedList>(roz, "advMain").ActiveRowIndex = 0;
@@ -139,6 +139,15 @@ namespace Pocket_Seller.Tests
             Assert.Equal(60m, Dec("SELECT kas_Zaplata FROM kas_Kasa WHERE kas_Tytulem='Część'"));
             Assert.Equal(60m, Dec("SELECT roz_Zaplata FROM roz_Rozliczenia WHERE roz_Id=1"));
             Assert.Equal(40m, Dec("SELECT knt_Saldo FROM knt_Kontrahenci WHERE knt_Id='17'"));
+
+            // lowered: the negative difference goes back onto the balance
+            Field<AdvancedList>(kasa, "advMain").ActiveRowIndex = 0;
+            Call(kasa, "menuEdit_Click");
+            edit = Last<FKasaAdd>();
+            Items(edit)["kas_Zaplata"].Value = 25m;
+            Toolbar(edit, 0);
+            Assert.Equal(25m, Dec("SELECT roz_Zaplata FROM roz_Rozliczenia WHERE roz_Id=1"));
+            Assert.Equal(75m, Dec("SELECT knt_Saldo FROM knt_Kontrahenci WHERE knt_Id='17'"));
         }
 
         [Fact]

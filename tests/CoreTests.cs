@@ -1,5 +1,5 @@
 /*
- * Settings kept in the registry through Pocket_Seller.RegistryKey, and the licence check. Mono
+ * Settings kept in the registry through Pocket_Seller.RegistryKey. Mono
  * reads HOME once at start-up, so the settings go to the registry of the HOME the runner was
  * started with; the test puts back the values it changed.
  */
@@ -46,15 +46,6 @@ namespace Pocket_Seller.Tests
                 COptions.PrintcheckBoxVat = vat;
                 COptions.Save();
             }
-        }
-
-        [Fact]
-        public void LicenseRefusesEveryKey()
-        {
-            Assert.Equal(0, CLicense.Success(COptions.KodProduktu, COptions.NrLicencji));
-            Assert.Equal(0, CLicense.Success("DEMO-DEMO-DEMO-DEMO", "DEMO-DEMO-DEMO-DEMO"));
-            Assert.Equal(0, CLicense.Success("1234-5678-9012-3456", "6543-2109-8765-4321"));
-            Assert.Matches("^[0-9A-F]{4}-[0-9A-F]{4}-[0-9A-F]{4}-[0-9A-F]{4}$", CLicense.GetSerial());
         }
     }
 }

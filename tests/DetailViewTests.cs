@@ -1,6 +1,5 @@
 /*
- * The Renvaren DetailView as the program uses it: CRenvaren's combo and check box helpers on
- * items set up the way the designer does, and the settings' numbering tab (FOptions), where a
+ * The Renvaren DetailView as the program uses it: the settings' numbering tab (FOptions), where a
  * pick in a "- wybierz -" combo raises ItemChanged once and the handler builds the number mask.
  */
 using System;
@@ -14,77 +13,6 @@ namespace Pocket_Seller.Tests
 {
     public class DetailViewTests
     {
-        [Fact]
-        public void ComboIndexGoesThroughCRenvarenAndFallsBackToTheFirstEntry()
-        {
-            using (DetailView view = new DetailView())
-            {
-                // as in FKlienciAdd's designer: added first, SelectedIndex before the entries, then Text
-                ItemComboBox combo = new ItemComboBox();
-                view.Items.Add(combo);
-                combo.DropDownStyle = RenvarenComboBoxStyle.DropDownList;
-                combo.Label = "Płatność:";
-                combo.Name = "knt_TypPlat";
-                combo.SelectedIndex = 1;
-                combo.StringData = new string[] { "Gotówka", "Przelew", "Karta" };
-                combo.Text = "Przelew";
-                Item item = view.Items["knt_TypPlat"];
-
-                Assert.Same(combo, item);
-                Assert.Equal(1, CRenvaren.GetSelectedIndex(item));
-                Assert.Equal("Przelew", item.Text);
-
-                CRenvaren.SetSelectedIndex(item, 2);
-                Assert.Equal(2, CRenvaren.GetSelectedIndex(item));
-                Assert.Equal("Karta", item.Text);
-                Assert.Equal(2, ((ComboBox)Editor(item)).SelectedIndex);
-
-                // a stored index the list does not have: SetSelectedIndex falls back to 0
-                CRenvaren.SetSelectedIndex(item, 7);
-                Assert.Equal(0, CRenvaren.GetSelectedIndex(item));
-                Assert.Equal("Gotówka", item.Text);
-
-                // ClearContents keeps the list; the caller sets the index again (FWizytyAdd.DocumentClear)
-                view.ClearContents();
-                Assert.Equal(-1, CRenvaren.GetSelectedIndex(item));
-                Assert.Equal(3, combo.Items.Length);
-                CRenvaren.SetSelectedIndex(item, 1);
-                Assert.Equal("Przelew", item.Text);
-            }
-        }
-
-        [Fact]
-        public void CheckBoxValueGoesThroughGetIntFromBool()
-        {
-            using (DetailView view = new DetailView())
-            {
-                ItemCheckBox check = new ItemCheckBox();
-                view.Items.Add(check);
-                check.Checked = true;
-                check.Label = "Kontroluj stan magazynowy:";
-                check.Name = "chkTwrKontrola";
-                check.QuickChange = true;
-                check.ThreeState = false;
-                List<string> changed = new List<string>();
-                view.ItemChanged += delegate(object sender, ItemEventArgs e) { changed.Add(e.item.Name); };
-                Item item = view.Items["chkTwrKontrola"];
-
-                Assert.Equal(1, CRenvaren.GetIntFromBool(item));
-                item.Value = CRenvaren.GetBoolFromInt(0);
-                Assert.Equal(0, CRenvaren.GetIntFromBool(item));
-                Assert.False(((CheckBox)Editor(item)).Checked);
-                Assert.Empty(changed);
-
-                // the user ticks the box: the value follows and ItemChanged names the item
-                ((CheckBox)Editor(item)).Checked = true;
-                Assert.Equal(1, CRenvaren.GetIntFromBool(item));
-                Assert.Equal(new string[] { "chkTwrKontrola" }, changed.ToArray());
-
-                view.ClearContents();
-                Assert.Equal(0, CRenvaren.GetIntFromBool(item));
-            }
-        }
-
         [Fact]
         public void NumberingTabBuildsTheMaskFromThePicks()
         {

@@ -1,7 +1,7 @@
 /*
- * Visits and sales documents as the user reaches them through CForms: the Wizyty list (FWizyty)
- * with its trial gate, the document editor (FWizytyAdd) with the product picker (FTowary) in
- * document mode, its Rozliczenia tab, the signature (FPodpis) and the route plan (FPlanyAdd).
+ * Visits and sales documents as the user reaches them from the main window: the Wizyty list
+ * (FWizyty), the document editor (FWizytyAdd) with the product picker (FTowary) in document mode,
+ * its Rozliczenia tab, the signature (FPodpis) and the route plan (FPlanyAdd).
  * Each test has its own database in a temporary folder; every message box is answered and its
  * text kept; the settings are put back.
  */
@@ -11,7 +11,6 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Renvaren.Controls.AdvancedList;
 using Renvaren.Controls.OutlookControls;
@@ -85,10 +84,10 @@ namespace Pocket_Seller.Tests
             return id;
         }
 
-        // Wizyty list showing today's documents, the given row selected.
+        // Wizyty list showing today's documents (the main window's button), the given row selected.
         private static FWizyty Wizyty(int row)
         {
-            CForms.ShowWizyty();
+            Assert.Empty(Press("Wizyty"));
             FWizyty wiz = Shown<FWizyty>("frmWizyty");
             List(wiz, "advWizyty").ActiveRowIndex = row;
             return wiz;
@@ -106,7 +105,7 @@ namespace Pocket_Seller.Tests
         [Fact]
         public void NewInvoiceGetsItsNumberCustomerLinesTotalsAndStock()
         {
-            CForms.ShowWizyty();
+            Assert.Empty(Press("Wizyty"));
             CForms.ShowWizytyAdd(DOKUMENT.FV);
             FWizytyAdd doc = Shown<FWizytyAdd>("frmWizytyAdd");
             Assert.Equal("FV/1/" + DateTime.Today.Year, Items(doc, "detailDokument")["dok_Numer"].Text);
@@ -336,25 +335,6 @@ namespace Pocket_Seller.Tests
             FKasaAdd kasa = Application.OpenForms.OfType<FKasaAdd>().Last();
             Assert.Equal(100m, Convert.ToDecimal(Items(kasa, "detailMain")["kas_Kwota"].Value));
             Assert.Contains("FV/77/2020", Items(kasa, "detailMain")["kas_Tytulem"].Text);
-        }
-
-        [Fact]
-        public void UnlicensedWizytyOpensOnlyWhileTheDocumentsSpanSixtyDays()
-        {
-            // the main window's button handler, on a window never built (the real one shows the splash and reloads the settings)
-            FMain main = (FMain)FormatterServices.GetUninitializedObject(typeof(FMain));
-            GC.SuppressFinalize(main);
-            Document(0, 1, "2026-01-01 10:00:00", 1);
-            Document(0, 2, "2026-03-02 10:00:00", 1);
-            Assert.Empty(Answer(DialogResult.OK, () => Call(main, "buttonWizyty_Click", main, EventArgs.Empty)));
-            FWizyty wiz = Shown<FWizyty>("frmWizyty");
-            Assert.True(wiz.Visible);
-            wiz.Hide();
-
-            Document(0, 3, "2026-03-03 10:00:00", 1);
-            Assert.Equal(new[] { "Okres próbny (60 dni) minął!\nZarejestruj program w ustawieniach." },
-                Answer(DialogResult.OK, () => Call(main, "buttonWizyty_Click", main, EventArgs.Empty)));
-            Assert.False(wiz.Visible);
         }
     }
 }

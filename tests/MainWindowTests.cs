@@ -53,19 +53,7 @@ namespace Pocket_Seller.Tests
             foreach (FieldInfo f in typeof(CForms).GetFields(BindingFlags.NonPublic | BindingFlags.Static))
                 if (typeof(Form).IsAssignableFrom(f.FieldType))
                     f.SetValue(null, null);
-            FMain main = null;
-            boxes.AddRange(Answer(DialogResult.OK, () => { main = new FMain(); main.Show(); Application.DoEvents(); }));
-            return main;
-        }
-
-        private static UButtonMain Button(FMain main, string text)
-        {
-            return main.Controls.OfType<UButtonMain>().Single(b => b.Text == text);
-        }
-
-        private static List<string> Press(FMain main, string text, DialogResult answer = DialogResult.OK)
-        {
-            return Answer(answer, () => Click(Button(main, text)));
+            return StartMain(boxes);
         }
 
         private static void AddDocument(string issued)

@@ -130,7 +130,7 @@ namespace Pocket_Seller.Tests
         }
 
         [Fact]
-        public void InkjetPrintAndRtfExportNoLongerThrow()
+        public void InkjetPrintStartsInPclAndRtfExportHoldsTheInvoice()
         {
             Assert.Empty(PrintFromEditor(1, 1));
             string fv = File.ReadAllText(Path.Combine(dir, "FV_1_2020.txt"), Encoding.GetEncoding(1250));

@@ -1,6 +1,7 @@
 /*
  * What the test classes share (each takes it in with "using static"): message boxes answered by a
- * WinForms Timer, their texts kept; private fields and methods reached by reflection; a toolbar
+ * WinForms Timer, their texts kept; the main window started and its buttons pressed, as the user
+ * opens each screen; private fields and methods reached by reflection; a toolbar
  * button, a control, a list's row button or the mouse pressed; the settings of COptions kept and
  * put back; a temporary folder with a new database; the forms a test left open closed.
  */
@@ -45,6 +46,32 @@ namespace Pocket_Seller.Tests
                 action();
             }
             return boxes;
+        }
+
+        static FMain main;
+
+        // The main window as CMain starts it, shown and its splash closed, its boxes answered OK and
+        // their texts added to boxes. The settings the test made stay: the user made them before.
+        internal static FMain StartMain(List<string> boxes)
+        {
+            Dictionary<FieldInfo, object> kept = Settings("AppScale");
+            FMain started = null;
+            boxes.AddRange(Answer(DialogResult.OK, () => { started = new FMain(); Restore(kept); started.Show(); Application.DoEvents(); }));
+            return started;
+        }
+
+        // Presses the main window's button of that text; returns the texts of the boxes it showed.
+        internal static List<string> Press(FMain window, string text, DialogResult answer = DialogResult.OK)
+        {
+            return Answer(answer, () => Click(window.Controls.OfType<UButtonMain>().Single(b => b.Text == text)));
+        }
+
+        // The same on the main window started once (and again, once a test has closed it).
+        internal static List<string> Press(string text, DialogResult answer = DialogResult.OK)
+        {
+            if (main == null || main.IsDisposed)
+                main = StartMain(new List<string>());
+            return Press(main, text, answer);
         }
 
         internal static T Field<T>(object owner, string name)

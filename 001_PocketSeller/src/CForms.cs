@@ -32,8 +32,8 @@ namespace Pocket_Seller
             if (form == null)
             {
                 T made = new T();
-                // Shown again, a hidden form stays below newer windows (Mono without a window manager): raise it.
-                made.VisibleChanged += delegate { if (made.Visible) made.BringToFront(); };
+                // Shown again, a hidden form stays below newer windows (Mono without a window manager): raise it once shown.
+                made.VisibleChanged += delegate { if (made.Visible) made.BeginInvoke(new MethodInvoker(made.BringToFront)); };
                 form = made;
             }
             return form;

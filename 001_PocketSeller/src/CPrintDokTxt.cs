@@ -11,10 +11,8 @@ using System.Text;
 using System.Data.SqlServerCe;
 using FieldSoftware.PrinterCE_NetCF;
 
-namespace Pocket_Seller
-{
-    internal partial class CPrintDok
-    {
+namespace Pocket_Seller {
+    internal partial class CPrintDok {
         // characters in a condensed line
         private const int TxtWidth = 120;
 
@@ -33,15 +31,12 @@ namespace Pocket_Seller
 
         private static readonly int[] VatWidth = { 11, 4, 10, 11 };
 
-        private void PrintTxt(int dokId)
-        {
-            try
-            {
+        private void PrintTxt(int dokId) {
+            try {
                 SqlCeDataReader dr;
                 string data = "Data wystawienia: " + DokDataSprz;
-                if (COptions.PrintTime == 1)
-                {
-                    dr = CBase.GetReader("SELECT dok_DataWyst FROM dok_Dokumenty WHERE dok_Id=" + dokId);
+                if (COptions.PrintTime == 1) {
+                    dr = GetReader("SELECT dok_DataWyst FROM dok_Dokumenty WHERE dok_Id=?", dokId);
                     if (dr.Read())
                         data += " " + ((DateTime)dr["dok_DataWyst"]).ToString("HH:mm");
                     dr.Close();
@@ -54,8 +49,7 @@ namespace Pocket_Seller
                 int[] widths = new int[cols.Length];
                 bool[] left = new bool[cols.Length];
                 int nameWidth = TxtWidth - cols.Length - 1;
-                for (int i = 0; i < cols.Length; i++)
-                {
+                for (int i = 0; i < cols.Length; i++) {
                     widths[i] = ColWidth[cols[i]];
                     left[i] = cols[i] >= 1 && cols[i] <= 3;
                     nameWidth -= widths[i];
@@ -69,8 +63,7 @@ namespace Pocket_Seller
                 PrintInit(COptions.PrintChar);
 
                 int copies = flgExport ? 1 : COptions.PrintCopy + 1;
-                for (int copy = 0; copy < copies; copy++)
-                {
+                for (int copy = 0; copy < copies; copy++) {
                     FontCondensed(true);
                     WriteLine(data.PadLeft(TxtWidth));
                     FontCondensed(false);
@@ -78,8 +71,7 @@ namespace Pocket_Seller
                     FontBig(true);
                     WriteLineCenter(DokTyp + " nr " + DokNumer, 40);
                     FontBig(false);
-                    if (COptions.PrintOrgOff == 0)
-                    {
+                    if (COptions.PrintOrgOff == 0) {
                         WriteLineCenter((COptions.PrintOrgKop == 0 ? (copy == 0 ? "ORYGINAŁ" : "KOPIA") : "ORYGINAŁ / KOPIA"), 80);
                     }
                     LineFeed();
@@ -87,8 +79,7 @@ namespace Pocket_Seller
                     FontBold(true);
                     WriteLine("SPRZEDAWCA:".PadRight(40) + "NABYWCA:");
                     FontBold(false);
-                    for (int i = 0; i < Math.Max(seller.Length, buyer.Length); i++)
-                    {
+                    for (int i = 0; i < Math.Max(seller.Length, buyer.Length); i++) {
                         string s = (i < seller.Length ? seller[i] : "");
                         WriteLine(" " + (s.Length > 38 ? s.Substring(0, 38) : s).PadRight(39) + (i < buyer.Length ? buyer[i] : ""));
                     }
@@ -110,9 +101,8 @@ namespace Pocket_Seller
                     WriteLine(Line(widths, left, Pick(cols, ColHead)));
                     WriteLine(rule);
                     int poz = 0;
-                    dr = CBase.GetReader(String.Format("SELECT twr_Nazwa,twr_Pkwiu,twr_Jdm,doe_Rabat,doe_Ilosc,doe_Vat,{1} AS CNetto,{2} AS WNetto,{3} AS WVat,{4} AS WBrutto,{5} AS WBezRabatu FROM doe_DokElementy INNER JOIN twr_Towary ON doe_TwrId=twr_Id WHERE doe_DokId={0} ORDER BY doe_Id", dokId, sqlCNetto, sqlWNetto, sqlWVat, sqlWBrutto, sqlBezRabatu));
-                    while (dr.Read())
-                    {
+                    dr = GetReader(String.Format("SELECT twr_Nazwa,twr_Pkwiu,twr_Jdm,doe_Rabat,doe_Ilosc,doe_Vat,{0} AS CNetto,{1} AS WNetto,{2} AS WVat,{3} AS WBrutto,{4} AS WBezRabatu FROM doe_DokElementy INNER JOIN twr_Towary ON doe_TwrId=twr_Id WHERE doe_DokId=? ORDER BY doe_Id", sqlCNetto, sqlWNetto, sqlWVat, sqlWBrutto, sqlBezRabatu), dokId);
+                    while (dr.Read()) {
                         poz++;
                         string[] cells = { poz.ToString(), dr["twr_Nazwa"].ToString(), dr["twr_Pkwiu"].ToString(), dr["twr_Jdm"].ToString(), Num(dr["doe_Rabat"]), Num(dr["doe_Ilosc"]), Num(dr["CNetto"]), Num(dr["WNetto"]), Vat(dr["doe_Vat"]), Num(dr["WVat"]), Num(dr["WBrutto"]), Num(dr["WBezRabatu"]) };
                         WriteLine(Line(widths, left, Pick(cols, cells)));
@@ -128,9 +118,8 @@ namespace Pocket_Seller
                     decimal sumNet = 0;
                     decimal sumVat = 0;
                     decimal sumBrt = 0;
-                    dr = CBase.GetReader(String.Format("SELECT SUM({1}) AS WNetto,doe_Vat,SUM({2}) AS WVat,SUM({3}) AS WBrutto FROM doe_DokElementy WHERE doe_DokId={0} GROUP BY doe_Vat ORDER BY doe_Vat DESC", dokId, sqlWNetto, sqlWVat, sqlWBrutto));
-                    while (dr.Read())
-                    {
+                    dr = GetReader(String.Format("SELECT SUM({0}) AS WNetto,doe_Vat,SUM({1}) AS WVat,SUM({2}) AS WBrutto FROM doe_DokElementy WHERE doe_DokId=? GROUP BY doe_Vat ORDER BY doe_Vat DESC", sqlWNetto, sqlWVat, sqlWBrutto), dokId);
+                    while (dr.Read()) {
                         sumNet += Convert.ToDecimal(Num(dr["WNetto"]));
                         sumVat += Convert.ToDecimal(Num(dr["WVat"]));
                         sumBrt += Convert.ToDecimal(Num(dr["WBrutto"]));
@@ -160,59 +149,54 @@ namespace Pocket_Seller
 
                 Reset();
                 prt.ClosePort();
-            }
-            catch (PrinterCEException)
-            {
+            } catch (PrinterCEException) {
                 CMessages.MessageError("Błąd podczas wydruku!");
-            }
-            finally
-            {
+            } finally {
                 ShutDown();
             }
         }
 
-        private static string[] NonEmpty(params string[] lines)
-        {
+        // a reader of the query whose one '?' takes the document's id
+        private static SqlCeDataReader GetReader(string sql, int dokId) {
+            SqlCeCommand cmd = CBase.GetCommand(sql);
+            cmd.Parameters.Add(new SqlCeParameter("dok_Id", System.Data.SqlDbType.Int)).Value = dokId;
+            return cmd.ExecuteReader();
+        }
+
+        private static string[] NonEmpty(params string[] lines) {
             return Array.FindAll(lines, delegate(string s) { return s.Trim().Length > 0; });
         }
 
-        private static string[] Pick(int[] cols, string[] cells)
-        {
+        private static string[] Pick(int[] cols, string[] cells) {
             return Array.ConvertAll(cols, delegate(int c) { return cells[c]; });
         }
 
         // one table row: each cell cut or padded to its width (left-aligned where left[i]) between '|'
-        private static string Line(int[] widths, bool[] left, string[] cells)
-        {
+        private static string Line(int[] widths, bool[] left, string[] cells) {
             StringBuilder sb = new StringBuilder("|");
-            for (int i = 0; i < widths.Length; i++)
-            {
+            for (int i = 0; i < widths.Length; i++) {
                 string s = (cells[i].Length > widths[i] ? cells[i].Substring(0, widths[i]) : cells[i]);
                 sb.Append(left != null && left[i] ? s.PadRight(widths[i]) : s.PadLeft(widths[i])).Append('|');
             }
             return sb.ToString();
         }
 
-        private static string Rule(int[] widths)
-        {
+        private static string Rule(int[] widths) {
             StringBuilder sb = new StringBuilder("+");
             foreach (int w in widths)
                 sb.Append('-', w).Append('+');
             return sb.ToString();
         }
 
-        private static string Center(string s, int width)
-        {
+        private static string Center(string s, int width) {
             return s.PadLeft((width + s.Length) / 2).PadRight(width);
         }
 
-        private static string Num(object value)
-        {
+        private static string Num(object value) {
             return CTools.GetDecimalFormatted(value.ToString());
         }
 
-        private static string Vat(object value)
-        {
+        private static string Vat(object value) {
             return (Convert.ToInt32(value) == -1 ? "zw." : value.ToString() + "%");
         }
     }

@@ -460,7 +460,7 @@ namespace Pocket_Seller
             {
                 decimal zaplata = (decimal)detailMain.Items["kas_Zaplata"].Value - this.oldZaplata;
                 CBase.ExecuteSql(string.Format("UPDATE roz_Rozliczenia SET roz_Zaplata=roz_Zaplata+{1} WHERE roz_NrId='{0}'", CTools.GetSqlString(NrId), CTools.GetDecimalSql(zaplata.ToString())));
-                CBase.ExecuteSql(string.Format("UPDATE knt_Kontrahenci SET knt_Saldo=knt_Saldo-{1} WHERE knt_Id='{0}'", CTools.GetSqlString(KntId), CTools.GetDecimalSql(zaplata.ToString())));
+                CBase.ExecuteSql(string.Format("UPDATE knt_Kontrahenci SET knt_Saldo=knt_Saldo-({1}) WHERE knt_Id='{0}'", CTools.GetSqlString(KntId), CTools.GetDecimalSql(zaplata.ToString())));
             }
             catch
             {

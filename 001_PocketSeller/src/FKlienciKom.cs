@@ -86,7 +86,7 @@ namespace Pocket_Seller
             this.imageButtons = new System.Windows.Forms.ImageList();
             this.SuspendLayout();
             // 
-            // rowTemplate1: knk_Id (hidden), knk_Sync icon and knk_Data, knk_Komentarz below
+            // rowTemplate1
             // 
             this.rowTemplate1.CellTemplates.Add(this.textCell1);
             this.rowTemplate1.CellTemplates.Add(this.imageCell1);
@@ -114,7 +114,7 @@ namespace Pocket_Seller
             this.textCell3.Name = "knk_Komentarz";
             this.textCell3.Size = new System.Drawing.Size(-1, 16);
             // 
-            // rowTemplate2: the same, with the cell_Info (4) and cell_Delete (5) buttons below
+            // rowTemplate2
             // 
             this.rowTemplate2.BackColor = System.Drawing.Color.FromArgb(192, 192, 255);
             this.rowTemplate2.CellTemplates.Add(this.textCell4);

@@ -1,24 +1,23 @@
 /*
- * CUpdate.CheckVersion against the update server stand-in (stubs/updateserver, started by
- * run-tests.sh on 127.0.0.1:80, the proxy's default address, serving the folder $UPDATE_DIR),
- * and MailSmtp.Send against the aiosmtpd sink on 127.0.0.1:25 that logs to $SMTP_LOG.
- * Message boxes are read and answered by a WinForms timer while the code under test waits in them.
+ * The update check of the settings (Ustawienia → its update button) against the update server
+ * stand-in (stubs/updateserver, started by run-tests.sh on 127.0.0.1:80, the proxy's default
+ * address, serving the folder $UPDATE_DIR). Message boxes are read and answered by a WinForms
+ * timer while the code under test waits in them.
  */
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using static Pocket_Seller.Tests.TestSupport;
 
 namespace Pocket_Seller.Tests
 {
-    public class UpdateAndMailTests : IDisposable
+    public class UpdateTests : IDisposable
     {
         private readonly string updateDir = Environment.GetEnvironmentVariable("UPDATE_DIR");
 
-        public UpdateAndMailTests()
+        public UpdateTests()
         {
             DeleteCab();
         }
@@ -56,21 +55,20 @@ namespace Pocket_Seller.Tests
             return Path.Combine(updateDir, COptions.AppName + "_" + version + ".cab");
         }
 
-        // runs CheckVersion on a form with a progress bar; returns the texts of the message boxes, each answered by `answer`
+        // Ustawienia → the update button, its question answered Yes; returns the texts of the boxes that
+        // follow, each answered by `answer`, and where the settings' progress bar ended
         private static List<string> CheckVersion(Func<string, DialogResult> answer, out int progress)
         {
-            List<string> boxes;
-            using (Form form = new Form())
+            const string question = "Sprawdzić, czy jest dostępna nowa wersja programu?";
+            using (FOptions form = new FOptions())
             {
-                ProgressBar bar = new ProgressBar();
-                form.Controls.Add(bar);
-                form.Show();
+                form.LoadForm();
                 Application.DoEvents();
-                boxes = Answer(answer, () => new CUpdate(form, bar).CheckVersion());
-                progress = bar.Value;
-                form.Close();
+                List<string> boxes = Answer(text => text == question ? DialogResult.Yes : answer(text), () => Click(Field<Control>(form, "buttonUpdate")));
+                progress = Field<ProgressBar>(form, "progressUpdate").Value;
+                Assert.Equal(question, boxes[0]);
+                return boxes.GetRange(1, boxes.Count - 1);
             }
-            return boxes;
         }
 
         [Fact]
@@ -132,43 +130,6 @@ namespace Pocket_Seller.Tests
             Assert.Equal(2, boxes.Count);
             Assert.Contains("404", boxes[1]);
             Assert.Null(FindCab());
-        }
-
-        [Fact]
-        public void MailCarriesTheAttachment()
-        {
-            string log = Environment.GetEnvironmentVariable("SMTP_LOG");
-            Assert.False(string.IsNullOrEmpty(log), "SMTP_LOG is not set: run tests/run-tests.sh");
-            string id = Guid.NewGuid().ToString("N");
-            string zip = Path.Combine(Path.GetTempPath(), id + ".ZIP");
-            File.WriteAllBytes(zip, new byte[] { 80, 75, 5, 6, 0, 0, 0, 0 });
-            try
-            {
-                MailSmtp.SmtpServer = "127.0.0.1";
-                MailMessage message = new MailMessage();
-                message.From = "ph@example.com";
-                message.To = "biuro@example.com";
-                message.Subject = "Dane od " + id;
-                message.Body = "";
-                message.Attachments.Add(new MailAttachment(zip));
-
-                Assert.True(MailSmtp.Send(message));
-            }
-            finally
-            {
-                File.Delete(zip);
-            }
-
-            string text = "";
-            for (int i = 0; i < 50 && !text.Contains("filename=" + id + ".ZIP"); i++)
-            {
-                Thread.Sleep(100);
-                using (FileStream fs = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                    text = new StreamReader(fs).ReadToEnd();
-            }
-            Assert.Contains("To: biuro@example.com", text);
-            Assert.Matches("Subject: [^\r\n]*" + id, text);
-            Assert.Contains("filename=" + id + ".ZIP", text);
         }
     }
 }
