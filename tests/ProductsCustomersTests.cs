@@ -271,6 +271,7 @@ namespace Pocket_Seller.Tests
         public void SettlementTotalsCoverEveryRowAndARowGivesItsCashDocument()
         {
             COptions.MaskaFV = "KW/NN/RRRR";
+            COptions.RozTermRed = 1;
             CForms.ShowKlienci(KLIENT.Brak);
             FKlienci list = Shown<FKlienci>("frmKlienci");
             Search(list, 0, "", false);
@@ -281,6 +282,8 @@ namespace Pocket_Seller.Tests
             Assert.Equal(2, rows.DataRows.Count);               // the paid one is left out
             Assert.Equal(70m, rows.FooterRow[0]);               // Należność: 100-30 and 10-10
             Assert.Equal(-50m, rows.FooterRow[1]);              // Zobowiązanie, signed
+            Assert.Equal(4, Rows(form).Single(r => (int)r["roz_Typ"] == 0).TemplateIndex);   // overdue: the red template
+            Assert.Equal(0, Rows(form).Single(r => (int)r["roz_Typ"] == 1).TemplateIndex);
 
             rows.ActiveRowIndex = Rows(form).FindIndex(r => (int)r["roz_Typ"] == 1);
             Answer(DialogResult.No, () => ClickCell(form, "cell_Roz"));
