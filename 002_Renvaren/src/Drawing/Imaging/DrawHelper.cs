@@ -100,7 +100,7 @@ namespace Renvaren.Drawing.Imaging
 		public static void DrawImage(Graphics gr, Image image, Rectangle destRect, Rectangle srcRect, ImageAttributes imageAttr)
 		{
 			Bitmap bmp = image as Bitmap;
-			if (Environment.OSVersion.Platform != PlatformID.WinCE || bmp == null || m_alphaBitmaps[bmp] == null)
+			if (Environment.OSVersion.Platform != PlatformID.WinCE || bmp == null || (m_alphaBitmaps[bmp.GetHashCode()] as WeakReference)?.Target != bmp)
 			{
 				if (imageAttr == null)
 					gr.DrawImage(image, destRect, srcRect, GraphicsUnit.Pixel);
@@ -324,11 +324,11 @@ namespace Renvaren.Drawing.Imaging
 				}
 				if (ii.pixelFormat == PixelFormatID.PixelFormat32bppARGB)
 				{
-					m_alphaBitmaps[bmp] = new WeakReference(bmp);
+					m_alphaBitmaps[bmp.GetHashCode()] = new WeakReference(bmp);
 				}
-				else if (m_alphaBitmaps[bmp] != null)
+				else if (m_alphaBitmaps[bmp.GetHashCode()] != null)
 				{
-					m_alphaBitmaps.Remove(bmp);
+					m_alphaBitmaps.Remove(bmp.GetHashCode());
 				}
 			}
 			finally
@@ -725,7 +725,7 @@ namespace Renvaren.Drawing.Imaging
 			{
 				quadrant1 = ArcPieQuadrant(x1, y1, angleStart);
 				quadrant2 = ArcPieQuadrant(x2, y2, angleEnd);
-				extraCount += quadrant2 - quadrant1 + 1;
+				extraCount += Math.Max(quadrant2 - quadrant1, 0) + 1;
 			}
 			Point[] points = new Point[pointCount+extraCount];
 			points[0] = new Point(ArcPiePoint(centerX, x1, bDrawLine == false), ArcPiePoint(centerY, y1, bDrawLine == false));

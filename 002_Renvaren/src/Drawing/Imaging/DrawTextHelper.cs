@@ -102,6 +102,7 @@ namespace Renvaren.Drawing.Imaging
                     for (int i = clw.Length - 1; i >= 0; i--)
                     {
                         if (clw[i].TextLength == text.Length
+                            && clw[i].Text == text
                             && clw[i].MaxWidth == maxWidth
                             && clw[i].Font.Equals(newFont)
                             && clw[i].RightToLeft == rtl)
@@ -112,6 +113,7 @@ namespace Renvaren.Drawing.Imaging
                 }
                 //not found in cache
                 WrapTextData newData = new WrapTextData(text.Length, newFont, maxWidth, rtl);
+                newData.Text = text;
                 Size fontSize;
                 fontSize = MeasureString(gr, text, newFont);
                 float textWidth = fontSize.Width;
@@ -672,6 +674,7 @@ namespace Renvaren.Drawing.Imaging
                     clip_region.Dispose();
                 }
                 clip_region = null;
+                intersect_region.Dispose();
             }
         }
 
@@ -699,6 +702,7 @@ namespace Renvaren.Drawing.Imaging
                 Lines = null;
             }
             public int TextLength;
+            public string Text;
             public bool RightToLeft;
             public Font Font;
             public int MaxWidth;
