@@ -47,7 +47,7 @@ namespace Pocket_Seller.Tests
 
         public void Dispose()
         {
-            HideOrDispose(new[] { typeof(FWizyty), typeof(FWizytyAdd), typeof(FTowary), typeof(FKlienci) }, typeof(FPlanyAdd), typeof(FPodpis), typeof(FKasaAdd));
+            HideOrDispose(new[] { typeof(FWizyty), typeof(FWizytyAdd), typeof(FTowary), typeof(FKlienci) }, typeof(FPlanyAdd), typeof(FPodpis), typeof(FKasaAdd), typeof(FKorekty));
             CBase.Close();
             Restore(settings);
             Directory.Delete(dir, true);
@@ -220,6 +220,40 @@ namespace Pocket_Seller.Tests
             Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM doe_DokElementy WHERE doe_DokId=" + newest) + CBase.ExecuteInteger("SELECT COUNT(*) FROM dop_DokPodpisy"));
             Assert.Equal(12m, Stock("1001"));
             Assert.Equal(2, List(wiz, "advWizyty").DataRows.Count);
+        }
+
+        [Fact]
+        public void KorektyHelpButtonOpensHelpAndTheNewestDocumentIsDeletedWithItsStock()
+        {
+            Document(1, 1, today + "08:00:00", 0);
+            int newest = Document(1, 2, today + "09:00:00", 0);
+            Call(Wizyty(-1), "menuKorektaWEW_Click");
+            FKorekty kor = Application.OpenForms.OfType<FKorekty>().Last();
+            bool help = false;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    FHelp shown = Application.OpenForms.OfType<FHelp>().FirstOrDefault(f => f.Visible);
+                    if (shown == null)
+                        return;
+                    timer.Stop();
+                    help = true;
+                    Toolbar(shown, 0);
+                };
+                timer.Start();
+                Toolbar(kor, 4);
+            }
+            Assert.True(help);
+
+            AdvancedList list = List(kor, "advMain");
+            Assert.Equal(2, list.DataRows.Count);
+            list.ActiveRowIndex = 0;
+            Assert.Equal(new[] { "Usunąć zaznaczoną pozycję?" }, Answer(DialogResult.Yes, () => Call(kor, "menuWizytyDelete_Click")));
+            Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM dok_Dokumenty WHERE dok_Id=" + newest));
+            Assert.Equal(12m, Stock("1001"));
+            Assert.Equal(1, list.DataRows.Count);
         }
 
         [Fact]

@@ -291,6 +291,10 @@ namespace Pocket_Seller.Tests
             Assert.Equal(new[] { "Wystawić dokument kasowy?" }, Answer(DialogResult.Yes, () => ClickCell(form, "cell_Roz")));
             Assert.NotNull(Opened<FKasaAdd>());
             Assert.Equal(1, Count("kas_Kasa WHERE kas_Typ=1 AND kas_KntId='2001' AND kas_NrId='ID2' AND kas_NrFV='FK/2/2099' AND kas_Kwota=50"));
+
+            COptions.RozTermRed = 0;                            // red option off: the overdue row keeps the plain template
+            Call(list, "menuRozliczenia_Click", list, EventArgs.Empty);
+            Assert.Equal(0, Rows(Shown<FRozliczenia>("frmRozliczenia")).Single(r => (int)r["roz_Typ"] == 0).TemplateIndex);
         }
     }
 }

@@ -83,6 +83,7 @@ namespace Pocket_Seller
                     int dokSent = Convert.ToInt32(selectedRow["dok_Status"]) ^ 1;
                     CBase.ExecuteSql(string.Format("UPDATE dok_Dokumenty SET dok_Status={0} WHERE dok_Id={1}", dokSent, docId));
                     selectedRow["dok_Status"] = dokSent;
+                    Cursor.Current = Cursors.Default;
                 }
             }
         }
@@ -138,7 +139,7 @@ namespace Pocket_Seller
 
         /// <summary>
         /// Deletion goes on only if a row is selected, its dok_Status is 0 and the user confirms.
-        /// The newest document of the same type is taken as the first dok_Numer returned when that
+        /// The newest document of the same type is taken as the first dok_Nr returned when that
         /// type is ordered by dok_DataWyst descending; the selected document is removed only when
         /// its number equals that one.
         /// </summary>
@@ -160,9 +161,9 @@ namespace Pocket_Seller
                     }
                     Cursor.Current = Cursors.WaitCursor;
                     num = new int?(Convert.ToInt32(selectedRow["dok_Id"]));
-                    num2 = CBase.ExecuteInteger(string.Format("SELECT dok_Numer FROM dok_Dokumenty WHERE dok_Id={0}", num));
+                    num2 = CBase.ExecuteInteger(string.Format("SELECT dok_Nr FROM dok_Dokumenty WHERE dok_Id={0}", num));
                     num3 = CBase.ExecuteInteger(string.Format("SELECT dok_Typ FROM dok_Dokumenty WHERE dok_Id={0}", num));
-                    num4 = CBase.ExecuteInteger(string.Format("SELECT dok_Numer FROM dok_Dokumenty WHERE dok_Typ={0} ORDER BY dok_DataWyst DESC", num3));
+                    num4 = CBase.ExecuteInteger(string.Format("SELECT dok_Nr FROM dok_Dokumenty WHERE dok_Typ={0} ORDER BY dok_DataWyst DESC", num3));
                     if (num4 == num2)
                     {
                         // Each element's quantity is added back to stn_Stan for its product and
@@ -172,7 +173,7 @@ namespace Pocket_Seller
                         while (reader.Read())
                         {
                             DbDataReader record = reader;
-                            CBase.ExecuteSql(string.Format("UPDATE twr_Towary SET stn_Stan=stn_Stan+{0} WHERE twr_Id='{1}' AND mag_Id='{2}'", CTools.GetDecimalSql(record[0].ToString()), record[1].ToString().Replace("'", "''"), record[2].ToString().Replace("'", "''")));
+                            CBase.ExecuteSql(string.Format("UPDATE stn_Stany SET stn_Stan=stn_Stan+{0} WHERE stn_TwrId='{1}' AND stn_MagId='{2}'", CTools.GetDecimalSql(record[0].ToString()), record[1].ToString().Replace("'", "''"), record[2].ToString().Replace("'", "''")));
                         }
                         // The reader is closed before the header and element rows are deleted and
                         // the list is rebuilt.
@@ -638,7 +639,6 @@ namespace Pocket_Seller
                     break;
 
                 case 1:
-                case 4:
                     break;
 
                 case 2:
@@ -655,7 +655,7 @@ namespace Pocket_Seller
                     }
                     break;
 
-                case 5:
+                case 4:
                     Cursor.Current = Cursors.WaitCursor;
                     CForms.ShowHelp();
                     break;

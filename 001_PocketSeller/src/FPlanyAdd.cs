@@ -412,7 +412,7 @@ namespace Pocket_Seller
 		}
 
         //*************************************
-        private void DocumentSave()
+        private bool DocumentSave()
 		{
 			try
 			{
@@ -428,6 +428,7 @@ namespace Pocket_Seller
 				// to COptions.UsrId is changed.
 				CBase.ExecuteSql(String.Format("UPDATE ple_PlnElementy SET ple_KntId='{2}',ple_Godzina={3},ple_Minuta={4},ple_Uwagi='{5}' WHERE ple_Id={0} AND ple_PlnKto={1}",
 					pleId,COptions.UsrId,(kntId ?? "").Replace("'", "''"),hour,min,CTools.GetSqlString(this.detailMain.Items["ple_Uwagi"].Text)));
+				return true;
 			}
 			catch (SqlCeException e)
 			{ CError.ShowSqlError(e); }
@@ -435,6 +436,7 @@ namespace Pocket_Seller
 			{ CError.ShowStdError(e); }
 			finally
 			{ Cursor.Current = Cursors.Default;	}
+			return false;
 		}
 
 		//**************************************
@@ -473,11 +475,10 @@ namespace Pocket_Seller
 			int index = this.toolBarMain.Buttons.IndexOf(e.Button);
 			switch (index)
 			{
-				case 0:		if (DocumentCheck())
+				case 0:		if (DocumentCheck() && DocumentSave())
 							{
-								DocumentSave();
 								// The plan list is refreshed before closing so it shows the saved
-								// visit.
+								// visit; a failed save keeps the form open.
 								CForms.PopulatePlany();
 								this.Close();
 							}

@@ -10,6 +10,7 @@ namespace Pocket_Seller
 	public class FPodpis : System.Windows.Forms.Form
 	{
 		private int dokId;
+		private bool cleared;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ToolBar toolBarMain;
 		private System.Windows.Forms.ToolBarButton toolCancel;
@@ -90,6 +91,8 @@ namespace Pocket_Seller
 			//save ink	
 			if(inkBoxMain.IsEmpty==false)
 				CBase.ExecuteStream(str,"dop_Podpis",stream.ToArray());
+			else if(cleared && ilosc>0)
+				CBase.ExecuteSql(string.Format("DELETE dop_DokPodpisy WHERE dop_DokId={0}",dokId));
 		}
 
 		#endregion
@@ -119,6 +122,7 @@ namespace Pocket_Seller
 			if(CMessages.MessageYesNo("Wyczyścić?")==DialogResult.Yes)
 			{
 				inkBoxMain.Clear();
+				cleared=true;
 			}
 		}
 

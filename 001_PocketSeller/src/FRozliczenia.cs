@@ -464,7 +464,6 @@ namespace Pocket_Seller
 			this.advMain.Templates.Add(this.row_Header);
 			this.advMain.Templates.Add(this.row_Footer);
 			this.advMain.TouchScrolling = true;
-			this.advMain.ValidateData += new Renvaren.Controls.AdvancedList.ValidateDataEventHandler(this.advMain_ValidateData);
 			this.advMain.CellClick += new Renvaren.Controls.AdvancedList.CellEventHandler(this.advMain_CellClick);
 			// 
 			// contextMain
@@ -561,9 +560,8 @@ namespace Pocket_Seller
 			try
 			{
 				SqlCeDataReader _r = CBase.GetReader(String.Format(_sqlZapytanie_Naleznosci, SqlText(knt)));
-                // When no rows match, SUM yields NULL, the decimal cast throws, the empty catch
-                // swallows it and the total stays 0.
-                if (_r.Read())
+                // When no rows match, SUM yields NULL and the total stays 0.
+                if (_r.Read() && !_r.IsDBNull(0))
                     _footer[0] += (decimal)_r[0];
 				_r.Close();
 			}
@@ -574,7 +572,7 @@ namespace Pocket_Seller
 			try
 			{
 				SqlCeDataReader _r2 = CBase.GetReader(String.Format(_sqlZapytanie_Zobowiazania, SqlText(knt)));
-                if (_r2.Read())
+                if (_r2.Read() && !_r2.IsDBNull(0))
                     _footer[1] += (decimal)_r2[0];
 				_r2.Close();
 			}

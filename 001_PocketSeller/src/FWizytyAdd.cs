@@ -436,10 +436,11 @@ namespace Pocket_Seller
     private void CheckSave()
     {
       bool on = !dokSend;
+      int tab = tabMain.SelectedIndex;
       toolOk.Visible    = on;
-      toolKlient.Visible= on;
-      toolSep1.Visible  = on;
-      toolTowar.Visible = on;
+      toolKlient.Visible= on && tab == 0;
+      toolSep1.Visible  = on && (tab == 0 || tab == 2);
+      toolTowar.Visible = on && tab == 2;
     }
 
     private void CheckLicense()
@@ -1847,8 +1848,14 @@ namespace Pocket_Seller
             fname = saveFileDialog.FileName;
             if (File.Exists(fname)) File.Delete(fname);
             StreamWriter sw = new StreamWriter(fname);
-            sw.Write(printDok.sbExport.ToString());
-            sw.Close();
+            try
+            {
+              sw.Write(printDok.sbExport.ToString());
+            }
+            finally
+            {
+              sw.Close();
+            }
             //
             CMessages.MessageOk("Dokument zapisany do pliku: " + fname);
           }
@@ -1876,7 +1883,7 @@ namespace Pocket_Seller
       try
       {
         SqlCeDataReader dr = CBase.GetReader(string.Format("SELECT SUM(roz_Kwota-roz_Zaplata) FROM roz_Rozliczenia WHERE roz_Typ=0 AND roz_KntId='{0}'", CTools.GetSqlString(knt)));
-        if (dr.Read())
+        if (dr.Read() && !dr.IsDBNull(0))
         {
           sum[0] = (decimal)dr[0];
         }
@@ -1888,7 +1895,7 @@ namespace Pocket_Seller
       try
       {
         SqlCeDataReader dr = CBase.GetReader(string.Format("SELECT SUM(roz_Kwota-roz_Zaplata) FROM roz_Rozliczenia WHERE roz_Typ=1 AND roz_KntId='{0}'", CTools.GetSqlString(knt)));
-        if (dr.Read())
+        if (dr.Read() && !dr.IsDBNull(0))
         {
           sum[1] = (decimal)dr[0];
         }
