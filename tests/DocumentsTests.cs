@@ -307,6 +307,26 @@ namespace Pocket_Seller.Tests
         }
 
         [Fact]
+        public void PlannedVisitStaysOpenWithItsEditWhenTheDatabaseRefusesTheSave()
+        {
+            CBase.ExecuteSql("INSERT INTO pln_Plany (pln_Kto,pln_Tydzien) VALUES (0,0)");
+            CBase.ExecuteSql("CREATE TRIGGER ple_Refuse BEFORE UPDATE ON ple_PlnElementy BEGIN SELECT RAISE(ABORT,'odmowa'); END");
+            FWizyty wiz = Wizyty(-1);
+            Field<TabControl>(wiz, "tabMain").SelectedIndex = 1;
+            Field<ComboBox>(wiz, "comboWeek").SelectedIndex = 0;
+            Field<ComboBox>(wiz, "comboDay").SelectedIndex = 2;
+            Toolbar(wiz, 2);
+            FPlanyAdd plan = Shown<FPlanyAdd>("frmPlanyAdd");
+            Items(plan, "detailMain")["ple_Godzina"].Value = new DateTime(2000, 1, 1, 9, 30, 0);
+            CForms.PopulatePlanyKlient("502");
+            Assert.StartsWith("Błąd bazy danych!", Answer(DialogResult.OK, () => Toolbar(plan, 0)).Single());
+            Assert.True(plan.Visible);
+            Assert.Equal("Hurtownia", Items(plan, "detailMain")["knt_Nazwa"].Text);
+            Assert.Equal(new[] { "Anulować plan i wyjść bez zapisywania?" }, Answer(DialogResult.Yes, () => Toolbar(plan, 1)));
+            Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM ple_PlnElementy"));
+        }
+
+        [Fact]
         public void PlannedVisitStartsADocumentForItsCustomerAndThenShowsVisited()
         {
             int day = (int)DateTime.Today.DayOfWeek;
