@@ -47,7 +47,7 @@ namespace Pocket_Seller.Tests
 
         public void Dispose()
         {
-            HideOrDispose(new[] { typeof(FWizyty), typeof(FWizytyAdd), typeof(FTowary), typeof(FKlienci) }, typeof(FPlanyAdd), typeof(FPodpis), typeof(FKasaAdd));
+            HideOrDispose(new[] { typeof(FWizyty), typeof(FWizytyAdd), typeof(FTowary), typeof(FKlienci) }, typeof(FPlanyAdd), typeof(FPodpis), typeof(FKasaAdd), typeof(FKorekty));
             CBase.Close();
             Restore(settings);
             Directory.Delete(dir, true);
@@ -223,6 +223,40 @@ namespace Pocket_Seller.Tests
         }
 
         [Fact]
+        public void KorektyHelpButtonOpensHelpAndTheNewestDocumentIsDeletedWithItsStock()
+        {
+            Document(1, 1, today + "08:00:00", 0);
+            int newest = Document(1, 2, today + "09:00:00", 0);
+            Call(Wizyty(-1), "menuKorektaWEW_Click");
+            FKorekty kor = Application.OpenForms.OfType<FKorekty>().Last();
+            bool help = false;
+            using (Timer timer = new Timer())
+            {
+                timer.Interval = 200;
+                timer.Tick += delegate
+                {
+                    FHelp shown = Application.OpenForms.OfType<FHelp>().FirstOrDefault(f => f.Visible);
+                    if (shown == null)
+                        return;
+                    timer.Stop();
+                    help = true;
+                    Toolbar(shown, 0);
+                };
+                timer.Start();
+                Toolbar(kor, 4);
+            }
+            Assert.True(help);
+
+            AdvancedList list = List(kor, "advMain");
+            Assert.Equal(2, list.DataRows.Count);
+            list.ActiveRowIndex = 0;
+            Assert.Equal(new[] { "Usunąć zaznaczoną pozycję?" }, Answer(DialogResult.Yes, () => Call(kor, "menuWizytyDelete_Click")));
+            Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM dok_Dokumenty WHERE dok_Id=" + newest));
+            Assert.Equal(12m, Stock("1001"));
+            Assert.Equal(1, list.DataRows.Count);
+        }
+
+        [Fact]
         public void WeeksAreAddedAndTheLastRemoved()
         {
             FWizyty wiz = Wizyty(-1);
@@ -270,6 +304,26 @@ namespace Pocket_Seller.Tests
             Assert.Equal(new[] { "Usunąć zaznaczoną pozycję?" }, Answer(DialogResult.Yes, () => ClickCell(wiz, "advPlany", "cell_Delete")));
             Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM ple_PlnElementy"));
             Assert.Equal(0, list.DataRows.Count);
+        }
+
+        [Fact]
+        public void PlannedVisitStaysOpenWithItsEditWhenTheDatabaseRefusesTheSave()
+        {
+            CBase.ExecuteSql("INSERT INTO pln_Plany (pln_Kto,pln_Tydzien) VALUES (0,0)");
+            CBase.ExecuteSql("CREATE TRIGGER ple_Refuse BEFORE UPDATE ON ple_PlnElementy BEGIN SELECT RAISE(ABORT,'odmowa'); END");
+            FWizyty wiz = Wizyty(-1);
+            Field<TabControl>(wiz, "tabMain").SelectedIndex = 1;
+            Field<ComboBox>(wiz, "comboWeek").SelectedIndex = 0;
+            Field<ComboBox>(wiz, "comboDay").SelectedIndex = 2;
+            Toolbar(wiz, 2);
+            FPlanyAdd plan = Shown<FPlanyAdd>("frmPlanyAdd");
+            Items(plan, "detailMain")["ple_Godzina"].Value = new DateTime(2000, 1, 1, 9, 30, 0);
+            CForms.PopulatePlanyKlient("502");
+            Assert.StartsWith("Błąd bazy danych!", Answer(DialogResult.OK, () => Toolbar(plan, 0)).Single());
+            Assert.True(plan.Visible);
+            Assert.Equal("Hurtownia", Items(plan, "detailMain")["knt_Nazwa"].Text);
+            Assert.Equal(new[] { "Anulować plan i wyjść bez zapisywania?" }, Answer(DialogResult.Yes, () => Toolbar(plan, 1)));
+            Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM ple_PlnElementy"));
         }
 
         [Fact]
