@@ -92,7 +92,11 @@ namespace Pocket_Seller
 			if(inkBoxMain.IsEmpty==false)
 				CBase.ExecuteStream(str,"dop_Podpis",stream.ToArray());
 			else if(cleared && ilosc>0)
-				CBase.ExecuteSql(string.Format("DELETE dop_DokPodpisy WHERE dop_DokId={0}",dokId));
+				using(SqlCeCommand cmd=CBase.GetCommand("DELETE FROM dop_DokPodpisy WHERE dop_DokId=?"))
+				{
+					cmd.Parameters.Add(new SqlCeParameter("dop_DokId",System.Data.SqlDbType.Int)).Value=dokId;
+					cmd.ExecuteNonQuery();
+				}
 		}
 
 		#endregion
