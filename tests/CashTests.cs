@@ -177,7 +177,7 @@ namespace Pocket_Seller.Tests
         }
 
         [Fact]
-        public void TextPrintWritesTheSlipWithAmountInWordsOnceOrTwice()
+        public void TextPrintWritesTheSlipWithAmountInWordsOnceOrTwiceAndCancelUndoesThePayment()
         {
             COptions.PrintType = 0;
             COptions.PrintPort = 10;
@@ -196,6 +196,13 @@ namespace Pocket_Seller.Tests
                 Assert.Contains("Kwota: 40.00 zł\r\n", text);
                 Assert.Contains("Słownie: czterdzieści złotych zero groszy\r\n", text);
             }
+            // each print saves the document: the payment is applied once, and Cancel takes it back
+            Assert.Equal(40m, Dec("SELECT roz_Zaplata FROM roz_Rozliczenia WHERE roz_Id=1"));
+            Assert.Equal(60m, Dec("SELECT knt_Saldo FROM knt_Kontrahenci WHERE knt_Id='17'"));
+            Answer(DialogResult.Yes, () => Toolbar(add, 1));
+            Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM kas_Kasa"));
+            Assert.Equal(0m, Dec("SELECT roz_Zaplata FROM roz_Rozliczenia WHERE roz_Id=1"));
+            Assert.Equal(100m, Dec("SELECT knt_Saldo FROM knt_Kontrahenci WHERE knt_Id='17'"));
         }
 
         [Fact]

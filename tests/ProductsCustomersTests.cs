@@ -122,7 +122,7 @@ namespace Pocket_Seller.Tests
             ItemCollection items = Items(card, "detailMain");
             Assert.Equal(new[] { "UBZ-PRZ", "Ubezpieczenie", "usl.", "USLUGI", "zw." },
                 new[] { items["twr_Kod"].Text, items["twr_Nazwa"].Text, items["twr_Jdm"].Text, items["twr_Grupa"].Text, items["twr_Vat"].Text });
-            Assert.Equal("0:15.00", ((ItemComboBox)items["twr_Cena"]).Items[0]);
+            Assert.Equal("1:15.00", ((ItemComboBox)items["twr_Cena"]).Items[0]);
             Toolbar(card, 0);
             Assert.True(card.IsDisposed);
         }
@@ -160,6 +160,39 @@ namespace Pocket_Seller.Tests
         }
 
         [Fact]
+        public void PickerListsOnlyTheWarehouseOfTheDocumentAndSelectWithNoRowAddsNothing()
+        {
+            CBase.ExecuteSql("INSERT INTO mag_Magazyny VALUES ('2','SKLEP')");
+            CBase.ExecuteSql("INSERT INTO stn_Stany VALUES ('1001','2',7)");
+            CBase.ExecuteSql("INSERT INTO dok_Dokumenty (dok_Kto,dok_Typ,dok_Status,dok_KntId) VALUES (0,0,0,'2001')");
+            CForms.ShowTowary(CBase.ExecuteInteger("SELECT @@IDENTITY"), "2001", 0, false, "SKLEP");
+            FTowary form = Shown<FTowary>("frmTowary");
+            Field<ToolBarButton>(form, "toolZero").Pushed = false;
+            Assert.Equal(new[] { "1001" }, Search(form, 0, "", false));
+            Assert.Equal("2", Rows(form)[0]["mag_Id"].ToString());
+
+            Assert.Empty(Search(form, 0, "XYZ", false));
+            Call(form, "menuSelect_Click", form, EventArgs.Empty);
+            Call(form, "advMain_DoubleClick", form, EventArgs.Empty);
+            Assert.Equal(0, Count("doe_DokElementy"));
+
+            CForms.ShowTowary(0, "", 0, true, "");    // the catalogue: the warehouse the user picks
+            Field<ComboBox>(form, "comboMagazyny").SelectedItem = "MAG";
+            Assert.Equal(new[] { "1001", "1002", "1003" }, Search(form, 0, "", false));
+            Assert.All(Rows(form), r => Assert.Equal("1", r["mag_Id"].ToString()));
+        }
+
+        [Fact]
+        public void CustomerListOnAScaledScreenKeepsTheHelpButtonsImage()
+        {
+            COptions.AppScale = 2;
+            CForms.ShowKlienci(KLIENT.Brak);
+            ToolBar bar = Field<ToolBar>(Shown<FKlienci>("frmKlienci"), "toolBarMain");
+            Assert.Equal(32, bar.ImageList.ImageSize.Width);
+            Assert.InRange(Field<ToolBarButton>(Shown<FKlienci>("frmKlienci"), "toolHelp").ImageIndex, 0, bar.ImageList.Images.Count - 1);
+        }
+
+        [Fact]
         public void CustomersAreFoundByEachColumnAndTheToggleOutlivesARestart()
         {
             CForms.ShowKlienci(KLIENT.Brak);
@@ -194,6 +227,7 @@ namespace Pocket_Seller.Tests
             items["knt_Poczta"].Text = "00-001";
             items["knt_Miasto"].Text = "Radom";
             items["knt_TermPlat"].Value = 14;
+            items["knt_Email"].Text = "biuro@nowy.pl";
             Assert.Equal(new[] { "Wypełnij wszystkie wymaganie pola!" }, Answer(DialogResult.OK, () => Toolbar(form, 0)));
             Assert.Equal("Wypełnij pole!", items["knt_Nip"].ErrorMessage);
             Assert.Null(items["knt_Miasto"].ErrorMessage);
@@ -202,11 +236,24 @@ namespace Pocket_Seller.Tests
             items["knt_Nip"].Text = "796-000";
             Assert.Empty(Answer(DialogResult.OK, () => Toolbar(form, 0)));
             Assert.True(form.IsDisposed);
-            Assert.Equal(1, Count("knt_Kontrahenci WHERE knt_Id='-1' AND knt_Kod='-1' AND knt_Nazwa='Sklep Nowy' AND knt_Nip='796-000' AND knt_TermPlat=14"));
+            Assert.Equal(1, Count("knt_Kontrahenci WHERE knt_Id='-1' AND knt_Kod='-1' AND knt_Nazwa='Sklep Nowy' AND knt_Nip='796-000' AND knt_TermPlat=14 AND knt_Email='biuro@nowy.pl'"));
             Assert.Contains("-1", Search(list, 0, "", false));
 
             Toolbar(list, 2);
-            Assert.Equal("-2", Items(Opened<FKlienciAdd>(), "detailMain")["knt_Kod"].Text);
+            FKlienciAdd first = Opened<FKlienciAdd>();
+            Toolbar(list, 2);    // a second new customer before the first is saved: the same code
+            FKlienciAdd second = Opened<FKlienciAdd>();
+            foreach (FKlienciAdd f in new[] { first, second })
+            {
+                Assert.Equal("-2", Items(f, "detailMain")["knt_Kod"].Text);
+                foreach (string name in new[] { "knt_Nazwa", "knt_Adres", "knt_Poczta", "knt_Miasto", "knt_Nip" })
+                    Items(f, "detailMain")[name].Text = "X";
+            }
+            Assert.Empty(Answer(DialogResult.OK, () => Toolbar(first, 0)));
+            Items(second, "detailMain")["knt_Nazwa"].Text = "Sklep Drugi";
+            Assert.StartsWith("Błąd bazy danych!", Answer(DialogResult.OK, () => Toolbar(second, 0))[0]);
+            Assert.False(second.IsDisposed);    // not saved: the form stays with what was typed
+            Assert.Equal("Sklep Drugi", Items(second, "detailMain")["knt_Nazwa"].Text);
         }
 
         [Fact]
@@ -221,8 +268,14 @@ namespace Pocket_Seller.Tests
             ItemCollection items = Items(card, "detailMain");
             Assert.Equal("Piekarnia", items["knt_Nazwa"].Text);
             items["knt_Tel1"].Text = "600 700 800";
+            items["knt_Email"].Text = "piekarnia@krakow.pl";
             Assert.Empty(Answer(DialogResult.OK, () => Toolbar(card, 0)));
             Assert.Equal("600 700 800", CBase.ExecuteString("SELECT knt_Tel1 FROM knt_Kontrahenci WHERE knt_Id='2002'"));
+            Assert.Equal("piekarnia@krakow.pl", CBase.ExecuteString("SELECT knt_Email FROM knt_Kontrahenci WHERE knt_Id='2002'"));
+            Select(list, "2002");
+            ClickCell(list, "cell_Info");
+            Assert.Equal("piekarnia@krakow.pl", Items(Opened<FKlienciAdd>(), "detailMain")["knt_Email"].Text);
+            Toolbar(Opened<FKlienciAdd>(), 1);
 
             Select(list, "2002");
             Assert.Equal(new[] { "Usunąć zaznaczoną pozycję?" }, Answer(DialogResult.No, () => ClickCell(list, "cell_Del")));
@@ -242,6 +295,7 @@ namespace Pocket_Seller.Tests
             Toolbar(form, 2);    // new comment: its row is there at once, with the placeholder text
             FKlienciKomAdd add = Opened<FKlienciKomAdd>();
             Assert.Equal(1, Count("knk_KntKomentarze WHERE knk_KntId='2001' AND knk_Komentarz='<Wpisz tutaj treść komentarza.>'"));
+            Assert.Equal(new[] { "Brak treści komentarza! Nie można zapisać." }, Answer(DialogResult.OK, () => Toolbar(add, 0)));
             Items(add, "detailMain")["knk_Komentarz"].Text = "";
             Assert.Equal(new[] { "Brak treści komentarza! Nie można zapisać." }, Answer(DialogResult.OK, () => Toolbar(add, 0)));
             Items(add, "detailMain")["knk_Komentarz"].Text = "Zamawia we wtorki";
@@ -257,8 +311,12 @@ namespace Pocket_Seller.Tests
             Toolbar(edit, 0);
             Assert.Equal("Zamawia w piątki", CBase.ExecuteString("SELECT knk_Komentarz FROM knk_KntKomentarze"));
 
-            Toolbar(form, 2);    // cancelled with Yes: the new row goes again
-            Answer(DialogResult.Yes, () => Toolbar(Opened<FKlienciKomAdd>(), 1));
+            Toolbar(form, 2);    // cancelled: No stays on the form, Yes takes the new row away again
+            FKlienciKomAdd cancelled = Opened<FKlienciKomAdd>();
+            Answer(DialogResult.No, () => Toolbar(cancelled, 1));
+            Assert.True(cancelled.Visible);
+            Assert.Equal(2, Count("knk_KntKomentarze"));
+            Answer(DialogResult.Yes, () => Toolbar(cancelled, 1));
             Assert.Equal(1, Count("knk_KntKomentarze"));
 
             list.ActiveRowIndex = 0;

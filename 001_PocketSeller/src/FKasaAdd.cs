@@ -574,6 +574,9 @@ namespace Pocket_Seller
                             // Kasujemy dokument
                             if (CMessages.MessageYesNo("Anulować dokument i wyjść bez zapisywania?") == DialogResult.Yes)
                             {
+                                // Wydruk mógł już zapisać dokument: cofamy jego zapłatę
+                                detailMain.Items["kas_Zaplata"].Value = 0m;
+                                SaveSaldoKlienta(rozNrId, kntId);
                                 DocumentDelete();
                                 this.Close();
                             }
@@ -588,7 +591,10 @@ namespace Pocket_Seller
                         CForms.ShowKlienci(KLIENT.Kasa);
                         break;
                     case 5: // Drukowanie
-                        DocumentSave();
+                        if (!dokSend)
+                        {
+                            DocumentSave();
+                        }
                         Print();
                         break;
                 }

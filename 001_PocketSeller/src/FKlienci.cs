@@ -862,6 +862,8 @@ namespace Pocket_Seller
 			this.imageToolbar32.Images.Add(((System.Drawing.Icon)(resources.GetObject("resource13"))));
 			this.imageToolbar32.Images.Add(((System.Drawing.Icon)(resources.GetObject("resource14"))));
 			this.imageToolbar32.Images.Add(((System.Drawing.Icon)(resources.GetObject("resource15"))));
+			// the help button's icon: the small list's, scaled up
+			this.imageToolbar32.Images.Add(((System.Drawing.Icon)(resources.GetObject("resource12"))));
 			// 
 			// cell_Del
 			// 

@@ -85,6 +85,7 @@ namespace Pocket_Seller
 			this.detailMain.Items["knt_Nip"].Text = "";
 			this.detailMain.Items["knt_Tel1"].Text = "";
 			this.detailMain.Items["knt_Tel2"].Text = "";
+			this.detailMain.Items["knt_Email"].Text = "";
 			this.detailMain.Items["knt_Uwagi"].Text = "";
 			this.detailMain.Items["knt_TermPlat"].Value = 0;
 			this.detailMain.Items["knt_Saldo"].Value = 0;
@@ -107,6 +108,7 @@ namespace Pocket_Seller
 				this.detailMain.Items["knt_Nip"].Text = dr["knt_Nip"].ToString();
 				this.detailMain.Items["knt_Tel1"].Text = dr["knt_Tel1"].ToString();
 				this.detailMain.Items["knt_Tel2"].Text = dr["knt_Tel2"].ToString();
+				this.detailMain.Items["knt_Email"].Text = dr["knt_Email"].ToString();
 				this.detailMain.Items["knt_Uwagi"].Text = dr["knt_Uwagi"].ToString();
 				this.detailMain.Items["knt_TermPlat"].Value = (int)dr["knt_TermPlat"];
 				this.detailMain.Items["knt_Saldo"].Value = (decimal)dr["knt_Saldo"];
@@ -127,10 +129,11 @@ namespace Pocket_Seller
 
 		private int AddKnt()
 		{
+			System.Data.SqlServerCe.SqlCeCommand cmd = null;
 			try
 			{
-				string strSql = "INSERT INTO knt_Kontrahenci(knt_Id,knt_Kod,knt_Nazwa,knt_Adres,knt_Poczta,knt_Miasto,knt_Nip,knt_Tel1,knt_Tel2,knt_Uwagi,knt_TermPlat,knt_Saldo,knt_TypPlat,knt_Regon,knt_Kredyt,knt_RabId,knt_CnyId,knt_Cena,knt_MaxPlat,knt_Email,knt_Winien,knt_Typ) VALUES(@knt_Id,@knt_Kod,@knt_Nazwa,@knt_Adres,@knt_Poczta,@knt_Miasto,@knt_Nip,@knt_Tel1,@knt_Tel2,@knt_Uwagi,@knt_TermPlat,@knt_Saldo,@knt_TypPlat,'',0,'','',0,0,'',0,0)";
-				System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(strSql, CBase.cnn);
+				string strSql = "INSERT INTO knt_Kontrahenci(knt_Id,knt_Kod,knt_Nazwa,knt_Adres,knt_Poczta,knt_Miasto,knt_Nip,knt_Tel1,knt_Tel2,knt_Uwagi,knt_TermPlat,knt_Saldo,knt_TypPlat,knt_Regon,knt_Kredyt,knt_RabId,knt_CnyId,knt_Cena,knt_MaxPlat,knt_Email,knt_Winien,knt_Typ) VALUES(@knt_Id,@knt_Kod,@knt_Nazwa,@knt_Adres,@knt_Poczta,@knt_Miasto,@knt_Nip,@knt_Tel1,@knt_Tel2,@knt_Uwagi,@knt_TermPlat,@knt_Saldo,@knt_TypPlat,'',0,'','',0,0,@knt_Email,0,0)";
+				cmd = new System.Data.SqlServerCe.SqlCeCommand(strSql, CBase.cnn);
 
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Id", System.Data.SqlDbType.NVarChar, 40));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Kod", System.Data.SqlDbType.NVarChar, 40));
@@ -141,6 +144,7 @@ namespace Pocket_Seller
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Nip", System.Data.SqlDbType.NVarChar, 20));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Tel1", System.Data.SqlDbType.NVarChar, 35));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Tel2", System.Data.SqlDbType.NVarChar, 35));
+				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Email", System.Data.SqlDbType.NVarChar, 64));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Uwagi", System.Data.SqlDbType.NVarChar, 255));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_TermPlat", System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Saldo", System.Data.SqlDbType.Decimal));
@@ -156,12 +160,13 @@ namespace Pocket_Seller
 				cmd.Parameters["@knt_Nip"].Value = this.detailMain.Items["knt_Nip"].Text;
 				cmd.Parameters["@knt_Tel1"].Value = this.detailMain.Items["knt_Tel1"].Text;
 				cmd.Parameters["@knt_Tel2"].Value = this.detailMain.Items["knt_Tel2"].Text;
+				cmd.Parameters["@knt_Email"].Value = this.detailMain.Items["knt_Email"].Text;
 				cmd.Parameters["@knt_Uwagi"].Value = this.detailMain.Items["knt_Uwagi"].Text;
 				cmd.Parameters["@knt_TermPlat"].Value = Convert.ToInt32(this.detailMain.Items["knt_TermPlat"].Value);
 				cmd.Parameters["@knt_Saldo"].Value = Convert.ToDecimal(this.detailMain.Items["knt_Saldo"].Value);
 				cmd.Parameters["@knt_TypPlat"].Value = CRenvaren.GetSelectedIndex(this.detailMain.Items["knt_TypPlat"]);
 
-				cmd.ExecuteNonQuery();
+				return cmd.ExecuteNonQuery();
 			}
 			catch (System.Data.SqlServerCe.SqlCeException se)
 			{
@@ -174,16 +179,19 @@ namespace Pocket_Seller
 			finally
 			{
 				Cursor.Current = Cursors.Default;
+				if (cmd != null)
+					cmd.Dispose();
 			}
 			return -1;
 		}
 
-		private void UpdateKnt()
+		private int UpdateKnt()
 		{
+			System.Data.SqlServerCe.SqlCeCommand cmd = null;
 			try
 			{
-				string strSql = "UPDATE knt_Kontrahenci SET knt_Kod=@knt_Kod,knt_Nazwa=@knt_Nazwa,knt_Adres=@knt_Adres,knt_Poczta=@knt_Poczta,knt_Miasto=@knt_Miasto,knt_Nip=@knt_Nip,knt_Tel1=@knt_Tel1,knt_Tel2=@knt_Tel2,knt_Uwagi=@knt_Uwagi,knt_TermPlat=@knt_TermPlat,knt_Saldo=@knt_Saldo,knt_TypPlat=@knt_TypPlat WHERE knt_Id=@knt_Id";
-				System.Data.SqlServerCe.SqlCeCommand cmd = new System.Data.SqlServerCe.SqlCeCommand(strSql, CBase.cnn);
+				string strSql = "UPDATE knt_Kontrahenci SET knt_Kod=@knt_Kod,knt_Nazwa=@knt_Nazwa,knt_Adres=@knt_Adres,knt_Poczta=@knt_Poczta,knt_Miasto=@knt_Miasto,knt_Nip=@knt_Nip,knt_Tel1=@knt_Tel1,knt_Tel2=@knt_Tel2,knt_Email=@knt_Email,knt_Uwagi=@knt_Uwagi,knt_TermPlat=@knt_TermPlat,knt_Saldo=@knt_Saldo,knt_TypPlat=@knt_TypPlat WHERE knt_Id=@knt_Id";
+				cmd = new System.Data.SqlServerCe.SqlCeCommand(strSql, CBase.cnn);
 
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Kod", System.Data.SqlDbType.NVarChar, 40));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Nazwa", System.Data.SqlDbType.NVarChar, 250));
@@ -193,6 +201,7 @@ namespace Pocket_Seller
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Nip", System.Data.SqlDbType.NVarChar, 20));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Tel1", System.Data.SqlDbType.NVarChar, 35));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Tel2", System.Data.SqlDbType.NVarChar, 35));
+				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Email", System.Data.SqlDbType.NVarChar, 64));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Uwagi", System.Data.SqlDbType.NVarChar, 255));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_TermPlat", System.Data.SqlDbType.Int));
 				cmd.Parameters.Add(new System.Data.SqlServerCe.SqlCeParameter("@knt_Saldo", System.Data.SqlDbType.Decimal));
@@ -207,13 +216,14 @@ namespace Pocket_Seller
 				cmd.Parameters["@knt_Nip"].Value = this.detailMain.Items["knt_Nip"].Text;
 				cmd.Parameters["@knt_Tel1"].Value = this.detailMain.Items["knt_Tel1"].Text;
 				cmd.Parameters["@knt_Tel2"].Value = this.detailMain.Items["knt_Tel2"].Text;
+				cmd.Parameters["@knt_Email"].Value = this.detailMain.Items["knt_Email"].Text;
 				cmd.Parameters["@knt_Uwagi"].Value = this.detailMain.Items["knt_Uwagi"].Text;
 				cmd.Parameters["@knt_TermPlat"].Value = Convert.ToInt32(this.detailMain.Items["knt_TermPlat"].Value);
 				cmd.Parameters["@knt_Saldo"].Value = Convert.ToDecimal(this.detailMain.Items["knt_Saldo"].Value);
 				cmd.Parameters["@knt_TypPlat"].Value = CRenvaren.GetSelectedIndex(this.detailMain.Items["knt_TypPlat"]);
 				cmd.Parameters["@knt_Id"].Value = this.kntId;
 
-				cmd.ExecuteNonQuery();
+				return cmd.ExecuteNonQuery();
 			}
 			catch (System.Data.SqlServerCe.SqlCeException se)
 			{
@@ -226,7 +236,10 @@ namespace Pocket_Seller
 			finally
 			{
 				Cursor.Current = Cursors.Default;
+				if (cmd != null)
+					cmd.Dispose();
 			}
+			return -1;
 		}
 
 		private bool Save()
@@ -267,9 +280,9 @@ namespace Pocket_Seller
 			if (saveOK)
 			{
 				if (this.isNew)
-					AddKnt();
+					saveOK = AddKnt() > 0;
 				else
-					UpdateKnt();
+					saveOK = UpdateKnt() > 0;
 			}
 
 			return saveOK;

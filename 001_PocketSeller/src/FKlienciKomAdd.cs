@@ -47,7 +47,10 @@ namespace Pocket_Seller
             this.kntId = kntId;
             this.dokNew = true;
             DocumentClear();
-            DocumentNew();
+            if (!DocumentNew())
+            {
+                return;
+            }
             this.detailMain.Items["knk_Komentarz"].Clicked += new Renvaren.Controls.DetailView.ItemEventHandler(delegate(object sender, Renvaren.Controls.DetailView.ItemEventArgs e)
             {
                 if (this.detailMain.Items["knk_Komentarz"].Text == "<Wpisz tutaj treść komentarza.>")
@@ -100,7 +103,7 @@ namespace Pocket_Seller
             this.detailMain.Items["knk_Data"].Value = (object)DateTime.Now.ToString();
         }
 
-        private void DocumentNew()
+        private bool DocumentNew()
         {
             try
             {
@@ -119,16 +122,17 @@ namespace Pocket_Seller
 
                 this.dokId = CBase.ExecuteInteger("SELECT @@IDENTITY");
                 this.detailMain.Items["knk_Data"].Text = DateTime.Now.ToString();
+                return true;
             }
             catch (SqlCeException e)
             {
                 CError.ShowSqlError(e);
-                return;
+                return false;
             }
             catch (Exception e)
             {
                 CError.ShowStdError(e);
-                return;
+                return false;
             }
             finally
             {
@@ -136,21 +140,22 @@ namespace Pocket_Seller
             }
         }
 
-        private void DocumentSave()
+        private bool DocumentSave()
         {
             try
             {
                 CBase.ExecuteSql(string.Format("UPDATE knk_KntKomentarze SET knk_Komentarz='{2}' WHERE knk_Id={0} AND knk_Kto={1}", this.dokId, COptions.UsrId, CTools.GetSqlString(this.detailMain.Items["knk_Komentarz"].Text)));
+                return true;
             }
             catch (SqlCeException e)
             {
                 CError.ShowSqlError(e);
-                return;
+                return false;
             }
             catch (Exception e)
             {
                 CError.ShowStdError(e);
-                return;
+                return false;
             }
             finally
             {
@@ -167,7 +172,7 @@ namespace Pocket_Seller
         {
             bool result;
             result = true;
-            if (this.detailMain.Items["knk_Komentarz"].Text.Length == 0)
+            if (this.detailMain.Items["knk_Komentarz"].Text.Length == 0 || this.detailMain.Items["knk_Komentarz"].Text == "<Wpisz tutaj treść komentarza.>")
             {
                 CMessages.MessageOk("Brak treści komentarza! Nie można zapisać.");
                 result = false;
@@ -180,9 +185,8 @@ namespace Pocket_Seller
             switch (this.toolBarMain.Buttons.IndexOf(e.Button))
             {
                 case 0:
-                    if (this.DocumentCheck())
+                    if (this.DocumentCheck() && this.DocumentSave())
                     {
-                        this.DocumentSave();
                         CForms.PopulateKlienciKom();
                         this.Close();
                         return;
@@ -190,8 +194,12 @@ namespace Pocket_Seller
 
                     break;
                 case 1:
-                    if (this.dokNew && CMessages.MessageYesNo("Anulować komentarz i wyjść bez zapisywania?") == System.Windows.Forms.DialogResult.Yes)
+                    if (this.dokNew)
                     {
+                        if (CMessages.MessageYesNo("Anulować komentarz i wyjść bez zapisywania?") != System.Windows.Forms.DialogResult.Yes)
+                        {
+                            return;
+                        }
                         this.DocumentDelete();
                         CForms.PopulateKlienciKom();
                     }

@@ -190,6 +190,14 @@ namespace Pocket_Seller {
                     where.Append(" twr_Grupa='" + CTools.GetSqlString(this.comboGrupy.Text) + "'");
                 }
 
+                if (this.comboMagazyny.SelectedIndex > 0) {
+                    if (where.Length > 0) {
+                        where.Append(" AND ");
+                    }
+
+                    where.Append(" mag_Nazwa='" + CTools.GetSqlString(this.comboMagazyny.Text) + "'");
+                }
+
                 if (where.Length > 0) {
                     where.Insert(0, " WHERE ");
                 }
@@ -325,6 +333,10 @@ namespace Pocket_Seller {
         }
 
         private void TowarAdd() {
+            if (this.advMain.SelectedRow == null) {
+                return;
+            }
+
             if (this.dokSend) {
                 CMessages.MessageOk("Dokument wysłany. Nie można dodać pozycji.");
                 return;
@@ -669,6 +681,7 @@ namespace Pocket_Seller {
             COptions.TwrInZero = this.toolZero.Pushed ? 1 : 0;
             COptions.TwrSelect = this.toolSelected.Pushed ? 1 : 0;
             COptions.TwrNumeric = this.toolNumeric.Pushed ? 1 : 0;
+            COptions.TwrBrutto = this.toolBrutto.Pushed ? 1 : 0;
         }
 
         private void detailLeft_ItemGotFocus(object sender, ItemEventArgs e) {

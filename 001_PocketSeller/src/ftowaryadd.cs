@@ -54,6 +54,7 @@ namespace Pocket_Seller
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
             this.SetResolution();
 
+            this.Text = "Towar";
             this.Populate(twrId);
             this.PopulateCeny(twrId);
 
@@ -107,7 +108,7 @@ namespace Pocket_Seller
             {
                 for (int i = 0; i < 6; i++)
                 {
-                    item.Add(string.Format("{1}:{0:0.00}", (decimal)reader[i], i));
+                    item.Add(string.Format("{1}:{0:0.00}", (decimal)reader[i], i + 1));
                 }
             }
             reader.Close();
