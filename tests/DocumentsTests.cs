@@ -114,6 +114,7 @@ namespace Pocket_Seller.Tests
 
             CForms.PopulateWizytyKlient("501");
             Assert.Equal("Sklep Ala", Items(doc, "detailKlient")["knt_Nazwa"].Text);
+            Items(doc, "detailDokument")["dok_Mag"].Text = "MAG GŁÓWNY";    // the warehouse that holds the stock
             Toolbar(doc, 8);
             FTowary twr = Shown<FTowary>("frmTowary");
             Pick(twr, 0, 3, 0);

@@ -309,7 +309,10 @@ namespace Pocket_Seller
             if (kasaNumer.Length > 0)
             {
                 CheckSave();
-                DocumentNew(typKasy, kasaNumer, dokNr, rozDokNr, rozDokId, kntId, kasKwota);
+                if (!DocumentNew(typKasy, kasaNumer, dokNr, rozDokNr, rozDokId, kntId, kasKwota))
+                {
+                    return;
+                }
                 PopulateKlient(kntId);
                 this.Text = "Nowy " + ((int)typKasy == 0 ? "KP" : "KW");
                 this.Show();
@@ -369,7 +372,7 @@ namespace Pocket_Seller
 
         #region Dokumenty
 
-        private void DocumentNew(KASA typKasy, string kasaNumer, int kasaNr, string kas_NrFV, string kas_NrId, string kntId, decimal kwota)
+        private bool DocumentNew(KASA typKasy, string kasaNumer, int kasaNr, string kas_NrFV, string kas_NrId, string kntId, decimal kwota)
         {
             detailMain.Items["kas_Kwota"].Value = kwota;
             detailMain.Items["kas_Zaplata"].Value = kwota;
@@ -381,6 +384,7 @@ namespace Pocket_Seller
                 StringBuilder tekst = new StringBuilder(string.Format(sql, kasaNr, CTools.GetSqlString(kasaNumer), CTools.GetSqlString(kas_NrId), CTools.GetSqlString(kas_NrFV), CTools.GetSqlString(kntId), (int)typKasy, CTools.GetDecimalSql(kwota.ToString())));
                 CBase.ExecuteSql(tekst.ToString());
                 this.dokId = CBase.ExecuteInteger("SELECT @@IDENTITY");
+                return true;
             }
             catch (SqlCeException e)
             {
@@ -394,9 +398,10 @@ namespace Pocket_Seller
             {
                 Cursor.Current = Cursors.Default;
             }
+            return false;
         }
 
-        private void DocumentSave()
+        private bool DocumentSave()
         {
             try
             {
@@ -409,6 +414,7 @@ namespace Pocket_Seller
                 CBase.ExecuteSql(tekst.ToString());
                 SaveSaldoKlienta(rozNrId, kntId);
                 this.oldZaplata = kasZaplata;
+                return true;
             }
             catch (SqlCeException e)
             {
@@ -422,6 +428,7 @@ namespace Pocket_Seller
             {
                 Cursor.Current = Cursors.Default;
             }
+            return false;
         }
 
         private void DocumentDelete()
@@ -548,9 +555,8 @@ namespace Pocket_Seller
                 switch (toolBarMain.Buttons.IndexOf(e.Button))
                 {
                     case 0: // Zapisz dokument
-                        if (DocumentCheck())
+                        if (DocumentCheck() && DocumentSave())
                         {
-                            DocumentSave();
                             try
                             {
                                 CForms.PopulateRozliczenia();
