@@ -195,7 +195,7 @@ namespace Pocket_Seller {
                         where.Append(" AND ");
                     }
 
-                    where.Append(" mag_Nazwa='" + CTools.GetSqlString(this.comboMagazyny.Text) + "'");
+                    where.Append(" mag_Nazwa=?");
                 }
 
                 if (where.Length > 0) {
@@ -206,7 +206,11 @@ namespace Pocket_Seller {
                 where.Append(idxName);
                 this.PopulateSelection();
             }
-            this.advMain.DbConnector.Command = CBase.GetCommand("SELECT twr_Id,twr_Img,mag_Id,mag_Nazwa,twr_Kod,twr_Nazwa,twr_Uwagi,stn_Stan,twr_Vat FROM twr_Towary INNER JOIN stn_Stany ON twr_Id=stn_TwrId INNER JOIN mag_Magazyny ON mag_Id=stn_MagId" + where);
+            SqlCeCommand cmd = CBase.GetCommand("SELECT twr_Id,twr_Img,mag_Id,mag_Nazwa,twr_Kod,twr_Nazwa,twr_Uwagi,stn_Stan,twr_Vat FROM twr_Towary INNER JOIN stn_Stany ON twr_Id=stn_TwrId INNER JOIN mag_Magazyny ON mag_Id=stn_MagId" + where);
+            if (!clear && this.comboMagazyny.SelectedIndex > 0) {
+                cmd.Parameters.Add(new SqlCeParameter("mag_Nazwa", System.Data.SqlDbType.NVarChar)).Value = this.comboMagazyny.Text;
+            }
+            this.advMain.DbConnector.Command = cmd;
             this.advMain.Reload();
             this.ClearIlosc();
             this.PopulateCeny();
