@@ -1,6 +1,6 @@
 /*
- * Summaries (FZestawienia: the report combo, the dates and "Wykonaj" filling the SmartGrid) and a
- * sales document printed from the document editor (FWizytyAdd's Print button) in text mode (port
+ * Summaries (FZestawienia: the report combo, the dates and "Wykonaj" filling the SmartGrid, its
+ * toolbar's Print on the text printer, and the graphic report of CPrintZst) and a sales document printed from the document editor (FWizytyAdd's Print button) in text mode (port
  * "Do pliku", moved to ExpPath), on the inkjet type (and the RTF export it shares) and in graphic
  * mode (the PrinterCE stand-in's page file), on a temporary database with an invoice of two lines,
  * a receipt, a delivery note (WZ) and a KP and a KW.
@@ -94,7 +94,7 @@ namespace Pocket_Seller.Tests
             Assert.Equal(new[] { "2020-03-10;5.00;30.80;36.27", "2020-03-11;5.00;15.00;16.20" }, Report(form, 0));
             Assert.Equal(new[] { "Alfa;9.00;40.80;47.07", "Beta;1.00;5.00;5.40" }, Report(form, 3));
             Assert.Equal(new[] { "Faktura;1.00;30.80;36.27", "Paragon;1.00;5.00;5.40", "WZ;1.00;10.00;10.80" }, Report(form, 5));
-            Assert.Equal(new[] { "Faktura;Przelew;1.00;30.80;36.27", "Paragon;Gotówka;2.00;5.00;5.40", "WZ;Gotówka;2.00;10.00;10.80" }, Report(form, 7));
+            Assert.Equal(new[] { "Faktura;Przelew;1.00;30.80;36.27", "Paragon;Gotówka;1.00;5.00;5.40", "WZ;Gotówka;1.00;10.00;10.80" }, Report(form, 7));
             Assert.Equal(new[] { "Wartość netto;45.80", "Wartość brutto;52.47", "Ilość;10.00" }, Report(form, 9));
             // KW amounts are stored positive: the balance takes them off
             Assert.Equal(new[] { "Pobrano;50.00", "Wydano;20.00", "Saldo;30.00" }, Report(form, 10));
@@ -105,6 +105,36 @@ namespace Pocket_Seller.Tests
             Field<DateTimePicker>(form, "dateSelect1").Value = new DateTime(2020, 4, 1);
             Assert.Empty(Report(form, 0, boxes));
             Assert.Single(boxes);
+        }
+
+        [Fact]
+        public void SummaryPrintHoldsEveryRowAndTheGraphicReportIsPrinted()
+        {
+            // 45 more products sold on the invoice: 47 rows, more than the 44 of a page
+            for (int i = 1; i <= 45; i++)
+            {
+                CBase.ExecuteSql("INSERT INTO twr_Towary (twr_Img,twr_Id,twr_Kod,twr_Nazwa,twr_Jdm,twr_Vat,twr_Pkwiu) VALUES (-1,'T" + i + "','T" + i + "','T" + i + "','szt.',23,'')");
+                CBase.ExecuteSql("INSERT INTO doe_DokElementy (doe_DokId,doe_DokKto,doe_TwrId,doe_MagId,doe_Jdm,doe_Vat,doe_Ilosc,doe_Netto,doe_Rabat,doe_Kgo,doe_Status) VALUES (1,0,'T" + i + "','1','szt.',23,1,1,0,0,0)");
+            }
+            Environment.SetEnvironmentVariable("POCKETSELLER_PRINTER_DIR", dir);
+            COptions.PrintType = 0;
+            COptions.PrintPort = 1;
+            CForms.ShowZestawienia();
+            FZestawienia form = Application.OpenForms.OfType<FZestawienia>().Last();
+            Field<DateTimePicker>(form, "dateSelect1").Value = new DateTime(2020, 3, 1);
+            Field<DateTimePicker>(form, "dateSelect2").Value = new DateTime(2020, 3, 31);
+            Assert.Equal(47, Report(form, 4).Count);
+            Assert.Empty(Answer(DialogResult.None, () => Toolbar(form, 2)));
+            string txt = File.ReadAllText(Path.Combine(dir, "printer-PrPort_Com1.prn"), Encoding.GetEncoding(1250));
+            Assert.Contains("| 45|T7 ", txt);
+            Assert.Contains("| 47|T9 ", txt);
+
+            // the graphic report by products: gross at 23% (Kawa 20.00 net), its second page in the same document, which it ends
+            new CPrintZst(1).Print(new DateTime(2020, 3, 1), new DateTime(2020, 3, 31), 5);
+            string[] page = File.ReadAllLines(Path.Combine(dir, "printer-PrinterCE.prn"));
+            Assert.Contains("TEXT 17.02 6.35 RB 9 24.60", page);
+            Assert.Equal(Array.IndexOf(page, "PAGE 2") + 2, Array.IndexOf(page, "TEXT 0.00 0.32 LB 10 Strona 2"));
+            Assert.Equal("END EndDoc", page.Last());
         }
 
         [Fact]

@@ -123,6 +123,11 @@ namespace Pocket_Seller
 			{
 				CMessages.MessageError("Błąd podczas drukowania!");
 			}
+			finally
+			{
+				if (prt != null)
+					prt.ShutDown();
+			}
 		}
 		protected bool CheckPrt()
 		{
@@ -161,7 +166,7 @@ namespace Pocket_Seller
 			int tmp = COptions.PrintChar;
 			prt.Text(this.ConvertChars(str, tmp));
 			if (flgExport)
-				sbExport.Append(this.ConvertChars(str, tmp));
+				sbExport.Append(this.ConvertChars(str, (tmp > 1 ? 1 : tmp)));
 		}
 		public void LineFeed()
 		{
@@ -663,7 +668,7 @@ namespace Pocket_Seller
 		{
 			PrinterCE prtx;
 
-			prtx = new PrinterCE(License);
+			prtx = prce;
 			prtx.PrOrientation = PrinterCE_Base.ORIENTATION.PORTRAIT;
 			prtx.ScaleMode = PrinterCE_Base.MEASUREMENT_UNITS.CENTIMETERS;
 			prtx.NewPage();

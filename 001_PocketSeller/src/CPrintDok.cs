@@ -35,10 +35,11 @@ namespace Pocket_Seller {
         private int PozVatCount;
 
         public void Print(int dokId) {
+            System.Data.SqlServerCe.SqlCeDataReader dr = null;
             try {
                 String KntID = "";
                 String sql = "SELECT * FROM dok_Dokumenty WHERE dok_Id=" + dokId;
-                System.Data.SqlServerCe.SqlCeDataReader dr = CBase.GetReader(sql);
+                dr = CBase.GetReader(sql);
                 if (dr.Read()) {
                     DokNumer = dr["dok_Numer"].ToString();
                     String dateFormat = "dd-MM-yyyy";
@@ -128,6 +129,9 @@ namespace Pocket_Seller {
                 }
             } catch {
                 CMessages.MessageError("Błąd podczas przygotowania danych do wydruku!");
+                return;
+            } finally {
+                if (dr != null) dr.Close();
             }
             switch (prtType) {
                 case 0:
@@ -143,6 +147,7 @@ namespace Pocket_Seller {
         }
 
         private void PrintGfx(int dokId) {
+            System.Data.SqlServerCe.SqlCeDataReader dr = null;
             try {
                 // Create a PrinterCE instance
                 prce = new PrinterCE(CPrint.License);
@@ -214,12 +219,12 @@ namespace Pocket_Seller {
                         tmpDY += 0.4;
                         prce.DrawText((COptions.FrmAdres2.Length > 0 ? COptions.FrmNip : COptions.FrmInfo1), 0.2, tmpDY);
                         prce.FontBold = true;
-                        prce.DrawText("SPRZEDAŻ:", DX, DY);
+                        prce.DrawText(DokSprzedaz.TrimStart(), DX, DY);
                         prce.FontBold = false;
                         DY += 0.4;
                         tmpDY += 0.4;
                         prce.DrawText((COptions.FrmAdres2.Length > 0 ? COptions.FrmInfo1 : COptions.FrmInfo2), 0.2, tmpDY);
-                        prce.DrawText("Data sprzedaży: " + DokDataSprz, DX + 0.2, DY);
+                        prce.DrawText(DocDataSprz.TrimStart() + DokDataSprz, DX + 0.2, DY);
                         DY += 0.4;
                         tmpDY += 0.4;
                         prce.DrawText((COptions.FrmAdres2.Length > 0 ? COptions.FrmInfo2 : COptions.FrmInfo3), 0.2, tmpDY);
@@ -271,7 +276,7 @@ namespace Pocket_Seller {
                         String sformat = "{0:### ##0.00}";
                         poz = 0;
                         String sql = String.Format("SELECT twr_Kod,twr_Nazwa,twr_Pkwiu,twr_Jdm,doe_Rabat,doe_Ilosc,doe_Vat,{1} AS CNetto,{2} AS WNetto,{3} AS WVat,{4} AS WBrutto FROM doe_DokElementy INNER JOIN twr_Towary ON doe_TwrId=twr_Id WHERE doe_DokId={0} ORDER BY doe_Id", dokId, sqlCNetto, sqlWNetto, sqlWVat, sqlWBrutto);
-                        System.Data.SqlServerCe.SqlCeDataReader dr = CBase.GetReader(sql);
+                        dr = CBase.GetReader(sql);
                         while (dr.Read()) {
                             poz++;
                             if ((poz > strona * pozOnPage) && (poz <= (strona + 1) * pozOnPage)) {
@@ -404,8 +409,9 @@ namespace Pocket_Seller {
                     if (tile < TileDoDrukowania - 1) prce.NewPage();
                 }
             } catch (PrinterCEException) {
+                CMessages.MessageError("Błąd podczas wydruku!");
             } finally {
-
+                if (dr != null) dr.Close();
                 if (prce != null) prce.ShutDown();
                 prce = null;
             }

@@ -286,6 +286,7 @@ namespace Pocket_Seller
             }
             catch (PrinterCEException)
             {
+                CMessages.MessageError("Błąd podczas wydruku!");
             }
             finally
             {

@@ -12,7 +12,7 @@ namespace Pocket_Seller
         {
         }
         /// <param name="printType">Typ wydruku</param>
-        public CPrintZst(int printType): base()
+        public CPrintZst(int printType): base(printType)
         {
             base.prtType = printType;
         }
@@ -203,6 +203,7 @@ namespace Pocket_Seller
                 // Pprzejście po wierszach
                 foreach (DataRow row in table.Rows)
                 {
+                    if (i >= ((page + 1) * pageCnt)) page++;
                     if (i >= (page * pageCnt) && i < ((page + 1) * pageCnt))
                     {
                         i++;
@@ -273,6 +274,7 @@ namespace Pocket_Seller
                 // Pprzejście po wierszach
                 foreach (DataRow row in table.Rows)
                 {
+                    if (i >= ((page + 1) * pageCnt)) page++;
                     if (i >= (page * pageCnt) && i < ((page + 1) * pageCnt))
                     {
                         i++;
@@ -325,7 +327,7 @@ namespace Pocket_Seller
             DateTime de = Convert.ToDateTime(DateEnd);
             string datae = Convert.ToString(de.Year + "-" + de.Month + "-" + de.Day);
 
-            FieldSoftware.PrinterCE_NetCF.PrinterCE prt = new PrinterCE();
+            FieldSoftware.PrinterCE_NetCF.PrinterCE prt = prce = new PrinterCE();
 
             // Pobranie i ustawienie drukarki
             prt.SelectPrinter(true);
@@ -370,7 +372,7 @@ namespace Pocket_Seller
                             "SELECT " +
                                 "CONVERT(NVARCHAR(7),dok_DataWyst,120) AS D1, " +
                                 "SUM(ROUND(doe_Netto*(1-doe_Rabat/100),2)*doe_Ilosc) AS S1," +
-                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100),2)*doe_Ilosc) AS S2," +
+                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100.0),2)*doe_Ilosc) AS S2," +
                                 "SUM(doe_Ilosc) AS S3 " +
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
@@ -449,7 +451,7 @@ namespace Pocket_Seller
                             "SELECT " +
                                 "CONVERT(NVARCHAR(10),dok_DataWyst,120) AS D1, " +
                                 "SUM(ROUND(doe_Netto*(1-doe_Rabat/100),2)*doe_Ilosc) AS S1," +
-                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100),2)*doe_Ilosc) AS S2," +
+                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100.0),2)*doe_Ilosc) AS S2," +
                                 "SUM(doe_Ilosc) AS S3 " +
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
@@ -546,7 +548,7 @@ namespace Pocket_Seller
                             "SELECT " +
                                 "CONVERT(NVARCHAR(4),dok_DataWyst,120) AS D1, " +
                                 "SUM(ROUND(doe_Netto*(1-doe_Rabat/100),2)*doe_Ilosc) AS S1," +
-                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100),2)*doe_Ilosc) AS S2," +
+                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100.0),2)*doe_Ilosc) AS S2," +
                                 "SUM(doe_Ilosc) AS S3 " +
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
@@ -634,7 +636,7 @@ namespace Pocket_Seller
                         CBase.rdr = CBase.GetReader("" +
                             "SELECT " +
                                 "SUM(ROUND(doe_Netto*(1-doe_Rabat/100),2)*doe_Ilosc) AS S1," +
-                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100),2)*doe_Ilosc) AS S2," +
+                                "SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100),2)*(1+(CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100.0),2)*doe_Ilosc) AS S2," +
                                 "SUM(doe_Ilosc) AS S3 " +
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
@@ -717,7 +719,7 @@ namespace Pocket_Seller
                                 "knt_Nazwa AS D1, " +
                                 "SUM(ROUND(e.doe_Netto*(1-e.doe_Rabat/100),2)*e.doe_Ilosc) AS S1," +
                                 "SUM(ROUND(ROUND(e.doe_Netto*(1-e.doe_Rabat/100),2)*" +
-                                "(1 + (CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100),2)*e.doe_Ilosc) AS S2," +
+                                "(1 + (CASE doe_Vat WHEN -1 THEN 0 ELSE doe_Vat END)/100.0),2)*e.doe_Ilosc) AS S2," +
                                 "SUM(e.doe_Ilosc) AS S3 " +
                             "FROM " +
                                 "doe_DokElementy e INNER JOIN dok_Dokumenty d " +
@@ -808,7 +810,7 @@ namespace Pocket_Seller
                             "SELECT twr_Nazwa AS D1, " +
                             "SUM(ROUND(e.doe_Netto*(1-e.doe_Rabat/100),2)*e.doe_Ilosc) AS S1, " +
                             "SUM(ROUND(ROUND(e.doe_Netto*(1-e.doe_Rabat/100),2)* " +
-                            "(1 + " + CTools.GetVat() + "/100),2)*e.doe_Ilosc) AS S2, " +
+                            "(1 + " + CTools.GetVat() + "/100.0),2)*e.doe_Ilosc) AS S2, " +
                             "SUM(e.doe_Ilosc) AS S3 " +
                             "FROM " +
                             "doe_DokElementy e INNER JOIN dok_Dokumenty d " +
@@ -1062,9 +1064,16 @@ namespace Pocket_Seller
                 prt.DrawLine(11.9126, pos + 3.048, 19.177, pos + 3.048);
                 prt.DrawText("Podpis osoby uprawnionej do wystawienia dokumentu", 0, pos + 3.302);
                 prt.DrawText("Podpis osoby uprawnionej do otrzymania dokumentu", 12.0142, pos + 3.302);
+                prt.EndDoc();
             }
             catch (PrinterCEException)
             {
+                CMessages.MessageError("Błąd podczas drukowania!");
+            }
+            finally
+            {
+                if (CBase.rdr != null) CBase.rdr.Close();
+                prt.ShutDown();
             }
         }
 

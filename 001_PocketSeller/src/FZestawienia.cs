@@ -291,8 +291,8 @@ namespace Pocket_Seller
 								ilosc[i]=0;
 							}
 						}
+						CBase.rdr.Close();
 					}
-					CBase.rdr.Close();
 					sql="SELECT (CASE dok_Typ WHEN 0 Then 'Zamówienie' WHEN 1 Then 'Faktura' WHEN 2 Then 'Paragon' WHEN 3 Then 'WZ' END) AS Dokument, "+
 						"(CASE dok_Typ WHEN 0 Then "+ilosc[0]+" WHEN 1 Then "+ilosc[1]+" WHEN 2 Then "+ilosc[2]+" WHEN 3 Then "+ilosc[3]+" END) AS Ilość, "+
 						"ROUND(SUM(ROUND(doe_Netto*(1-doe_Rabat/100.0),2)*doe_Ilosc),2) AS [Netto],"+
@@ -371,10 +371,11 @@ namespace Pocket_Seller
 					}
 					break;
 				case 7:
-					int[] ilosc2=new int[4];
-					for(int i=0;i<4;i++)
+					int[] ilosc2=new int[16];
+					string iloscCase="";
+					for(int i=0;i<16;i++)
 					{
-						CBase.rdr=CBase.ExecuteReader("SELECT Count(dok_TypPlat) From dok_Dokumenty Where dok_TypPlat ="+i+"AND dok_DataWyst "+CTools.GetSqlBetween(date1,date2));
+						CBase.rdr=CBase.ExecuteReader("SELECT Count(dok_TypPlat) From dok_Dokumenty Where dok_Typ ="+i/4+" AND dok_TypPlat ="+i%4+"AND dok_DataWyst "+CTools.GetSqlBetween(date1,date2));
 						if(CBase.rdr.Read())
 						{
 							try
@@ -387,11 +388,12 @@ namespace Pocket_Seller
 								ilosc2[i]=0;
 							}
 						}
+						CBase.rdr.Close();
+						iloscCase+=" WHEN "+i+" Then "+ilosc2[i];
 					}
-					CBase.rdr.Close();
 					sql="SELECT (CASE dok_Typ WHEN 0 Then 'Zamówienie' WHEN 1 Then 'Faktura' WHEN 2 Then 'Paragon' WHEN 3 Then 'WZ' END) AS Dokument, "+
 						"(CASE dok_TypPlat WHEN 0 THEN 'Gotówka' WHEN 1 THEN 'Przelew' WHEN 2 THEN 'Kredyt' WHEN 3 THEN 'Odroczony' END) AS [Płatność], "+
-						"(CASE dok_TypPlat WHEN 0 Then "+ilosc2[0]+" WHEN 1 Then "+ilosc2[1]+" WHEN 2 Then "+ilosc2[2]+" WHEN 3 Then "+ilosc2[3]+" END) AS Ilość, "+
+						"(CASE dok_Typ*4+dok_TypPlat"+iloscCase+" END) AS Ilość, "+
 						"ROUND(SUM(ROUND(doe_Netto*(1-doe_Rabat/100.0),2)*doe_Ilosc),2) AS [Netto],"+
 						"ROUND(SUM(ROUND(ROUND(doe_Netto*(1-doe_Rabat/100.0),2)*(1+("+CTools.GetVat()+")/100.0),2)*doe_Ilosc),2) AS [Brutto] "+
 						"FROM dok_Dokumenty Left JOIN doe_DokElementy ON doe_DokId=dok_Id "+
