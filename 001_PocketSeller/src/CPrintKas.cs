@@ -50,7 +50,9 @@ namespace Pocket_Seller
             }
             oDataReader.Close();
 
-            oDataReader = CBase.GetReader(String.Format(@"SELECT * FROM knt_Kontrahenci WHERE knt_Id={0}", kntId));
+            SqlCeCommand cmd = CBase.GetCommand("SELECT * FROM knt_Kontrahenci WHERE knt_Id=?");
+            cmd.Parameters.Add(new SqlCeParameter("knt_Id", SqlDbType.NVarChar)).Value = kntId;
+            oDataReader = cmd.ExecuteReader();
             if (oDataReader.Read())
             {
                 KntNazwa = oDataReader["knt_Nazwa"].ToString(); ;
