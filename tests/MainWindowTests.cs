@@ -93,6 +93,17 @@ namespace Pocket_Seller.Tests
         }
 
         [Fact]
+        public void SplashBarMovesWhileTheProgramStarts()
+        {
+            FSplash splash = new FSplash(new System.Threading.AutoResetEvent(false), 5);
+            splash.Show();
+            for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end; )
+                Application.DoEvents();
+            Assert.True(Field<ProgressBar>(splash, "progressMain").Value > 0);
+            splash.Close();
+        }
+
+        [Fact]
         public void ButtonsOpenTheirScreensAndWizytyKasaStopAfterSixtyDaysOfTrial()
         {
             COperate.DBCreate(true);

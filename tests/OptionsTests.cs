@@ -133,12 +133,51 @@ namespace Pocket_Seller.Tests
             {
                 Items(form, "detailDefault")["txtUsrKod"].Text = "Z9";
                 Items(form, "detailFirma")["txtFrmNazwa"].Text = "Firma Z";
-                Assert.Equal(new[] { "Zapisać ustawienia?", "Zmiana Kodu PH wymaga utworzenia nowej bazy!", "Wpisana została niepoprawna wartość! Popraw i ponów próbę." },
+                // the real error is shown, not a wrong value
+                string error = "Could not find a part of the path \"" + Path.Combine(dir, "none", "db.sdf") + "\".";
+                Assert.Equal(new[] { "Zapisać ustawienia?", "Zmiana Kodu PH wymaga utworzenia nowej bazy!", error },
                     Answer(DialogResult.Yes, () => Toolbar(form, 2)));
+                // save and close fails the same way: the form stays open with the user's edits
+                Assert.Equal(new[] { "Zmiana Kodu PH wymaga utworzenia nowej bazy!", error },
+                    Answer(DialogResult.Yes, () => Toolbar(form, 0)));
+                Assert.False(form.IsDisposed);
+                Assert.Equal("Firma Z", Items(form, "detailFirma")["txtFrmNazwa"].Text);
             }
             Restart();
             Assert.Equal(settings[typeof(COptions).GetField("UsrKod")], COptions.UsrKod);
             Assert.Equal(settings[typeof(COptions).GetField("FrmNazwa")], COptions.FrmNazwa);
+        }
+
+        [Fact]
+        public void SettingsWithoutAFieldOnTheScreenAreKeptAfterARestart()
+        {
+            COptions.RozTermRed = 0;
+            COptions.PrintUser = "Wystawił: Jan";
+            COptions.TwrCzyscListe = 1;
+            COptions.KntCzyscListe = 1;
+            using (FOptions form = Open())
+                Answer(DialogResult.Yes, () => Toolbar(form, 2));
+            Restart();
+            Assert.Equal(0, COptions.RozTermRed);
+            Assert.Equal("Wystawił: Jan", COptions.PrintUser);
+            Assert.Equal(1, COptions.TwrCzyscListe);
+            Assert.Equal(1, COptions.KntCzyscListe);
+        }
+
+        [Fact]
+        public void FtpTestUsesThePortOnTheScreen()
+        {
+            using (FOptions form = Open())
+            {
+                ItemCollection ftp = Items(form, "detailTransmisja");
+                ftp["txtFtpServer"].Text = "127.0.0.1";
+                ftp["txtFtpUser"].Text = "user";
+                ftp["txtFtpPassword"].Text = "pass";
+                ftp["numFtpPort"].Value = 21;
+                Assert.Equal(new[] { "Test połączenia z FTP zakończony pomyślnie." }, Answer(DialogResult.OK, () => Call(form, "CheckFtpConnection")));
+                ftp["numFtpPort"].Value = 2;     // nothing listens there
+                Assert.Equal(new[] { "Brak połączenia z FTP" }, Answer(DialogResult.OK, () => Call(form, "CheckFtpConnection")));
+            }
         }
 
         [Fact]

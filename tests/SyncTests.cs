@@ -144,6 +144,9 @@ namespace Pocket_Seller.Tests
             Assert.Equal(0, Count("twr_Towary"));
 
             COptions.FtpPassword = "pass";
+            COptions.FtpPort = 2;     // nothing listens there
+            Assert.Equal("Błąd połączenia z sewerem ftp!", Press("buttonReceive", out log).Last());
+            COptions.FtpPort = 21;
             Assert.Equal("Pobieranie zakończone.", Press("buttonReceive", out log).Last());
             AssertLoaded(2);
         }
@@ -212,6 +215,10 @@ namespace Pocket_Seller.Tests
             Assert.Empty(Directory.GetFiles(COptions.AppPath, kod + "_*"));
 
             COptions.FtpPassword = "pass";
+            COptions.FtpPort = 2;     // nothing listens there
+            Assert.Equal("Błąd połączenia z sewerem ftp!", Press("buttonSend", out log).Last());
+            Assert.Equal("0,0,1,0,1", Statuses());
+            COptions.FtpPort = 21;
             Assert.Equal("Wysyłanie zakończone.", Press("buttonSend", out log).Last());
             string zip = Directory.GetFiles(Path.Combine(ftpRoot, kod), kod + "_*.ZIP").Single();
             Assert.True(File.Exists(Path.ChangeExtension(zip, ".OK")));

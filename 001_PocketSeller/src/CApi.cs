@@ -50,6 +50,9 @@ namespace Pocket_Seller
         private static extern int ShowWindow(IntPtr hWnd, int nCmdShow);
 
         [DllImport("coredll.dll")]
+        private static extern int CloseHandle(IntPtr hObject);
+
+        [DllImport("coredll.dll")]
         public static extern int CreateProcess(string imageName,
                string cmdLine, IntPtr lpProcessAttributes,
                IntPtr lpThreadAttributes, int boolInheritHandles,
@@ -91,6 +94,8 @@ namespace Pocket_Seller
             CApi.ProcessInfo pi = new CApi.ProcessInfo();
             byte[] si = new byte[128];
             CApi.CreateProcess(str, "", IntPtr.Zero, IntPtr.Zero, 0, 0, IntPtr.Zero, IntPtr.Zero, si, pi);
+            CloseHandle(pi.hThread);
+            CloseHandle(pi.hProcess);
         }
 
         public static void RunCalculator()

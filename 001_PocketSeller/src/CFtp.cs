@@ -16,12 +16,13 @@ namespace Pocket_Seller
 	    public static bool Send(string FtpHost, string UserName, string UserPass, int FtpPort, string FtpFile, string FtpDir)
         {
             bool bResult = true;
+            FtpClient oFTP = null;
 
             try
             {
 				Xceed.Ftp.Licenser.LicenseKey = LicenseKey;
-                FtpClient oFTP = new FtpClient();
-                oFTP.Connect(FtpHost);
+                oFTP = new FtpClient();
+                oFTP.Connect(FtpHost, FtpPort);
                 oFTP.Login(UserName, UserPass);
                 char[] cTrim = { '/', '\\' };
                 // Strips spaces and slashes from both ends, so " / out / " becomes "out"; a blank
@@ -32,12 +33,16 @@ namespace Pocket_Seller
                     oFTP.ChangeCurrentFolder(sDir);
                 }
                 oFTP.SendFile(FtpFile);
-                oFTP.Disconnect();
             }
             catch
             {
                 // Any exception gives false, including one from a null folder argument.
                 bResult = false;
+            }
+            finally
+            {
+                if (oFTP != null)
+                    oFTP.Disconnect();
             }
 
             return bResult;
@@ -46,18 +51,23 @@ namespace Pocket_Seller
         public static bool Test(string FtpHost, string UserName, string UserPass, int FtpPort)
         {
             bool bResult = true;
+            FtpClient oFTP = null;
 
             try
             {
                 Xceed.Ftp.Licenser.LicenseKey = LicenseKey;
-                FtpClient oFTP = new FtpClient();
-                oFTP.Connect(FtpHost);
+                oFTP = new FtpClient();
+                oFTP.Connect(FtpHost, FtpPort);
                 oFTP.Login(UserName, UserPass);
-                oFTP.Disconnect();
             }
             catch
             {
                 bResult = false;
+            }
+            finally
+            {
+                if (oFTP != null)
+                    oFTP.Disconnect();
             }
 
             return bResult;

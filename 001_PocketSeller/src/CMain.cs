@@ -1,6 +1,6 @@
 /*
- * Entry point: creates FMain, keeps it in CForms.frmMain, runs its message loop and swallows
- * escaping exceptions.
+ * Entry point: creates FMain, keeps it in CForms.frmMain, runs its message loop and shows the
+ * message of an escaping exception.
  */
 using System;
 using System.Windows.Forms;
@@ -17,8 +17,10 @@ namespace Pocket_Seller
                 CForms.frmMain = new FMain();
                 Application.Run(CForms.frmMain);
             }
-            catch
-            { }
+            catch (Exception e)
+            {
+                CError.ShowStdError(e);
+            }
         }
     }
 }

@@ -225,6 +225,8 @@ namespace Pocket_Seller
             TwrKontrolaCeny = Convert.ToInt32(key.GetValue("TwrKontrolaCeny", TwrKontrolaCeny));
             TwrStanyZmiana = Convert.ToInt32(key.GetValue("TwrStanyZmiana", TwrStanyZmiana));
             TwrCzyscIlosc = Convert.ToInt32(key.GetValue("TwrCzyscIlosc", TwrCzyscIlosc));
+            TwrCzyscListe = Convert.ToInt32(key.GetValue("TwrCzyscListe", TwrCzyscListe));
+            KntCzyscListe = Convert.ToInt32(key.GetValue("KntCzyscListe", KntCzyscListe));
 
             RozTermRed = Convert.ToInt32(key.GetValue("RozTermRed", RozTermRed));
 
@@ -412,6 +414,8 @@ namespace Pocket_Seller
             key.SetValue("TwrCzyscListe", TwrCzyscListe);
             key.SetValue("KntCzyscListe", KntCzyscListe);
 
+            key.SetValue("RozTermRed", RozTermRed);
+
             key.SetValue("SearchInside", SearchInside);
             key.SetValue("TimeSync", TimeSync);
             key.SetValue("KomOdebraneDelete", KomOdebraneDelete);
@@ -442,6 +446,7 @@ namespace Pocket_Seller
             key.SetValue("PrintTime", PrintTime);
             key.SetValue("PrintLayout", PrintLayout);
             key.SetValue("PrintTwoKP", PrintTwoKP);
+            key.SetValue("PrintUser", PrintUser);
 
             key.SetValue("PrintNumNazwa", PrintNumNazwa);
             key.SetValue("PrintNumAdres", PrintNumAdres);

@@ -462,7 +462,7 @@ namespace Pocket_Seller
 
             string k = s.Substring(0, 1);
             string v = s;
-            while (v.IndexOf(k) > -1)
+            if (v.IndexOf(k) > -1)
                 v = v.Replace(k, "0");
 
             return v;

@@ -17,16 +17,20 @@ namespace Pocket_Seller
         {
             // Założenie archiwum dostępnego w zapisie na obiekcie ZipArchive
             ZipArchive zipArchive = new ZipArchive(archiveName, ZipArchiveMode.Create, FileShare.None);
+            try
             {
                 // Wsadzenie pliku do zip'owania
-                zipArchive.Add(fileName, @"\", true, null);
+                zipArchive.Add(fileName, @"\", true, progressDelegate);
                 // Aktualizacja archiwum
                 zipArchive.Update();
                 // Czyszczenie tymczasu
                 zipArchive.CleanTemp();
             }
-            // Zamknięcie archiwum
-            zipArchive.Close();
+            finally
+            {
+                // Zamknięcie archiwum
+                zipArchive.Close();
+            }
         }
 
         /// <summary>
@@ -37,14 +41,18 @@ namespace Pocket_Seller
         {
             // Założenie archiwum dostępnego w trybie do odczytu na obiekcie 
             ZipArchive zipArchive = new ZipArchive(archiveName, ZipArchiveMode.Open, FileShare.None);
+            try
             {
                 // Tutaj rozpakowujemy plik
                 zipArchive.Extract(@"\", fileWhere, progressDelegate);
                 // Czyszczenie tymczasu
                 zipArchive.CleanTemp();
             }
-            // Zamknięcie archiwum
-            zipArchive.Close();
+            finally
+            {
+                // Zamknięcie archiwum
+                zipArchive.Close();
+            }
         }
     }
 }

@@ -1587,6 +1587,7 @@ namespace Pocket_Seller {
 		/// Zapisanie opcji
 		/// </summary>
 		private void SaveOptions() {
+			flag = 0;
 			try {
 				// weryfikuj kod PH
 				if (COptions.UsrKod != detailDefault.Items["txtUsrKod"].Text) 	{
@@ -1652,8 +1653,9 @@ namespace Pocket_Seller {
 				COptions.SynSend = CRenvaren.GetSelectedIndex(detailTransmisja.Items["comboSynSend"]);
 				// zapisz te wszystkie opcje w tabeli
 				COptions.Save();
-			}catch{
-				CMessages.MessageError("Wpisana została niepoprawna wartość! Popraw i ponów próbę.");
+			}catch(Exception ex){
+				CMessages.MessageError(ex is FormatException || ex is InvalidCastException || ex is OverflowException ? "Wpisana została niepoprawna wartość! Popraw i ponów próbę." : ex.Message);
+				COptions.Load();
 				flag++;
 			}
 		}
@@ -1665,7 +1667,8 @@ namespace Pocket_Seller {
 			switch(toolBarMain.Buttons.IndexOf(e.Button)) {
 				case 0:	// Zapisz i zamknij
 					SaveOptions();
-					this.Close();					
+					if (flag == 0)
+						this.Close();
 					break;
 				case 1:	// Cancel
 					this.Close();
@@ -1784,6 +1787,8 @@ namespace Pocket_Seller {
 					update.CheckVersion();
 				} else
 					CMessages.MessageOk("Brak połączenia z internetem! Akcja przerwana.");
+				if (this.connnectionManager != null)
+					this.DisconnectInternet();
 			}
 		}
 		#endregion
@@ -1794,13 +1799,16 @@ namespace Pocket_Seller {
 		/// </summary>
 		private void PrintTestText() {
 			if (CMessages.MessageYesNo("Czy testować drukarkę w trybie tekstowym?") == DialogResult.Yes) {
+				CPrint Printer = null;
 				try {
-					CPrint Printer = new CPrint(COptions.PrintType);
+					Printer = new CPrint(COptions.PrintType);
 					Printer.Test1();
-					Printer.ShutDown();
-					Printer = null;
 				}catch{
 					CMessages.MessageError("Błąd podczas drukowania!");
+				} finally {
+					if (Printer != null)
+						Printer.ShutDown();
+					Printer = null;
 				}
 			}
 		}
@@ -1985,7 +1993,8 @@ namespace Pocket_Seller {
 		private void ConnectToInternet() 
 		{
 				// Create ConnectionManager object
-				this.connnectionManager = new ConnectionManager();
+				if (this.connnectionManager == null)
+					this.connnectionManager = new ConnectionManager();
 			
 			
 				// Connect using the default connection properties

@@ -61,7 +61,7 @@ namespace Pocket_Seller
         private void timerMain_Tick(object sender, EventArgs e)
         {
             this.timerMain.Enabled = false;
-            this.timerMain.Tick += new System.EventHandler(this.timerMain_Tick);
+            this.timerMain.Tick -= new System.EventHandler(this.timerMain_Tick);
             this.timerMain.Dispose();
 
             // Blocks the UI thread until start-up signals, so the splash cannot close earlier.
@@ -143,6 +143,7 @@ namespace Pocket_Seller
             // timerProgress
             // 
             this.timerProgress.Interval = 200;
+            this.timerProgress.Enabled = true;
             this.timerProgress.Tick += new System.EventHandler(this.timerProgress_Tick);
             // 
             // FSplash

@@ -51,7 +51,7 @@ namespace Pocket_Seller {
         private Renvaren.Controls.AdvancedList.ImageCell imageCell1;
         private Renvaren.Controls.AdvancedList.TextCell textCell1;
         /// <summary>
-        /// Null until ConnectToInternet runs. A new manager replaces it on every connect attempt.
+        /// Null until ConnectToInternet runs. Later connect attempts reuse it.
         /// </summary>
         private OpenNETCF.Net.ConnectionManager connnectionManager;
 
@@ -314,15 +314,15 @@ namespace Pocket_Seller {
                 if(CInternet.CheckConnection()){
                     Xceed.Ftp.Licenser.LicenseKey = "YOUR-XCEED-FTP-LICENSE-KEY";
                     try{
-                        // Lists the remote folder filtered to UsrKod + ".OK" on port 21. The zip
+                        // Lists the remote folder filtered to UsrKod + ".OK" on FtpPort. The zip
                         // is downloaded only when this marker file exists, so a package whose
                         // marker has not arrived yet is not fetched.
-                        Xceed.Ftp.QuickFtpItem[] items = Xceed.Ftp.QuickFtp.GetFtpContents(COptions.FtpServer, 21, COptions.FtpUser, COptions.FtpPassword, COptions.FtpFolder, false, new string[] { COptions.UsrKod + ".OK" });
+                        Xceed.Ftp.QuickFtpItem[] items = Xceed.Ftp.QuickFtp.GetFtpContents(COptions.FtpServer, COptions.FtpPort, COptions.FtpUser, COptions.FtpPassword, COptions.FtpFolder, false, new string[] { COptions.UsrKod + ".OK" });
                         if(items.Length > 0){
                             // Downloads the zip into AppPath while OnByteProgression drives the
                             // progress bar. The remote path is the trimmed folder plus the zip
                             // name; for example, "/in/" and "A1" give "in\A1.ZIP".
-                            Xceed.Ftp.QuickFtp.Receive(COptions.FtpServer, 21, COptions.FtpUser, COptions.FtpPassword, COptions.AppPath + "\\", true, false, false, new Xceed.Ftp.QuickFtp.ByteProgressionCallback(OnByteProgression), null, null, COptions.FtpFolder.Trim(fc) + "\\" + COptions.UsrKod + ".ZIP");
+                            Xceed.Ftp.QuickFtp.Receive(COptions.FtpServer, COptions.FtpPort, COptions.FtpUser, COptions.FtpPassword, COptions.AppPath + "\\", true, false, false, new Xceed.Ftp.QuickFtp.ByteProgressionCallback(OnByteProgression), null, null, COptions.FtpFolder.Trim(fc) + "\\" + COptions.UsrKod + ".ZIP");
                         }else{
                             AddProgressError("Brak pliku z danymi!", 100);
                             Cursor.Current = Cursors.Default;
@@ -762,12 +762,16 @@ namespace Pocket_Seller {
                 CBase.ExecuteSql("UPDATE knt_Kontrahenci SET knt_Winien=0");
                 SqlCeCommand cmd = CBase.GetCommand("SELECT roz_KntId,SUM(roz_Kwota-roz_Zaplata) FROM roz_Rozliczenia GROUP BY roz_KntId");
                 SqlCeDataReader r = cmd.ExecuteReader();
-                while(r.Read()){
-                    // Single quotes in the id are doubled so the value stays inside the SQL string
-                    // literal. GetDecimalSql turns the sum into SQL number text.
-                    CBase.ExecuteSql(string.Format("UPDATE knt_Kontrahenci SET knt_Winien=1,knt_Saldo={1} WHERE knt_Id='{0}'", r[0].ToString().Replace("'", "''"), CTools.GetDecimalSql(r[1].ToString())));
+                try{
+                    while(r.Read()){
+                        // Single quotes in the id are doubled so the value stays inside the SQL string
+                        // literal. GetDecimalSql turns the sum into SQL number text.
+                        CBase.ExecuteSql(string.Format("UPDATE knt_Kontrahenci SET knt_Winien=1,knt_Saldo={1} WHERE knt_Id='{0}'", r[0].ToString().Replace("'", "''"), CTools.GetDecimalSql(r[1].ToString())));
+                    }
+                }finally{
+                    r.Close();
+                    cmd.Dispose();
                 }
-                r.Close();
             }catch{
                 AddProgressError("Błąd podczas liczenia salda klienta!", 90);
             }
@@ -878,8 +882,8 @@ namespace Pocket_Seller {
                         // The zip is uploaded before the marker, so the marker appears only after
                         // the zip has been fully sent. The remote folder is rebuilt with
                         // backslashes; for example, "/out/" becomes "\out\".
-                        Xceed.Ftp.QuickFtp.Send(COptions.FtpServer, 21, COptions.FtpUser, COptions.FtpPassword, "\\" + COptions.FtpFolder.Trim(fc) + "\\", true, true, false, null, null, null, file);
-                        Xceed.Ftp.QuickFtp.Send(COptions.FtpServer, 21, COptions.FtpUser, COptions.FtpPassword,"\\" + COptions.FtpFolder.Trim(fc)+"\\",true,true,false,null,null,null,okFilePath);
+                        Xceed.Ftp.QuickFtp.Send(COptions.FtpServer, COptions.FtpPort, COptions.FtpUser, COptions.FtpPassword, "\\" + COptions.FtpFolder.Trim(fc) + "\\", true, true, false, null, null, null, file);
+                        Xceed.Ftp.QuickFtp.Send(COptions.FtpServer, COptions.FtpPort, COptions.FtpUser, COptions.FtpPassword,"\\" + COptions.FtpFolder.Trim(fc)+"\\",true,true,false,null,null,null,okFilePath);
                         AddProgressSuccess();
                     }catch(Exception ex){
                          AddProgressError();
@@ -926,11 +930,13 @@ namespace Pocket_Seller {
                         }else{
                             AddProgressError();
                             AddProgressError("Błąd podczas wysyłania e-maila!", 100);
+                            Cursor.Current = Cursors.Default;
                             CMessages.MessageOk("Błąd podczas wysyłania e-maila!");
                             return false;
                         }
                     }catch{
                         AddProgressError("Błąd podczas wysyłania e-maila!", 100);
+                        Cursor.Current = Cursors.Default;
                         CMessages.MessageOk("Błąd podczas wysyłania e-maila!");
                         return false;
                     }finally{
@@ -1018,6 +1024,8 @@ namespace Pocket_Seller {
                     Cursor.Current = Cursors.Default;
                     CMessages.MessageOk("Pobieranie zakończone.");
                 }
+                if(connnectionManager != null)
+                    DisconnectInternet();
             }
         }
         /// <summary>
@@ -1029,6 +1037,8 @@ namespace Pocket_Seller {
                     Cursor.Current = Cursors.Default;
                     CMessages.MessageOk("Wysyłanie zakończone.");
                 }
+                if(connnectionManager != null)
+                    DisconnectInternet();
             }
             
         }
@@ -1076,12 +1086,13 @@ namespace Pocket_Seller {
         /// so callers check the connection again afterwards.
         /// </summary>
         private void ConnectToInternet(){
-            connnectionManager = new OpenNETCF.Net.ConnectionManager();
+            if(connnectionManager == null)
+                connnectionManager = new OpenNETCF.Net.ConnectionManager();
             connnectionManager.Connect();
             System.Threading.Thread.Sleep(3000);
         }
         /// <summary>
-        /// Works on the manager created by the last ConnectToInternet call, so that method must
+        /// Works on the manager created by ConnectToInternet, so that method must
         /// have run first, otherwise the field is null.
         /// </summary>
         private void DisconnectInternet(){

@@ -37,6 +37,7 @@ namespace Pocket_Seller
 				System.IO.File.Open(filename,System.IO.FileMode.Open,System.IO.FileAccess.Read,System.IO.FileShare.Read).Close();
 			} catch {
 				CMessages.MessageError("Niepoprawny załącznik");
+				throw;
 			}
 		}
 	}
