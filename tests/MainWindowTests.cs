@@ -95,7 +95,8 @@ namespace Pocket_Seller.Tests
         [Fact]
         public void SplashBarMovesWhileTheProgramStarts()
         {
-            FSplash splash = new FSplash(new System.Threading.AutoResetEvent(false), 5);
+            // start-up already done: the splash closes itself after its 5 seconds
+            FSplash splash = new FSplash(new System.Threading.AutoResetEvent(true), 5);
             splash.Show();
             for (DateTime end = DateTime.Now.AddSeconds(1); DateTime.Now < end; )
                 Application.DoEvents();
