@@ -287,6 +287,12 @@ namespace Pocket_Seller.Tests
             Items(plan, "detailMain")["ple_Godzina"].Value = new DateTime(2000, 1, 1, 9, 30, 0);
             Assert.Equal(new[] { "Nie można zapisać! Brak klienta." }, Answer(DialogResult.OK, () => Toolbar(plan, 0)));
             CForms.PopulatePlanyKlient("502");
+            // the database refuses the save: the form stays open with the edit
+            CBase.ExecuteSql("CREATE TRIGGER ple_Refuse BEFORE UPDATE ON ple_PlnElementy BEGIN SELECT RAISE(ABORT,'odmowa'); END");
+            Assert.StartsWith("Błąd bazy danych!", Answer(DialogResult.OK, () => Toolbar(plan, 0)).Single());
+            Assert.True(plan.Visible);
+            Assert.Equal("Hurtownia", Items(plan, "detailMain")["knt_Nazwa"].Text);
+            CBase.ExecuteSql("DROP TRIGGER ple_Refuse");
             Toolbar(plan, 0);
             Assert.Equal("3|9|30|502", Text("SELECT ple_Dzien||'|'||ple_Godzina||'|'||ple_Minuta||'|'||ple_KntId FROM ple_PlnElementy"));
 
@@ -305,26 +311,6 @@ namespace Pocket_Seller.Tests
             Assert.Equal(new[] { "Usunąć zaznaczoną pozycję?" }, Answer(DialogResult.Yes, () => ClickCell(wiz, "advPlany", "cell_Delete")));
             Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM ple_PlnElementy"));
             Assert.Equal(0, list.DataRows.Count);
-        }
-
-        [Fact]
-        public void PlannedVisitStaysOpenWithItsEditWhenTheDatabaseRefusesTheSave()
-        {
-            CBase.ExecuteSql("INSERT INTO pln_Plany (pln_Kto,pln_Tydzien) VALUES (0,0)");
-            CBase.ExecuteSql("CREATE TRIGGER ple_Refuse BEFORE UPDATE ON ple_PlnElementy BEGIN SELECT RAISE(ABORT,'odmowa'); END");
-            FWizyty wiz = Wizyty(-1);
-            Field<TabControl>(wiz, "tabMain").SelectedIndex = 1;
-            Field<ComboBox>(wiz, "comboWeek").SelectedIndex = 0;
-            Field<ComboBox>(wiz, "comboDay").SelectedIndex = 2;
-            Toolbar(wiz, 2);
-            FPlanyAdd plan = Shown<FPlanyAdd>("frmPlanyAdd");
-            Items(plan, "detailMain")["ple_Godzina"].Value = new DateTime(2000, 1, 1, 9, 30, 0);
-            CForms.PopulatePlanyKlient("502");
-            Assert.StartsWith("Błąd bazy danych!", Answer(DialogResult.OK, () => Toolbar(plan, 0)).Single());
-            Assert.True(plan.Visible);
-            Assert.Equal("Hurtownia", Items(plan, "detailMain")["knt_Nazwa"].Text);
-            Assert.Equal(new[] { "Anulować plan i wyjść bez zapisywania?" }, Answer(DialogResult.Yes, () => Toolbar(plan, 1)));
-            Assert.Equal(0, CBase.ExecuteInteger("SELECT COUNT(*) FROM ple_PlnElementy"));
         }
 
         [Fact]
