@@ -74,7 +74,7 @@ namespace Pocket_Seller.Tests
         private static List<string> Report(FZestawienia form, int index, List<string> boxes = null)
         {
             Field<ComboBox>(form, "comboMain").SelectedIndex = index;
-            List<string> shown = Answer(DialogResult.None, () => Call(form, "buttonSynchro_Click"));
+            List<string> shown = Answer(DialogResult.None, () => Call(form, "buttonOk_Click"));
             if (boxes != null)
                 boxes.AddRange(shown);
             SmartGrid grid = Field<SmartGrid>(form, "smartMain");

@@ -13,7 +13,7 @@ namespace Pocket_Seller
 		protected AsciiCE prt;
 
 		protected int	prtType = COptions.PrintType;
-		protected bool	prtFF = (COptions.PrintFF == 1 ? true : false);
+		protected bool	prtFF = (COptions.PrintFF == 1);
 
 		protected bool flgExport = false;
 		public StringBuilder sbExport;
@@ -163,10 +163,10 @@ namespace Pocket_Seller
 		}
 		public void Write(string str)
 		{
-			int tmp = COptions.PrintChar;
-			prt.Text(this.ConvertChars(str, tmp));
+			int codePage = COptions.PrintChar;
+			prt.Text(this.ConvertChars(str, codePage));
 			if (flgExport)
-				sbExport.Append(this.ConvertChars(str, (tmp > 1 ? 1 : tmp)));
+				sbExport.Append(this.ConvertChars(str, (codePage > 1 ? 1 : codePage)));
 		}
 		public void LineFeed()
 		{
@@ -666,22 +666,19 @@ namespace Pocket_Seller
 
 		protected int NewPage(int licznik)
 		{
-			PrinterCE prtx;
-
-			prtx = prce;
-			prtx.PrOrientation = PrinterCE_Base.ORIENTATION.PORTRAIT;
-			prtx.ScaleMode = PrinterCE_Base.MEASUREMENT_UNITS.CENTIMETERS;
-			prtx.NewPage();
+			prce.PrOrientation = PrinterCE_Base.ORIENTATION.PORTRAIT;
+			prce.ScaleMode = PrinterCE_Base.MEASUREMENT_UNITS.CENTIMETERS;
+			prce.NewPage();
 			licznik ++;
-			prtx.FontSize = 9;
-			prtx.DrawText(" ", 3.81, 0.3175);
-			prtx.FontSize = 10;
-			prtx.DrawText("Strona " + licznik, 0.0, 0.3175);
-			prtx.DrawLine(0.0, 25.908, 19.304, 25.908);
-			prtx.FontSize = 6;
-			prtx.DrawText("BELLAZA Software", 17.9324, 25.9588);
+			prce.FontSize = 9;
+			prce.DrawText(" ", 3.81, 0.3175);
+			prce.FontSize = 10;
+			prce.DrawText("Strona " + licznik, 0.0, 0.3175);
+			prce.DrawLine(0.0, 25.908, 19.304, 25.908);
+			prce.FontSize = 6;
+			prce.DrawText("BELLAZA Software", 17.9324, 25.9588);
 			
-			prtx.FontSize = 9;
+			prce.FontSize = 9;
 			return licznik;
 		}
 	}

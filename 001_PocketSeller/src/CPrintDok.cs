@@ -102,7 +102,7 @@ namespace Pocket_Seller {
 
                 PozCount = CBase.ExecuteInteger("SELECT COUNT(*) FROM doe_DokElementy WHERE doe_DokId=" + dokId);
 
-                PozVatCount = CBase.GetRecordCount("SELECT DISTINCT doe_Vat FROM doe_DokElementy WHERE doe_DokId" + "=" + dokId);
+                PozVatCount = CBase.GetRecordCount("SELECT DISTINCT doe_Vat FROM doe_DokElementy WHERE doe_DokId=" + dokId);
 
                 if (flagaParagon) {
                     if (COptions.RabatWartosc == 0) {
@@ -280,7 +280,7 @@ namespace Pocket_Seller {
                         while (dr.Read()) {
                             poz++;
                             if ((poz > strona * pozOnPage) && (poz <= (strona + 1) * pozOnPage)) {
-                                DY += 0.5; ;
+                                DY += 0.5;
                                 prce.JustifyHoriz = PrinterCE.JUSTIFY_HORIZ.PRN_RIGHT;
                                 prce.DrawText(poz.ToString(), 0.7, DY + 0.1);
                                 prce.JustifyHoriz = PrinterCE.JUSTIFY_HORIZ.PRN_LEFT;

@@ -55,8 +55,8 @@ namespace Pocket_Seller
             oDataReader = cmd.ExecuteReader();
             if (oDataReader.Read())
             {
-                KntNazwa = oDataReader["knt_Nazwa"].ToString(); ;
-                KntAdres = oDataReader["knt_Adres"].ToString(); ;
+                KntNazwa = oDataReader["knt_Nazwa"].ToString();
+                KntAdres = oDataReader["knt_Adres"].ToString();
                 KntPKod = oDataReader["knt_Poczta"].ToString();
                 KntMiasto = oDataReader["knt_Miasto"].ToString();
                 KntNip = oDataReader["knt_Nip"].ToString();
@@ -269,7 +269,7 @@ namespace Pocket_Seller
         
                     linia += 0.6;
                     prce.FontSize = 16;
-                    prce.DrawText(String.Format("Kwota: {0} zł", CTools.GetDecimalFormatted(KasKwota.ToString())), 0.0, linia);
+                    prce.DrawText(String.Format("Kwota: {0} zł", CTools.GetDecimalFormatted(KasKwota)), 0.0, linia);
                     linia += 0.6;
                     prce.FontSize = 11;
                     prce.DrawText(String.Format("Słownie: {0}", CTools.GetSlownie(CTools.GetDecimal(KasKwota))), 0.0, linia);

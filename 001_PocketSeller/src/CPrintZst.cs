@@ -20,22 +20,22 @@ namespace Pocket_Seller
 
         #region WYDRUKI DLA WSZYSTKICH PRZYPADKÓW
         /// <summary>Ogólny wydruk wszystkich typów</summary>
-        public void Print(DateTime DateStart, DateTime DateEnd, int kto)
+        public void Print(DateTime DateStart, DateTime DateEnd, int idx)
         {
             // W zalezności od typu wydruku wywoływana odpowiednia funkxja
             switch (base.prtType)
             {
                 case 0:     // TEXT
-                    PrintTxt(DateStart, DateEnd, kto);
+                    PrintTxt(DateStart, DateEnd, idx);
                     break;
 
                 case 1:     // GRAPHIC
-                    PrintGfx(DateStart, DateEnd, kto);
+                    PrintGfx(DateStart, DateEnd, idx);
                     break;
             }
         }
         /// <summary>Wydruk wszystkich zestawien na drukarce tekstowej</summary>
-        private void PrintTxt(DateTime DateStart, DateTime DateEnd, int kto)
+        private void PrintTxt(DateTime DateStart, DateTime DateEnd, int idx)
         {
         }
         #endregion WYDRUKI DLA WSZYSTKICH PRZYPADKÓW
@@ -45,7 +45,7 @@ namespace Pocket_Seller
         public void PrintZstHeader(int idx)
         {
             // Pobranie aktualnego czasu
-            string DDD = DateTime.Now.ToShortDateString();
+            string data = DateTime.Now.ToShortDateString();
             // Sprawdzenie czy jest włączona drukarka
             if (!CheckPrt())
                 return;
@@ -97,7 +97,7 @@ namespace Pocket_Seller
 
             base.FontBold(false);
             base.FontCondensed(true);
-            base.WriteLine("Wydruk z dnia: " + DDD);
+            base.WriteLine("Wydruk z dnia: " + data);
             base.FontCondensed(false);
         }
         #endregion WYDRUK TYTULU ZESTAWIENIA
@@ -317,15 +317,13 @@ namespace Pocket_Seller
 
         #region WYDRUK ZESTAWIENIA NA DRUKARCE GFX
         /// <summary>Wydruk danych na drukarce</summary>
-        private void PrintGfx(DateTime DateStart, DateTime DateEnd, int kto)
+        private void PrintGfx(DateTime DateStart, DateTime DateEnd, int idx)
         {
             DateTime czas = System.DateTime.Now;
             DateTime intTime = czas.ToLocalTime();
-            string data = Convert.ToString(intTime.Day + "-" + intTime.Month + "-" + intTime.Year);
-            DateTime ds = Convert.ToDateTime(DateStart);
-            string datas = Convert.ToString(ds.Year + "-" + ds.Month + "-" + ds.Day);
-            DateTime de = Convert.ToDateTime(DateEnd);
-            string datae = Convert.ToString(de.Year + "-" + de.Month + "-" + de.Day);
+            string data = intTime.Day + "-" + intTime.Month + "-" + intTime.Year;
+            string datas = DateStart.Year + "-" + DateStart.Month + "-" + DateStart.Day;
+            string datae = DateEnd.Year + "-" + DateEnd.Month + "-" + DateEnd.Day;
 
             FieldSoftware.PrinterCE_NetCF.PrinterCE prt = prce = new PrinterCE();
 
@@ -362,7 +360,7 @@ namespace Pocket_Seller
             int page = 1;
             try
             {
-                switch (kto)
+                switch (idx)
                 {
                     // Sprzedaż miesięczna
                     case 1:
@@ -377,7 +375,7 @@ namespace Pocket_Seller
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
                                 "ON doe_DokId = dok_Id " +
-                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(ds, de) + " " +
+                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd) + " " +
                             "GROUP BY CONVERT(NVARCHAR(7),dok_DataWyst,120)");
  
                         st = "";
@@ -456,7 +454,7 @@ namespace Pocket_Seller
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
                                 "ON doe_DokId = dok_Id " +
-                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(ds, de) + " " +
+                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd) + " " +
                             "GROUP BY CONVERT(NVARCHAR(10),dok_DataWyst,120)");
 
                         wi = "";
@@ -553,7 +551,7 @@ namespace Pocket_Seller
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
                                 "ON doe_DokId = dok_Id " +
-                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(ds, de) + " " +
+                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd) + " " +
                             "GROUP BY CONVERT(NVARCHAR(4),dok_DataWyst,120)");
                         st = "";
                         wi = "";
@@ -641,7 +639,7 @@ namespace Pocket_Seller
                             "FROM " +
                                 "doe_DokElementy INNER JOIN dok_Dokumenty " +
                                 "ON doe_DokId = dok_Id " +
-                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(ds, de));
+                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd));
 
                         st = "";
                         wi = "";
@@ -663,7 +661,7 @@ namespace Pocket_Seller
                             prt.DrawText(wi, 0.381, pos);
 
                             // Okres
-                            wi = datas.ToString() + " do " + datae.ToString();
+                            wi = datas + " do " + datae;
                             prt.DrawText(wi, 3.0988, pos);
 
                             prt.JustifyHoriz = PrinterCE_Base.JUSTIFY_HORIZ.JUSTIFY_CENTRE;
@@ -725,7 +723,7 @@ namespace Pocket_Seller
                                 "doe_DokElementy e INNER JOIN dok_Dokumenty d " +
                                 "ON e.doe_DokId = d.dok_Id INNER JOIN knt_Kontrahenci k " +
                                 "ON d.dok_Knt = k.knt_Id " +
-                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(ds, de) + " " +
+                            "WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd) + " " +
                             "GROUP BY knt_Nazwa");
 
                         wi = "";
@@ -802,7 +800,7 @@ namespace Pocket_Seller
 
                         // Warunek where wylicznay indywidualnie w zależności od parametru
                         string st1 = "" +
-                            "  WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(ds, de) + " " +
+                            "  WHERE doe_Status <> -1 AND dok_Typ<4 AND dok_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd) + " " +
                             "GROUP BY twr_Nazwa";
 
                         // Wydruk rekordów
@@ -903,7 +901,7 @@ namespace Pocket_Seller
                                 "pra_KmRozp AS Start," +
                                 "pra_KmZak AS Stop " +
                                 "FROM pra_Praca WHERE " +
-                                "pra_DataRozp " + CTools.GetSqlBetween(ds, de) + " " +
+                                "pra_DataRozp " + CTools.GetSqlBetween(DateStart, DateEnd) + " " +
                                 "ORDER BY pra_DataRozp");
 
                         wi = "";
@@ -985,13 +983,13 @@ namespace Pocket_Seller
                             // Wydruk rekordów
                             CBase.rdr = CBase.GetReader("" +
                                 "SELECT 'Pobrano' AS [Płatność],SUM(ROUND(kas_Kwota,2)) AS [Kwota zł] " +
-                                "FROM kas_Kasa WHERE kas_Typ=0 AND kas_DataWyst " + CTools.GetSqlBetween(ds, de) +
+                                "FROM kas_Kasa WHERE kas_Typ=0 AND kas_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd) +
                                 " UNION ALL " +
                                 "SELECT 'Wydano' AS [Płatność],SUM(ROUND(kas_Kwota,2)) AS [Kwota zł] " +
-                                "FROM kas_Kasa WHERE kas_Typ=1 AND kas_DataWyst " + CTools.GetSqlBetween(ds, de) +
+                                "FROM kas_Kasa WHERE kas_Typ=1 AND kas_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd) +
                                 " UNION ALL " +
                                 "SELECT 'Saldo' AS [Płatność],SUM(ROUND(kas_Kwota,2)) AS [Kwota zł] " +
-                                "FROM kas_Kasa WHERE kas_DataWyst " + CTools.GetSqlBetween(ds, de));
+                                "FROM kas_Kasa WHERE kas_DataWyst " + CTools.GetSqlBetween(DateStart, DateEnd));
 
                             wi = "";
                             p = 0;

@@ -560,7 +560,7 @@ namespace Pocket_Seller
 			Cursor.Current=Cursors.Default;
 		}
 
-		private void buttonSynchro_Click(object sender, System.EventArgs e)
+		private void buttonOk_Click(object sender, System.EventArgs e)
 		{
 			Populate();
 			typZestawienia=comboMain.SelectedIndex;
@@ -612,9 +612,8 @@ namespace Pocket_Seller
 
 		private void CheckPrint()
 		{
-			bool b=false;
-			toolPrint.Visible=b;
-			toolSep1.Visible=b;
+			toolPrint.Visible=false;
+			toolSep1.Visible=false;
 		}
 
 		private void FZestawienia_Closing(object sender, System.ComponentModel.CancelEventArgs e)
@@ -714,12 +713,12 @@ namespace Pocket_Seller
 			this.buttonOk.BackColor = System.Drawing.Color.Transparent;
 			this.buttonOk.BorderColor = System.Drawing.Color.DarkGray;
 			this.buttonOk.BorderEnabled = true;
-			this.buttonOk.ButtonStyle = ((Renvaren.Controls.OutlookControls.ImageButton.ButtonType)(2));
+			this.buttonOk.ButtonStyle = Renvaren.Controls.OutlookControls.ImageButton.ButtonType.ToolButton;
 			this.buttonOk.Checked = false;
 			this.buttonOk.FocusedColor = System.Drawing.Color.Black;
 			this.buttonOk.Font = new System.Drawing.Font("Tahoma", 8F, System.Drawing.FontStyle.Regular);
-			this.buttonOk.GradientColors = new Renvaren.Controls.OutlookControls.GradientColor(System.Drawing.Color.LightGray, System.Drawing.Color.Black, ((Renvaren.Controls.OutlookControls.FillDirection)(1)));
-			this.buttonOk.GradientColorsPressed = new Renvaren.Controls.OutlookControls.GradientColor(System.Drawing.Color.Black, System.Drawing.Color.LightGray, ((Renvaren.Controls.OutlookControls.FillDirection)(1)));
+			this.buttonOk.GradientColors = new Renvaren.Controls.OutlookControls.GradientColor(System.Drawing.Color.LightGray, System.Drawing.Color.Black, Renvaren.Controls.OutlookControls.FillDirection.Vertical);
+			this.buttonOk.GradientColorsPressed = new Renvaren.Controls.OutlookControls.GradientColor(System.Drawing.Color.Black, System.Drawing.Color.LightGray, Renvaren.Controls.OutlookControls.FillDirection.Vertical);
 			this.buttonOk.ImageLocation = new System.Drawing.Point(-1, -1);
 			this.buttonOk.Location = new System.Drawing.Point(187, 4);
 			this.buttonOk.MaxStretchImageSize = new System.Drawing.Size(-1, -1);
@@ -731,7 +730,7 @@ namespace Pocket_Seller
 			this.buttonOk.TextDefault = "Wykonaj";
 			this.buttonOk.TextLocation = new System.Drawing.Point(-1, -1);
 			this.buttonOk.VistaButtonInflate = new System.Drawing.Size(-1, -1);
-			this.buttonOk.Click += new System.EventHandler(this.buttonSynchro_Click);
+			this.buttonOk.Click += new System.EventHandler(this.buttonOk_Click);
 			// 
 			// label1
 			// 
