@@ -394,7 +394,7 @@ namespace Pocket_Seller
 				// The row starts with hour and minute 0 and no customer; DocumentSave only
 				// updates, so this row must exist first.
 				StringBuilder sql = new StringBuilder("INSERT INTO ple_PlnElementy(ple_PlnId,ple_PlnKto,ple_Dzien,ple_Godzina,ple_Minuta) VALUES (");
-				sql.Append(GetPlanId()+",");
+				sql.Append(planId+",");
 				sql.Append(COptions.UsrId+",");
 				sql.Append(plnDay.ToString()+",0,0)");
 				

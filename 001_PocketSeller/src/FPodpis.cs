@@ -65,10 +65,10 @@ namespace Pocket_Seller
 		private void Populate()
 		{
 			inkBoxMain.Clear();
-			byte[] str=CBase.ExecuteStream(string.Format("SELECT dop_Podpis FROM dop_DokPodpisy WHERE dop_DokId={0}",dokId));
-			if(str!=null)
+			byte[] podpis=CBase.ExecuteStream(string.Format("SELECT dop_Podpis FROM dop_DokPodpisy WHERE dop_DokId={0}",dokId));
+			if(podpis!=null)
 			{
-				MemoryStream mem=new MemoryStream(str);
+				MemoryStream mem=new MemoryStream(podpis);
 				inkBoxMain.Load(mem,Renvaren.Controls.OutlookControls.InkBox.BitmapType.JPG,false);
 			}
 		}
@@ -105,8 +105,8 @@ namespace Pocket_Seller
 
 		private void toolBarMain_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
-			int tI=this.toolBarMain.Buttons.IndexOf(e.Button);
-			switch(tI)
+			int index=this.toolBarMain.Buttons.IndexOf(e.Button);
+			switch(index)
 			{
 				case 0://ok
 					Save();

@@ -283,7 +283,7 @@ namespace Pocket_Seller
       //
       try
       {
-        bool brutto = (CRenvaren.GetSelectedIndex(detailDokument.Items["dok_Typ"]) == 2);
+        bool brutto = (CRenvaren.GetSelectedIndex(detailDokument.Items["dok_Typ"]) == (int)DOKUMENT.SP);
         //
         string sumNetto = "";
         string vatwart  = "";
@@ -1747,7 +1747,7 @@ namespace Pocket_Seller
             if (dokSend == false)
             {
               Cursor.Current = Cursors.WaitCursor;
-              CForms.ShowTowaryAdd((string)r["twr_Id"].ToString());
+              CForms.ShowTowaryAdd(r["twr_Id"].ToString());
             }
             else
             {
