@@ -84,12 +84,10 @@ namespace Pocket_Seller
 
         private void Populate(int idx)
         {
-            SqlCeDataReader row;
-            row = CBase.GetReader(string.Format("SELECT * FROM knk_KntKomentarze WHERE knk_Id={0} AND knk_Kto={1}", idx, COptions.UsrId));
+            SqlCeDataReader row = CBase.GetReader(string.Format("SELECT * FROM knk_KntKomentarze WHERE knk_Id={0} AND knk_Kto={1}", idx, COptions.UsrId));
             if (row.Read())
             {
-                DateTime dt;
-                dt = (DateTime)row["knk_Data"];
+                DateTime dt = (DateTime)row["knk_Data"];
                 this.detailMain.Items["knk_Data"].Text = dt.ToString("dd-MM-yyyy HH:mm");
                 this.detailMain.Items["knk_Komentarz"].Text = row["knk_Komentarz"].ToString();
             }
@@ -100,16 +98,14 @@ namespace Pocket_Seller
         {
             this.detailMain.ClearContents();
             this.detailMain.Items["knk_Komentarz"].Text = "<Wpisz tutaj treść komentarza.>";
-            this.detailMain.Items["knk_Data"].Value = (object)DateTime.Now.ToString();
+            this.detailMain.Items["knk_Data"].Value = DateTime.Now.ToString();
         }
 
         private bool DocumentNew()
         {
             try
             {
-                StringBuilder sql;
-
-                sql = new StringBuilder("INSERT INTO knk_KntKomentarze(knk_Kto,knk_KntId,knk_KntKto,knk_Data,knk_Sync,knk_Status,knk_Komentarz) VALUES (");
+                StringBuilder sql = new StringBuilder("INSERT INTO knk_KntKomentarze(knk_Kto,knk_KntId,knk_KntKto,knk_Data,knk_Sync,knk_Status,knk_Komentarz) VALUES (");
                 sql.Append(COptions.UsrId);
                 sql.Append(",'");
                 sql.Append(CTools.GetSqlString(kntId));
@@ -170,8 +166,7 @@ namespace Pocket_Seller
 
         private bool DocumentCheck()
         {
-            bool result;
-            result = true;
+            bool result = true;
             if (this.detailMain.Items["knk_Komentarz"].Text.Length == 0 || this.detailMain.Items["knk_Komentarz"].Text == "<Wpisz tutaj treść komentarza.>")
             {
                 CMessages.MessageOk("Brak treści komentarza! Nie można zapisać.");

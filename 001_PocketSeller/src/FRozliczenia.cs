@@ -527,12 +527,10 @@ namespace Pocket_Seller
 			object[] _header = new object[2];
 			_header[0] = CBase.ExecuteString(String.Format("SELECT knt_Kod FROM knt_Kontrahenci WHERE knt_Id='{0}'", SqlText(kntId)));
 			_header[1] = CBase.ExecuteString(String.Format("SELECT knt_Nazwa FROM knt_Kontrahenci WHERE knt_Id='{0}'", SqlText(kntId)));
-			((Row)(advMain.HeaderRow)).SetData(_header);
+			advMain.HeaderRow.SetData(_header);
 
-			int[] footerData;
 			int[] _footer = new int[2];
-			footerData = _footer;
-			((Row) (advMain.FooterRow)).SetData(footerData);
+			advMain.FooterRow.SetData(_footer);
 
 			// Rows are limited to those with an unpaid remainder. For a type 1 item with amount
 			// 100 and payment 30, roz_Kwota is -100 and roz_Rozl is -70. roz_Po is the day
@@ -579,16 +577,16 @@ namespace Pocket_Seller
 			catch {
 			}
 
-			((Row)(advMain.FooterRow)).SetData(_footer);
+			advMain.FooterRow.SetData(_footer);
 		}
 
 		private void toolBarMain_ButtonClick(object sender, System.Windows.Forms.ToolBarButtonClickEventArgs e)
 		{
 			//powrót
-			int _items = toolBarMain.Buttons.IndexOf(e.Button);
+			int _index = toolBarMain.Buttons.IndexOf(e.Button);
 			// Only the first button, toolCancel, is handled; it refreshes the customer list before
 			// closing.
-			if (_items != 0) return;
+			if (_index != 0) return;
 
 			CForms.PopulateKlienci(false);
 			Close();

@@ -245,7 +245,7 @@ namespace Pocket_Seller {
             }
 
             rdr.Close();
-            if (((object[])cenaC.Items).Length == 0) {
+            if (cenaC.Items.Length == 0) {
                 cenaC.Add("- brak -");
             }
 
@@ -253,7 +253,7 @@ namespace Pocket_Seller {
             cenaC.SetFocus();
             decimal cena = 0;
             try {
-                string[] tabCena = ((object[])cenaC.Items)[0].ToString().Split(new[] { ':' });
+                string[] tabCena = cenaC.Items[0].ToString().Split(new[] { ':' });
                 cena = tabCena.Length == 1 ? CTools.GetDecimal(tabCena[0]) : CTools.GetDecimal(tabCena[1]);
             } catch {
             }
@@ -270,7 +270,7 @@ namespace Pocket_Seller {
         }
 
         private void PopulateRabat() {
-            this.detailLeft.Items["doe_Rabat"].Value = (decimal)CBase.ExecuteDecimal(string.Format("SELECT rab_Rabat FROM rab_Rabaty WHERE rab_TwrId='{0}' AND rab_TraId='{1}'", this.GetTowarId(), this.kntRab));
+            this.detailLeft.Items["doe_Rabat"].Value = CBase.ExecuteDecimal(string.Format("SELECT rab_Rabat FROM rab_Rabaty WHERE rab_TwrId='{0}' AND rab_TraId='{1}'", this.GetTowarId(), this.kntRab));
         }
 
         private void toolBarMain_ButtonClick(object sender, ToolBarButtonClickEventArgs e) {
@@ -380,8 +380,8 @@ namespace Pocket_Seller {
             if (COptions.TwrKontrolaCeny == 1) {
                 try {
                     ItemComboBox cenaC = (ItemComboBox)this.detailLeft.Items["twr_Ceny"];
-                    for (int idx = 0; idx < ((object[])cenaC.Items).Length; idx++) {
-                        string[] tabCena = ((object[])cenaC.Items)[idx].ToString().Split(new[] { ':' });
+                    for (int idx = 0; idx < cenaC.Items.Length; idx++) {
+                        string[] tabCena = cenaC.Items[idx].ToString().Split(new[] { ':' });
                         decimal Cena = tabCena.Length == 1 ? CTools.GetDecimal(tabCena[0]) : CTools.GetDecimal(tabCena[1]);
                         if (min > Cena || min == 0) {
                             min = Cena;
@@ -506,7 +506,7 @@ namespace Pocket_Seller {
         }
 
         private void advMain_CellClick(object sender, CellEventArgs e) {
-            int X = 6;
+            int btnOkIndex = 6;
             int templateidx = 1;
 
             if ((decimal)e.DataRow["stn_Stan"] == 0 && COptions.TwrZeroRed == 1) {
@@ -514,25 +514,25 @@ namespace Pocket_Seller {
             }
             switch (e.Cell.Name) {
             case "cell_Ok":
-                this.advMain.Templates[templateidx].CellTemplates[X].Border = BorderType.Pushed;
+                this.advMain.Templates[templateidx].CellTemplates[btnOkIndex].Border = BorderType.Pushed;
                 Application.DoEvents();
                 System.Threading.Thread.Sleep(30);
                 this.TowarAdd();
-                this.advMain.Templates[templateidx].CellTemplates[X].Border = BorderType.Flat;
+                this.advMain.Templates[templateidx].CellTemplates[btnOkIndex].Border = BorderType.Flat;
                 break;
             case "cell_Info":
-                this.advMain.Templates[templateidx].CellTemplates[X + 1].Border = BorderType.Pushed;
+                this.advMain.Templates[templateidx].CellTemplates[btnOkIndex + 1].Border = BorderType.Pushed;
                 Application.DoEvents();
                 this.ShowInfo();
                 System.Threading.Thread.Sleep(30);
-                this.advMain.Templates[templateidx].CellTemplates[X + 1].Border = BorderType.Flat;
+                this.advMain.Templates[templateidx].CellTemplates[btnOkIndex + 1].Border = BorderType.Flat;
                 break;
             case "cell_Delete":
-                this.advMain.Templates[templateidx].CellTemplates[X + 2].Border = BorderType.Pushed;
+                this.advMain.Templates[templateidx].CellTemplates[btnOkIndex + 2].Border = BorderType.Pushed;
                 Application.DoEvents();
                 this.TowarDelete();
                 System.Threading.Thread.Sleep(30);
-                this.advMain.Templates[templateidx].CellTemplates[X + 2].Border = BorderType.Flat;
+                this.advMain.Templates[templateidx].CellTemplates[btnOkIndex + 2].Border = BorderType.Flat;
                 break;
             }
         }
@@ -572,12 +572,12 @@ namespace Pocket_Seller {
                         }
 
                         rdrx.Close();
-                        this.detailLeft.Items["doe_Ilosc"].Value = (decimal)ilosc;
-                        this.detailLeft.Items["doe_Rabat"].Value = (decimal)rabat;
+                        this.detailLeft.Items["doe_Ilosc"].Value = ilosc;
+                        this.detailLeft.Items["doe_Rabat"].Value = rabat;
                         if (this.toolBrutto.Pushed) {
-                            this.detailRight.Items["doe_CenaB"].Value = (decimal)cenabrutto;
+                            this.detailRight.Items["doe_CenaB"].Value = cenabrutto;
                         } else {
-                            this.detailRight.Items["doe_CenaN"].Value = (decimal)cenanetto;
+                            this.detailRight.Items["doe_CenaN"].Value = cenanetto;
                         }
                     } else {
                         this.ClearIlosc();
@@ -619,7 +619,7 @@ namespace Pocket_Seller {
                 decimal Cena = 0;
                 ItemComboBox twrCeny = (ItemComboBox)e.item;
                 try {
-                    string[] tabCena = ((object[])twrCeny.Items)[twrCeny.SelectedIndex].ToString().Split(new[] { ':' });
+                    string[] tabCena = twrCeny.Items[twrCeny.SelectedIndex].ToString().Split(new[] { ':' });
                     bool indyw = tabCena[0].IndexOf(" indyw.", 0) > 0;
                     Cena = tabCena.Length == 1 ? CTools.GetDecimal(tabCena[0].Replace(" indyw.", "")) : CTools.GetDecimal(tabCena[1]);
                     if (indyw) {
