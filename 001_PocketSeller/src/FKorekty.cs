@@ -12,7 +12,6 @@ namespace Pocket_Seller
     using Renvaren.Controls.AdvancedList;
     using System;
     using System.ComponentModel;
-    using System.Data.Common;
     using System.Drawing;
     using System.Data.SqlServerCe;
     using System.Threading;
@@ -22,7 +21,7 @@ namespace Pocket_Seller
     {
         /// <summary>
         /// Ordinary rows use template 0 and the selected row uses template 1. The cell indexes used
-        /// in advWizyty_CellClick depend on the order in which cells are added to template 1 in
+        /// in advMain_CellClick depend on the order in which cells are added to template 1 in
         /// InitializeComponent.
         /// </summary>
         private Renvaren.Controls.AdvancedList.AdvancedList advMain;
@@ -93,7 +92,7 @@ namespace Pocket_Seller
             PopulateKorekty();
         }
 
-        private void advWizyty_CellClick(object sender, CellEventArgs e)
+        private void advMain_CellClick(object sender, CellEventArgs e)
         {
             // Cells are added to template 1 in a fixed order, which puts cell_Edit at index 9,
             // cell_Delete at 10 and cell_Status at 11. Adding or reordering cells there shifts
@@ -132,7 +131,7 @@ namespace Pocket_Seller
             }
         }
 
-        private void advWizyty_DoubleClick(object sender, EventArgs e)
+        private void advMain_DoubleClick(object sender, EventArgs e)
         {
             this.Edit();
         }
@@ -145,41 +144,39 @@ namespace Pocket_Seller
         /// </summary>
         private void Delete()
         {
-            int? num;
-            int? num2;
-            int? num3;
-            int? num4;
+            int docId;
+            int dokNr;
+            int dokTyp;
+            int newestNr;
             Renvaren.Controls.AdvancedList.Row selectedRow = this.advMain.SelectedRow;
             if (selectedRow != null)
             {
-                object obj2 = selectedRow["dok_Status"];
-                if (int.Parse(obj2.ToString()) == 0)
+                if (int.Parse(selectedRow["dok_Status"].ToString()) == 0)
                 {
-                    if (!(CMessages.MessageDel() == DialogResult.Yes))
+                    if (CMessages.MessageDel() != DialogResult.Yes)
                     {
                         return;
                     }
                     Cursor.Current = Cursors.WaitCursor;
-                    num = new int?(Convert.ToInt32(selectedRow["dok_Id"]));
-                    num2 = CBase.ExecuteInteger(string.Format("SELECT dok_Nr FROM dok_Dokumenty WHERE dok_Id={0}", num));
-                    num3 = CBase.ExecuteInteger(string.Format("SELECT dok_Typ FROM dok_Dokumenty WHERE dok_Id={0}", num));
-                    num4 = CBase.ExecuteInteger(string.Format("SELECT dok_Nr FROM dok_Dokumenty WHERE dok_Typ={0} ORDER BY dok_DataWyst DESC", num3));
-                    if (num4 == num2)
+                    docId = Convert.ToInt32(selectedRow["dok_Id"]);
+                    dokNr = CBase.ExecuteInteger(string.Format("SELECT dok_Nr FROM dok_Dokumenty WHERE dok_Id={0}", docId));
+                    dokTyp = CBase.ExecuteInteger(string.Format("SELECT dok_Typ FROM dok_Dokumenty WHERE dok_Id={0}", docId));
+                    newestNr = CBase.ExecuteInteger(string.Format("SELECT dok_Nr FROM dok_Dokumenty WHERE dok_Typ={0} ORDER BY dok_DataWyst DESC", dokTyp));
+                    if (newestNr == dokNr)
                     {
                         // Each element's quantity is added back to stn_Stan for its product and
                         // warehouse. For example, an element with doe_Ilosc 5 raises that stock
                         // row by 5. Quotes in the ids are doubled for the SQL string literals.
-                        SqlCeDataReader reader = CBase.GetReader(string.Format("SELECT doe_Ilosc,doe_TwrId,doe_MagId FROM doe_DokElementy WHERE doe_DokId={0}", num));
+                        SqlCeDataReader reader = CBase.GetReader(string.Format("SELECT doe_Ilosc,doe_TwrId,doe_MagId FROM doe_DokElementy WHERE doe_DokId={0}", docId));
                         while (reader.Read())
                         {
-                            DbDataReader record = reader;
-                            CBase.ExecuteSql(string.Format("UPDATE stn_Stany SET stn_Stan=stn_Stan+{0} WHERE stn_TwrId='{1}' AND stn_MagId='{2}'", CTools.GetDecimalSql(record[0].ToString()), record[1].ToString().Replace("'", "''"), record[2].ToString().Replace("'", "''")));
+                            CBase.ExecuteSql(string.Format("UPDATE stn_Stany SET stn_Stan=stn_Stan+{0} WHERE stn_TwrId='{1}' AND stn_MagId='{2}'", CTools.GetDecimalSql(reader[0].ToString()), reader[1].ToString().Replace("'", "''"), reader[2].ToString().Replace("'", "''")));
                         }
                         // The reader is closed before the header and element rows are deleted and
                         // the list is rebuilt.
                         reader.Close();
-                        CBase.ExecuteSql(string.Format("DELETE dok_Dokumenty WHERE dok_Id={0}", num));
-                        CBase.ExecuteSql(string.Format("DELETE doe_DokElementy WHERE doe_DokId={0}", num));
+                        CBase.ExecuteSql(string.Format("DELETE dok_Dokumenty WHERE dok_Id={0}", docId));
+                        CBase.ExecuteSql(string.Format("DELETE doe_DokElementy WHERE doe_DokId={0}", docId));
                         this.PopulateKorekty();
                         Cursor.Current = Cursors.Default;
                     }
@@ -220,7 +217,7 @@ namespace Pocket_Seller
             }
         }
 
-        private void FWizyty_Closing(object sender, CancelEventArgs e)
+        private void FKorekty_Closing(object sender, CancelEventArgs e)
         {
             this.advMain.Dispose();
         }
@@ -329,32 +326,32 @@ namespace Pocket_Seller
             this.panelMain.Dock = DockStyle.Top;
             this.panelMain.Location = new Point(0, 0);
             this.panelMain.Name = "panelMain";
-            this.panelMain.Size = new Size(240, 0x18);
+            this.panelMain.Size = new Size(240, 24);
             this.label2.Font = new Font("Tahoma", 8f, FontStyle.Regular);
             this.label2.Location = new Point(2, 4);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x20, 0x10);
+            this.label2.Size = new Size(32, 16);
             this.label2.Text = "Data:";
             this.dateTimeMain.CalendarFont = new Font("Tahoma", 8f, FontStyle.Regular);
             this.dateTimeMain.CustomFormat = "dd-MM-yyyy";
             this.dateTimeMain.Font = new Font("Tahoma", 8f, FontStyle.Regular);
             this.dateTimeMain.Format = DateTimePickerFormat.Custom;
-            this.dateTimeMain.Location = new Point(0x23, 2);
-            this.dateTimeMain.MinDate = new DateTime(0x7d6, 1, 1, 0, 0, 0, 0);
+            this.dateTimeMain.Location = new Point(35, 2);
+            this.dateTimeMain.MinDate = new DateTime(2006, 1, 1, 0, 0, 0, 0);
             this.dateTimeMain.Name = "dateTimeMain";
-            this.dateTimeMain.Size = new Size(0x4c, 20);
+            this.dateTimeMain.Size = new Size(76, 20);
             this.dateTimeMain.TabIndex = 2;
-            this.dateTimeMain.Value = new DateTime(0x7d6, 1, 1, 0, 0, 0, 0);
+            this.dateTimeMain.Value = new DateTime(2006, 1, 1, 0, 0, 0, 0);
             this.dateTimeMain.ValueChanged += new EventHandler(this.dateTimeMain_ValueChanged);
             this.label1.Font = new Font("Tahoma", 8f, FontStyle.Regular);
-            this.label1.Location = new Point(0x71, 4);
+            this.label1.Location = new Point(113, 4);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x3e, 0x10);
+            this.label1.Size = new Size(62, 16);
             this.label1.Text = "Dni wstecz:";
             this.numericDay.Font = new Font("Tahoma", 8f, FontStyle.Regular);
-            this.numericDay.Location = new Point(0xb1, 2);
+            this.numericDay.Location = new Point(177, 2);
             this.numericDay.Name = "numericDay";
-            this.numericDay.Size = new Size(0x39, 20);
+            this.numericDay.Size = new Size(57, 20);
             this.numericDay.TabIndex = 0;
             this.numericDay.ValueChanged += new EventHandler(this.numericDay_ValueChanged);
             this.tabMain.Controls.Add(this.tabPage1);
@@ -362,21 +359,21 @@ namespace Pocket_Seller
             this.tabMain.Location = new Point(0, 0);
             this.tabMain.Name = "tabMain";
             this.tabMain.SelectedIndex = 0;
-            this.tabMain.Size = new Size(240, 0x10c);
+            this.tabMain.Size = new Size(240, 268);
             this.tabMain.TabIndex = 4;
             this.tabPage1.Controls.Add(this.advMain);
             this.tabPage1.Controls.Add(this.panelMain);
             this.tabPage1.Location = new Point(0, 0);
             this.tabPage1.Name = "tabPage1";
-            this.tabPage1.Size = new Size(240, 0xf5);
+            this.tabPage1.Size = new Size(240, 245);
             this.tabPage1.Text = "Wizyty";
             this.advMain.BorderStyle = BorderStyle.FixedSingle;
             this.advMain.ContextMenu = this.contextKorekty;
             this.advMain.Dock = DockStyle.Fill;
-            this.advMain.Location = new Point(0, 0x18);
+            this.advMain.Location = new Point(0, 24);
             this.advMain.Name = "advMain";
             this.advMain.SelectedTemplateIndex = 1;
-            this.advMain.Size = new Size(240, 0xdd);
+            this.advMain.Size = new Size(240, 221);
             this.advMain.TabIndex = 0;
             cell.CellSource.ColumnName = "dok_Id";
             cell.Location = new Point(0, 0);
@@ -388,37 +385,37 @@ namespace Pocket_Seller
             cell2.ImageList = this.imageStatus;
             cell2.Location = new Point(0, 0);
             cell2.Name = "dok_Status";
-            cell2.Size = new Size(0x10, 0x10);
+            cell2.Size = new Size(16, 16);
             cell4.AutoResize = true;
             cell4.AutoTransparent = true;
             cell4.CellSource.ColumnName = "dok_Typ";
             cell4.ImageList = this.imageDocuments;
             cell4.Location = new Point(14, 0);
             cell4.Name = "dok_Typ";
-            cell4.Size = new Size(0x10, 0x10);
+            cell4.Size = new Size(16, 16);
             cell5.CellSource.ColumnName = "dok_DataWyst";
             cell5.FormatString = "{0:dd-MM-yyyy HH:mm}";
             cell5.Location = new Point(28, 0);
             cell5.Name = "dok_DataWyst";
-            cell5.Size = new Size(0x68, 0x10);
+            cell5.Size = new Size(104, 16);
             cell5.TextFont = new Font("Tahoma", 8f, FontStyle.Bold);
             cell6.CellSource.ColumnName = "dok_Nr";
-            cell6.Location = new Point(0x84, 0);
+            cell6.Location = new Point(132, 0);
             cell6.Name = "dok_Nr";
-            cell6.Size = new Size(-1, 0x10);
+            cell6.Size = new Size(-1, 16);
             cell6.TextFont = new Font("Tahoma", 8f, FontStyle.Bold);
             cell7.CellSource.ColumnName = "knt_Kod";
-            cell7.Location = new Point(0, 0x10);
+            cell7.Location = new Point(0, 16);
             cell7.Name = "knt_Kod";
-            cell7.Size = new Size(60, 0x10);
+            cell7.Size = new Size(60, 16);
             cell8.CellSource.ColumnName = "knt_Adres";
-            cell8.Location = new Point(60, 0x10);
+            cell8.Location = new Point(60, 16);
             cell8.Name = "knt_Adres";
-            cell8.Size = new Size(-1, 0x10);
+            cell8.Size = new Size(-1, 16);
             cell9.CellSource.ColumnName = "knt_Nazwa";
-            cell9.Location = new Point(0, 0x20);
+            cell9.Location = new Point(0, 32);
             cell9.Name = "knt_Nazwa";
-            cell9.Size = new Size(-1, 0x10);
+            cell9.Size = new Size(-1, 16);
             template.CellTemplates.Add(cell);
             template.CellTemplates.Add(cell2);
             template.CellTemplates.Add(cell4);
@@ -427,8 +424,8 @@ namespace Pocket_Seller
             template.CellTemplates.Add(cell7);
             template.CellTemplates.Add(cell8);
             template.CellTemplates.Add(cell9);
-            template.Height = 0x30;
-            template2.BackColor = Color.FromArgb(0xc0, 0xc0, 0xff);
+            template.Height = 48;
+            template2.BackColor = Color.FromArgb(192, 192, 255);
             cell10.CellSource.ColumnName = "dok_Id";
             cell10.Location = new Point(0, 0);
             cell10.Name = "dok_Id";
@@ -439,73 +436,73 @@ namespace Pocket_Seller
             cell11.ImageList = this.imageStatus;
             cell11.Location = new Point(0, 0);
             cell11.Name = "dok_Status";
-            cell11.Size = new Size(0x10, 0x10);
+            cell11.Size = new Size(16, 16);
             cell13.AutoResize = true;
             cell13.AutoTransparent = true;
             cell13.CellSource.ColumnName = "dok_Typ";
             cell13.ImageList = this.imageDocuments;
             cell13.Location = new Point(14, 0);
             cell13.Name = "dok_Typ";
-            cell13.Size = new Size(0x10, 0x10);
+            cell13.Size = new Size(16, 16);
             cell14.CellSource.ColumnName = "dok_DataWyst";
             cell14.FormatString = "{0:dd-MM-yyyy HH:mm}";
             cell14.Location = new Point(28, 0);
             cell14.Name = "dok_DataWyst";
-            cell14.Size = new Size(0x68, 0x10);
+            cell14.Size = new Size(104, 16);
             cell14.TextFont = new Font("Tahoma", 8f, FontStyle.Bold);
             cell15.CellSource.ColumnName = "dok_Nr";
-            cell15.Location = new Point(0x84, 0);
+            cell15.Location = new Point(132, 0);
             cell15.Name = "dok_Nr";
-            cell15.Size = new Size(-1, 0x10);
+            cell15.Size = new Size(-1, 16);
             cell15.TextFont = new Font("Tahoma", 8f, FontStyle.Bold);
             cell16.CellSource.ColumnName = "knt_Kod";
-            cell16.Location = new Point(0, 0x10);
+            cell16.Location = new Point(0, 16);
             cell16.Name = "knt_Kod";
-            cell16.Size = new Size(60, 0x10);
+            cell16.Size = new Size(60, 16);
             cell17.CellSource.ColumnName = "knt_Adres";
-            cell17.Location = new Point(60, 0x10);
+            cell17.Location = new Point(60, 16);
             cell17.Name = "knt_Adres";
-            cell17.Size = new Size(-1, 0x10);
+            cell17.Size = new Size(-1, 16);
             cell18.CellSource.ColumnName = "knt_Nazwa";
-            cell18.Location = new Point(0, 0x20);
+            cell18.Location = new Point(0, 32);
             cell18.Name = "knt_Nazwa";
-            cell18.Size = new Size(-1, 0x10);
+            cell18.Size = new Size(-1, 16);
             cell19.CellSource.ColumnName = "dok_Uwagi";
-            cell19.Location = new Point(0x26, 0x30);
+            cell19.Location = new Point(38, 48);
             cell19.Name = "dok_Uwagi";
-            cell19.Size = new Size(-1, 0x10);
+            cell19.Size = new Size(-1, 16);
             cell21.AutoResize = true;
             cell21.AutoTransparent = true;
             cell21.CellSource.ConstantData = "1";
             cell21.ImageIndex = 1;
             cell21.ImageList = this.imageButtons;
-            cell21.Location = new Point(2, 0x30);
+            cell21.Location = new Point(2, 48);
             cell21.Name = "cell_Edit";
-            cell21.Size = new Size(0x10, 0x10);
+            cell21.Size = new Size(16, 16);
             cell23.AutoResize = true;
             cell23.AutoTransparent = true;
             cell23.CellSource.ConstantData = "2";
             cell23.ImageIndex = 2;
             cell23.ImageList = this.imageButtons;
-            cell23.Location = new Point(20, 0x30);
+            cell23.Location = new Point(20, 48);
             cell23.Name = "cell_Delete";
-            cell23.Size = new Size(0x10, 0x10);
+            cell23.Size = new Size(16, 16);
             cell25.AutoResize = true;
             cell25.AutoTransparent = true;
             cell25.CellSource.ConstantData = "4";
             cell25.ImageIndex = 4;
             cell25.ImageList = this.imageButtons;
-            cell25.Location = new Point(0x26, 0x30);
+            cell25.Location = new Point(38, 48);
             cell25.Name = "cell_Status";
-            cell25.Size = new Size(0x10, 0x10);
+            cell25.Size = new Size(16, 16);
             cell27.AutoResize = true;
             cell27.AutoTransparent = true;
             cell27.CellSource.ConstantData = "5";
             cell27.ImageIndex = 5;
             cell27.ImageList = this.imageButtons;
-            cell27.Location = new Point(0x38, 0x30);
+            cell27.Location = new Point(56, 48);
             cell27.Name = "cell_Korekta";
-            cell27.Size = new Size(0x10, 0x10);
+            cell27.Size = new Size(16, 16);
             template2.CellTemplates.Add(cell10);
             template2.CellTemplates.Add(cell11);
             template2.CellTemplates.Add(cell13);
@@ -519,11 +516,11 @@ namespace Pocket_Seller
             template2.CellTemplates.Add(cell23);
             template2.CellTemplates.Add(cell25);
             template2.CellTemplates.Add(cell27);
-            template2.Height = 0x40;
+            template2.Height = 64;
             this.advMain.Templates.Add(template);
             this.advMain.Templates.Add(template2);
-            this.advMain.DoubleClick += new EventHandler(this.advWizyty_DoubleClick);
-            this.advMain.CellClick += new CellEventHandler(this.advWizyty_CellClick);
+            this.advMain.DoubleClick += new EventHandler(this.advMain_DoubleClick);
+            this.advMain.CellClick += new CellEventHandler(this.advMain_CellClick);
             this.contextKorekty.MenuItems.Add(this.menuWizytyEdit);
             this.contextKorekty.MenuItems.Add(this.menuWizytyDelete);
             this.menuWizytyEdit.Text = "Edytuj";
@@ -538,13 +535,13 @@ namespace Pocket_Seller
             this.AutoScaleDimensions = new SizeF(96f, 96f);
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.AutoScroll = true;
-            this.ClientSize = new Size(240, 0x10c);
+            this.ClientSize = new Size(240, 268);
             base.ControlBox = false;
             base.Controls.Add(this.tabMain);
             base.Controls.Add(this.toolBarMain);
             base.Name = "FKorekty";
             this.Text = "Ładowanie...";
-            base.Closing += new CancelEventHandler(this.FWizyty_Closing);
+            base.Closing += new CancelEventHandler(this.FKorekty_Closing);
             this.panelMain.ResumeLayout(false);
             this.tabMain.ResumeLayout(false);
             this.tabPage1.ResumeLayout(false);
@@ -570,7 +567,7 @@ namespace Pocket_Seller
             else
             {
                 tabMain.SelectedIndex = 0;
-                numericDay.Value = (decimal)COptions.KomunikatyDays;
+                numericDay.Value = COptions.KomunikatyDays;
                 dateTimeMain.Value = DateTime.Today;
                 PopulateKorekty();
                 base.Show();
@@ -644,14 +641,14 @@ namespace Pocket_Seller
                 case 2:
                     if (tabMain.SelectedIndex == 0)
                     {
-                        contextAdd.Show(this, new Point(0x16, 0xd7));
+                        contextAdd.Show(this, new Point(22, 215));
                     }
                     break;
 
                 case 3:
                     if (tabMain.SelectedIndex == 0)
                     {
-                        contextKorekty.Show(this, new Point(0x4b, 0xe8));
+                        contextKorekty.Show(this, new Point(75, 232));
                     }
                     break;
 
