@@ -6,9 +6,9 @@ namespace Pocket_Seller
     {
         public static void SetSelectedIndex(Item combo, int index)
         {
-            ItemComboBox combo2 = (ItemComboBox)combo;
-            try { combo2.SelectedIndex = index; }
-            catch { combo2.SelectedIndex = 0; }
+            ItemComboBox combo_ = (ItemComboBox)combo;
+            try { combo_.SelectedIndex = index; }
+            catch { combo_.SelectedIndex = 0; }
         }
         public static int GetSelectedIndex(Item combo)
         {

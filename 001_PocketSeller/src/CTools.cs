@@ -118,10 +118,9 @@ namespace Pocket_Seller
         /// </summary>
         public static string GetSumBrutto()
         {
-            string str1 = "SUM(ROUND((ROUND(doe_Netto*(1-(doe_Rabat)/100.0),2)*doe_Ilosc),2))";
-            string str2 = "ROUND(SUM(ROUND(ROUND(doe_Netto*(1-(doe_Rabat)/100.0),2)*doe_Ilosc,2))*(" + CTools.GetVat() + "/100.0),2)";
-            string str = str1 + "+" + str2;
-            return str;
+            string sumNetto = "SUM(ROUND((ROUND(doe_Netto*(1-(doe_Rabat)/100.0),2)*doe_Ilosc),2))";
+            string sumVat = "ROUND(SUM(ROUND(ROUND(doe_Netto*(1-(doe_Rabat)/100.0),2)*doe_Ilosc,2))*(" + CTools.GetVat() + "/100.0),2)";
+            return sumNetto + "+" + sumVat;
         }
 
         /// <summary>
@@ -159,9 +158,9 @@ namespace Pocket_Seller
 
             int currHour = int.Parse(m.Result("${hour}"));
             int newHour = currHour + (offset - currHour);
-            string str3 = newHour.ToString("0#");
+            string hourText = newHour.ToString("0#");
   
-            return  m.Result("${date}${time}"+str3+"${last}");
+            return  m.Result("${date}${time}"+hourText+"${last}");
         }
 
         /// <summary>
@@ -403,26 +402,26 @@ namespace Pocket_Seller
                             }
                         case 3: //tysiace
                             {
-                                // t45 and t23 are the tens and hundreds digits of the thousands
+                                // dziesiatkiTysiecy and setkiTysiecy are the tens and hundreds digits of the thousands
                                 // group, 0 when absent. A last digit of 2 to 4 outside the teens
                                 // takes tysiące, a bare 1 (1,000 to 1,999) takes tysiąc, and the
                                 // rest take tysięcy, e.g. 21,000. The count word is then added in
                                 // front unless the thousands tens digit is 1, where the next case
                                 // writes a teens word.
-                                int t45 = 0; int t23 = 0;
+                                int dziesiatkiTysiecy = 0; int setkiTysiecy = 0;
                                 if (chCena.Length > 4)
-                                    t45 = int.Parse(chCena[4].ToString());
+                                    dziesiatkiTysiecy = int.Parse(chCena[4].ToString());
                                 if (chCena.Length > 5)
-                                    t23 = int.Parse(chCena[5].ToString());
+                                    setkiTysiecy = int.Parse(chCena[5].ToString());
                                 
-                                if (t45 != 1 && int.Parse(chCena[3].ToString()) > 1 && int.Parse(chCena[3].ToString()) < 5)
+                                if (dziesiatkiTysiecy != 1 && int.Parse(chCena[3].ToString()) > 1 && int.Parse(chCena[3].ToString()) < 5)
                                     str = " tysiące" + str;
-                                else if (t45 == 0 && t23 == 0 && int.Parse(chCena[3].ToString()) == 1)
+                                else if (dziesiatkiTysiecy == 0 && setkiTysiecy == 0 && int.Parse(chCena[3].ToString()) == 1)
                                     str = " tysiąc" + str;
                                 else
                                     str = " tysięcy" + str;
 
-                                if (int.Parse(chCena[3].ToString()) > 0 && t45 != 1)
+                                if (int.Parse(chCena[3].ToString()) > 0 && dziesiatkiTysiecy != 1)
                                     str = tabJednosci[0, int.Parse(chCena[3].ToString())] + str;
                                 break;
                             }

@@ -314,7 +314,7 @@ namespace Pocket_Seller
                     return;
                 }
                 PopulateKlient(kntId);
-                this.Text = "Nowy " + ((int)typKasy == 0 ? "KP" : "KW");
+                this.Text = "Nowy " + (typKasy == KASA.KP ? "KP" : "KW");
                 this.Show();
             }
             else
@@ -342,7 +342,7 @@ namespace Pocket_Seller
                     detailMain.Items["kas_Zaplata"].Value = CTools.GetDecimal(oldZaplata.ToString());
                     detailMain.Items["kas_Tytulem"].Text = reader["kas_Tytulem"].ToString();
 
-                    dokSend = (Convert.ToInt32(reader["kas_Status"]) == 0 ? false : true);
+                    dokSend = Convert.ToInt32(reader["kas_Status"]) != 0;
                     PopulateKlient(kntId);
                 }
                 reader.Close();
@@ -480,17 +480,17 @@ namespace Pocket_Seller
 
         private int GetLastNr(KASA typKasy)
         {
-            int NrKP = 1;
+            int nr = 1;
             switch (typKasy)
             {
                 case KASA.KP:
-                    NrKP = COptions.NrKP;
+                    nr = COptions.NrKP;
                     break;
                 case KASA.KW:
-                    NrKP = COptions.NrKW;
+                    nr = COptions.NrKW;
                     break;
             }
-            return NrKP;
+            return nr;
         }
 
         private string GetLastNr(KASA typKasy, out int dokNr)
