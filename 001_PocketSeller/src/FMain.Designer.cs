@@ -32,7 +32,7 @@ namespace Pocket_Seller
             this.notificationMain.InitialDuration = 30;
             this.notificationMain.Text = "";
             this.notificationMain.BalloonChanged += new Microsoft.WindowsCE.Forms.BalloonChangedEventHandler(this.notificationMain_BalloonChanged);
-            this.notificationMain.ResponseSubmitted += new Microsoft.WindowsCE.Forms.ResponseSubmittedEventHandler(this.notificationOdebrane_ResponseSubmitted);
+            this.notificationMain.ResponseSubmitted += new Microsoft.WindowsCE.Forms.ResponseSubmittedEventHandler(this.notificationMain_ResponseSubmitted);
             // 
             // FMain
             // 

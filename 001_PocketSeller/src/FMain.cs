@@ -575,7 +575,7 @@ namespace Pocket_Seller
             timerInvalidate.Enabled = false;
         }
 
-        void notificationOdebrane_ResponseSubmitted(object sender, Microsoft.WindowsCE.Forms.ResponseSubmittedEventArgs e)
+        void notificationMain_ResponseSubmitted(object sender, Microsoft.WindowsCE.Forms.ResponseSubmittedEventArgs e)
         {
             notificationMain.Visible = false;
         }
@@ -590,9 +590,7 @@ namespace Pocket_Seller
         public static byte[] StrToByteArray(string str)
         {
             System.Text.ASCIIEncoding encoding = new System.Text.ASCIIEncoding();
-            Byte[] b = encoding.GetBytes(str);
-
-            return b;
+            return encoding.GetBytes(str);
         }
 
         #region Splash

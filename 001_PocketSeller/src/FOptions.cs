@@ -126,9 +126,9 @@ namespace Pocket_Seller {
 		private System.Windows.Forms.Label label1;
 		private Renvaren.Controls.MaskedTextBox.MaskedTextBox textKodProduktu;
 		private bool isLoaded;
-		private int flag;
+		private int saveErrors;
 		private Renvaren.Controls.DetailView.ItemCheckBox chkBarcodeScaner;
-		private ConnectionManager connnectionManager;
+		private ConnectionManager connectionManager;
 
 		/// <summary> 
 		/// Clean up any resources being used.
@@ -1587,7 +1587,7 @@ namespace Pocket_Seller {
 		/// Zapisanie opcji
 		/// </summary>
 		private void SaveOptions() {
-			flag = 0;
+			saveErrors = 0;
 			try {
 				// weryfikuj kod PH
 				if (COptions.UsrKod != detailDefault.Items["txtUsrKod"].Text) 	{
@@ -1656,7 +1656,7 @@ namespace Pocket_Seller {
 			}catch(Exception ex){
 				CMessages.MessageError(ex is FormatException || ex is InvalidCastException || ex is OverflowException ? "Wpisana została niepoprawna wartość! Popraw i ponów próbę." : ex.Message);
 				COptions.Load();
-				flag++;
+				saveErrors++;
 			}
 		}
 		
@@ -1667,7 +1667,7 @@ namespace Pocket_Seller {
 			switch(toolBarMain.Buttons.IndexOf(e.Button)) {
 				case 0:	// Zapisz i zamknij
 					SaveOptions();
-					if (flag == 0)
+					if (saveErrors == 0)
 						this.Close();
 					break;
 				case 1:	// Cancel
@@ -1676,7 +1676,7 @@ namespace Pocket_Seller {
 				case 2:	// Zapisz
 					if (CMessages.MessageSave() == DialogResult.Yes) {
 						SaveOptions();
-						if (flag == 0) {
+						if (saveErrors == 0) {
 							if (MsgConditions != "")
 								CMessages.MessageOk(MsgConditions + "\nPozostałe opcje zostały zapisane poprawnie!");
 							else 
@@ -1787,7 +1787,7 @@ namespace Pocket_Seller {
 					update.CheckVersion();
 				} else
 					CMessages.MessageOk("Brak połączenia z internetem! Akcja przerwana.");
-				if (this.connnectionManager != null)
+				if (this.connectionManager != null)
 					this.DisconnectInternet();
 			}
 		}
@@ -1993,12 +1993,12 @@ namespace Pocket_Seller {
 		private void ConnectToInternet() 
 		{
 				// Create ConnectionManager object
-				if (this.connnectionManager == null)
-					this.connnectionManager = new ConnectionManager();
+				if (this.connectionManager == null)
+					this.connectionManager = new ConnectionManager();
 			
 			
 				// Connect using the default connection properties
-				this.connnectionManager.Connect();
+				this.connectionManager.Connect();
 			
 				// Wait 
 				Thread.Sleep(3000);
@@ -2006,7 +2006,7 @@ namespace Pocket_Seller {
 	
 		private void DisconnectInternet() 
 		{
-				this.connnectionManager.RequestDisconnect();
+				this.connectionManager.RequestDisconnect();
 		
 		}
 	}

@@ -53,7 +53,7 @@ namespace Pocket_Seller {
         /// <summary>
         /// Null until ConnectToInternet runs. Later connect attempts reuse it.
         /// </summary>
-        private OpenNETCF.Net.ConnectionManager connnectionManager;
+        private OpenNETCF.Net.ConnectionManager connectionManager;
 
         /// <summary>
         /// Releases only the designer container. The progress list is disposed separately in the
@@ -876,13 +876,12 @@ namespace Pocket_Seller {
                 
                 if(CInternet.CheckConnection()){
                     fc = new char[2] { '/', '\\' };
-                    string file = zipFilePath;
                     try{
                         Xceed.Ftp.Licenser.LicenseKey = "YOUR-XCEED-FTP-LICENSE-KEY";
                         // The zip is uploaded before the marker, so the marker appears only after
                         // the zip has been fully sent. The remote folder is rebuilt with
                         // backslashes; for example, "/out/" becomes "\out\".
-                        Xceed.Ftp.QuickFtp.Send(COptions.FtpServer, COptions.FtpPort, COptions.FtpUser, COptions.FtpPassword, "\\" + COptions.FtpFolder.Trim(fc) + "\\", true, true, false, null, null, null, file);
+                        Xceed.Ftp.QuickFtp.Send(COptions.FtpServer, COptions.FtpPort, COptions.FtpUser, COptions.FtpPassword, "\\" + COptions.FtpFolder.Trim(fc) + "\\", true, true, false, null, null, null, zipFilePath);
                         Xceed.Ftp.QuickFtp.Send(COptions.FtpServer, COptions.FtpPort, COptions.FtpUser, COptions.FtpPassword,"\\" + COptions.FtpFolder.Trim(fc)+"\\",true,true,false,null,null,null,okFilePath);
                         AddProgressSuccess();
                     }catch(Exception ex){
@@ -892,7 +891,7 @@ namespace Pocket_Seller {
                          CMessages.MessageOk("Błąd połączenia z sewerem ftp!");
                          return false;
                     }finally{
-                        File.Delete(file);
+                        File.Delete(zipFilePath);
                         File.Delete(okFilePath);
                     }
                 }else{
@@ -989,14 +988,14 @@ namespace Pocket_Seller {
         /// <summary>
         /// Style 0 shows the "started" icon, the first image in imageList.
         /// </summary>
-        private void AddProgressStart(string str, int i) {
-            AddProgress(str, i, 0);
+        private void AddProgressStart(string message, int progress) {
+            AddProgress(message, progress, 0);
         }
         /// <summary>
         /// Style 1 shows the success icon.
         /// </summary>
-        private void AddProgressSuccess(string str, int i) {
-            AddProgress(str, i, 1);
+        private void AddProgressSuccess(string message, int progress) {
+            AddProgress(message, progress, 1);
         }
         private void AddProgressSuccess() {
             AddProgress(1);
@@ -1004,8 +1003,8 @@ namespace Pocket_Seller {
         /// <summary>
         /// Style 2 shows the error icon.
         /// </summary>
-        private void AddProgressError(string str, int i) {
-            AddProgress(str, i, 2);
+        private void AddProgressError(string message, int progress) {
+            AddProgress(message, progress, 2);
         }
         private void AddProgressError() {
             AddProgress(2);
@@ -1024,7 +1023,7 @@ namespace Pocket_Seller {
                     Cursor.Current = Cursors.Default;
                     CMessages.MessageOk("Pobieranie zakończone.");
                 }
-                if(connnectionManager != null)
+                if(connectionManager != null)
                     DisconnectInternet();
             }
         }
@@ -1037,7 +1036,7 @@ namespace Pocket_Seller {
                     Cursor.Current = Cursors.Default;
                     CMessages.MessageOk("Wysyłanie zakończone.");
                 }
-                if(connnectionManager != null)
+                if(connectionManager != null)
                     DisconnectInternet();
             }
             
@@ -1086,9 +1085,9 @@ namespace Pocket_Seller {
         /// so callers check the connection again afterwards.
         /// </summary>
         private void ConnectToInternet(){
-            if(connnectionManager == null)
-                connnectionManager = new OpenNETCF.Net.ConnectionManager();
-            connnectionManager.Connect();
+            if(connectionManager == null)
+                connectionManager = new OpenNETCF.Net.ConnectionManager();
+            connectionManager.Connect();
             System.Threading.Thread.Sleep(3000);
         }
         /// <summary>
@@ -1096,7 +1095,7 @@ namespace Pocket_Seller {
         /// have run first, otherwise the field is null.
         /// </summary>
         private void DisconnectInternet(){
-            connnectionManager.RequestDisconnect();
+            connectionManager.RequestDisconnect();
         }
 
     }
