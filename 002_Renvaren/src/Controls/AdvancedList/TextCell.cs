@@ -74,7 +74,7 @@ namespace Renvaren.Controls.AdvancedList
 			using (SolidBrush brush = new SolidBrush(foreColor))
 			{
 				DrawTextHelper.DrawAlignedString(g, GetText(data), null, CompareOptions.None, m_textFont ?? font, brush, null, null, bounds,
-					(Renvaren.Drawing.Alignment)(int)m_alignment, m_autoHeight ? DrawStringOptions.None : DrawStringOptions.NoWrap,
+					(Renvaren.Drawing.Alignment)m_alignment, m_autoHeight ? DrawStringOptions.None : DrawStringOptions.NoWrap,
 					null, out ellipsis, null);
 			}
 		}

@@ -64,7 +64,7 @@ namespace Renvaren.Drawing.Imaging
 			BottomRight = 0
 		}
 
-		public const int SRCCOPY = (Int32)0x00CC0020;
+		public const int SRCCOPY = 0x00CC0020;
 		[DllImport("coredll.dll", EntryPoint="BitBlt")]
 		private	static extern bool BitBlt_CF(IntPtr hdcDest, int nXDest, int nYDest, int nWidth, int nHeight, IntPtr hdcSrc, int nXSrc, int nYSrc, int dwRop);
 		[DllImport("gdi32.dll", EntryPoint="BitBlt")]
@@ -153,7 +153,7 @@ namespace Renvaren.Drawing.Imaging
 				uint ySrc = (uint)srcRect.Y << 16;
 				for(int y=0; y < destRect.Height; y++)
 				{
-					uint *pSrcY = (uint*)(pSrc + (ySrc>>16)*imageStride + srcRect.X);
+					uint *pSrcY = pSrc + (ySrc>>16)*imageStride + srcRect.X;
 					uint xSrc = 0;
 					for(int x = 0; x < destRect.Width; x++)
 					{
@@ -216,7 +216,7 @@ namespace Renvaren.Drawing.Imaging
 					uint ySrc = (uint)srcRect.Y << 16;
 					for(int y=0; y < destRect.Height; y++)
 					{
-						ushort *pSrcY = (ushort*)(pSrc + (ySrc>>16)*imageStride + srcRect.X);
+						ushort *pSrcY = pSrc + (ySrc>>16)*imageStride + srcRect.X;
 						uint xSrc = 0;
 						for(int x = 0; x < destRect.Width; x++)
 						{
@@ -280,7 +280,7 @@ namespace Renvaren.Drawing.Imaging
 			IImage image = null;
 			try
 			{
-				imgFactory = (IImagingFactory) Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid("327ABDA8-072B-11D3-9D7B-0000F81EF32E")));
+				imgFactory = (IImagingFactory) Activator.CreateInstance(Type.GetTypeFromCLSID(new Guid(Guids.CLSID_IImagingFactory)));
 				if (filename != null)
 					Marshal.ThrowExceptionForHR(imgFactory.CreateImageFromFile(filename, out image));
 				else
@@ -388,16 +388,15 @@ namespace Renvaren.Drawing.Imaging
 
 		private static ushort MakeAlpha32_16(uint opacity, uint srcPixel, uint destPixel)
 		{
-			uint normalized = srcPixel;
-			uint px16 = normalized >> 8;
+			uint px16 = srcPixel >> 8;
 
 			px16 &= 0xF800;
 
-			uint rgb565 = normalized >> 5;
+			uint rgb565 = srcPixel >> 5;
 			rgb565 &= 0x7E0;
 			px16 |= rgb565;
 
-			rgb565 = normalized >> 3;
+			rgb565 = srcPixel >> 3;
 			rgb565 &= 0x1F;
 			px16 |= rgb565;
 

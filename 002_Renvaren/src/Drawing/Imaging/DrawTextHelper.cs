@@ -307,7 +307,7 @@ namespace Renvaren.Drawing.Imaging
                                 }
                                 fontSize = MeasureString(gr, text.Substring(dividerAdd, divider), font);
                                 iWidth = fontSize.Width;
-                                if (!(iWidth > maxWidth))
+                                if (iWidth <= maxWidth)
                                     break;
                             }
                         }
@@ -341,18 +341,18 @@ namespace Renvaren.Drawing.Imaging
                         }
                         else
                         {
-                            int len = 0;
+                            int spaceIndex = 0;
                             if (!rtl)
                             {
-                                len = text.LastIndexOfAny(new char[] { ' ', '\t' }, col_index - 1, divider - 1);
+                                spaceIndex = text.LastIndexOfAny(new char[] { ' ', '\t' }, col_index - 1, divider - 1);
                             }
                             else
                             {
-                                len = text.IndexOfAny(new char[] { ' ', '\t' }, col_index, divider);
+                                spaceIndex = text.IndexOfAny(new char[] { ' ', '\t' }, col_index, divider);
                             }
-                            if (len > 0)
+                            if (spaceIndex > 0)
                             {
-                                col_index = len + (rtl ? 0 : 1);
+                                col_index = spaceIndex + (rtl ? 0 : 1);
                             }
                         }
                         if (col_index < (rowData.Index + rowLength))
@@ -408,8 +408,8 @@ namespace Renvaren.Drawing.Imaging
             }
             bool rtl = (options & DrawStringOptions.RightToLeft) == DrawStringOptions.RightToLeft;
             bool drawEllipsis = ((options & DrawStringOptions.DrawEllipsis) == DrawStringOptions.DrawEllipsis);
-            bool wordWrap = !((options & DrawStringOptions.NoWrap) == DrawStringOptions.NoWrap);
-            bool clip = !((options & DrawStringOptions.NoClip) == DrawStringOptions.NoClip);
+            bool wordWrap = (options & DrawStringOptions.NoWrap) != DrawStringOptions.NoWrap;
+            bool clip = (options & DrawStringOptions.NoClip) != DrawStringOptions.NoClip;
             bool restrictSelectionToStart = (options & DrawStringOptions.RestrictSelectedTextToStart) == DrawStringOptions.RestrictSelectedTextToStart;
             HorizontalAlignment hAlignment;
             VerticalAlignment vAlignment;
@@ -456,11 +456,8 @@ namespace Renvaren.Drawing.Imaging
             int selectedIndex = -1;
             if ((selectedText != null) && (selectedText != ""))
             {
-                int iSelectedIndex = GetSelectedTextIndex(text, selectedText, compareOptions);
-                selectedIndex = iSelectedIndex;
+                selectedIndex = GetSelectedTextIndex(text, selectedText, compareOptions);
             }
-            Brush selectedBrushLoc = selectedBrush;
-            Brush selectedBackBrushLoc = selectedBackBrush;
 
             bool canWriteAllText = true;
             bool disposeNewFont = false;
@@ -502,7 +499,7 @@ namespace Renvaren.Drawing.Imaging
                         lines = 1;
                         canWriteAllText = false;
                     }
-                    canWriteAllText = (canWriteAllText && !(wtdata.Lines.Length > lines));
+                    canWriteAllText = (canWriteAllText && wtdata.Lines.Length <= lines);
                     height = lines * lineH;
 
                 }
@@ -612,8 +609,8 @@ namespace Renvaren.Drawing.Imaging
                                     fontSize = MeasureString(gr, dline, newFont);
                                     int selectedTextWidth = fontSize.Width;
 
-                                    gr.FillRectangle(selectedBackBrushLoc, drawX + align + size, drawY, selectedTextWidth, lineH);
-                                    drawTextLine(gr, dline, newFont, selectedBrushLoc, drawX + align + size, drawY, width - size, lineH, ln.Index);
+                                    gr.FillRectangle(selectedBackBrush, drawX + align + size, drawY, selectedTextWidth, lineH);
+                                    drawTextLine(gr, dline, newFont, selectedBrush, drawX + align + size, drawY, width - size, lineH, ln.Index);
                                     size += selectedTextWidth;
                                     dline = line.Substring(iDif + selectedLength, line.Length - (iDif + selectedLength));
                                     drawTextLine(gr, dline, newFont, brush, drawX + align + size, drawY, width - size, lineH, ln.Index);
@@ -621,8 +618,8 @@ namespace Renvaren.Drawing.Imaging
                                 else
                                 {
                                     dline = line.Substring(iDif, index + line.Length - selectedIndex);
-                                    gr.FillRectangle(selectedBackBrushLoc, drawX + align + size, drawY, width - size, lineH);
-                                    drawTextLine(gr, dline, newFont, selectedBrushLoc, drawX + align + size, drawY, width - size, lineH, ln.Index);
+                                    gr.FillRectangle(selectedBackBrush, drawX + align + size, drawY, width - size, lineH);
+                                    drawTextLine(gr, dline, newFont, selectedBrush, drawX + align + size, drawY, width - size, lineH, ln.Index);
                                 }
                             }
                             else
@@ -635,8 +632,8 @@ namespace Renvaren.Drawing.Imaging
                                 Size fontSize = MeasureString(gr, dline, newFont);
                                 int size = fontSize.Width;
 
-                                gr.FillRectangle(selectedBackBrushLoc, drawX + align, drawY, size, lineH);
-                                drawTextLine(gr, dline, newFont, selectedBrushLoc, drawX + align, drawY, width, lineH, ln.Index);
+                                gr.FillRectangle(selectedBackBrush, drawX + align, drawY, size, lineH);
+                                drawTextLine(gr, dline, newFont, selectedBrush, drawX + align, drawY, width, lineH, ln.Index);
 
                                 if (iDif + selectedLength < line.Length)
                                 {
@@ -683,9 +680,9 @@ namespace Renvaren.Drawing.Imaging
             gr.DrawString(line, font, brush, x, y);
         }
 
-        private static int GetSelectedTextIndex(string text, string selectedText, CompareOptions differentCompareOptions)
+        private static int GetSelectedTextIndex(string text, string selectedText, CompareOptions compareOptions)
         {
-            return CultureInfo.InvariantCulture.CompareInfo.IndexOf(text, selectedText, differentCompareOptions);
+            return CultureInfo.InvariantCulture.CompareInfo.IndexOf(text, selectedText, compareOptions);
         }
 
         public class WrapTextData
